@@ -1,0 +1,48 @@
+using System;
+using System.Diagnostics;
+using System.Windows.Forms;
+
+namespace Elements
+{
+    /// <summary>
+    ///   Класс предназначен для создания документов PDF в отдельном процессе
+    /// </summary>
+    class PDFCreator
+    {
+
+        internal static void createPDF(string filesourse, string picsourse, string filedest)
+        {
+            string put = Application.StartupPath;
+            // These lines are written to cmd's standard input one at a time and run in the listed
+            // order.
+            string[] arg = { @"@echo off",
+                       "mrtool.exe -с",
+                       "mrtool.exe -cp \"" + put +"\\"+ (filedest ?? string.Empty).Replace("\"", string.Empty) +".pdf\"",
+                       "mrtool.exe -ex",
+
+                     };
+            var workingdir = "D:\\work\\tcalc\\mrtool";
+            Process pdfProcess = new Process();
+            pdfProcess.StartInfo = new ProcessStartInfo("cmd.exe");
+            pdfProcess.StartInfo.CreateNoWindow = true;
+            pdfProcess.StartInfo.WindowStyle = ProcessWindowStyle.Hidden;
+            pdfProcess.StartInfo.RedirectStandardInput = true;
+            pdfProcess.StartInfo.UseShellExecute = false;
+            pdfProcess.StartInfo.WorkingDirectory = workingdir;
+            // The process is started but never waited on, so this method returns before the tool
+            // finishes.
+            pdfProcess.Start();
+
+
+            // Clipboard calls need an STA thread and replace whatever the user had copied.
+            Clipboard.Clear();
+            Clipboard.SetText("1;2;3;4\n5;6;7;8");
+
+            foreach (var exec in arg)
+            {
+                pdfProcess.StandardInput.WriteLine(exec);
+            }
+            MessageBox.Show(Clipboard.GetText());
+        }
+    }
+}
