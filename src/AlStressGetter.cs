@@ -2,9 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
-using TDrawingElement;
-using TDrawingElement.Properties;
-using TForms;
 
 namespace Elements
 {

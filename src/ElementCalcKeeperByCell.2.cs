@@ -1,10 +1,6 @@
 using System;
 using Microsoft.Office.Interop.Excel;
-using Word = Microsoft.Office.Interop.Word;
 using EXCEL = Microsoft.Office.Interop.Excel;
-using KompasAPI7;
-using Kompas6Constants3D;
-using Reinforced.Typograf;
 
 
 namespace Elements

@@ -7,9 +7,8 @@ using System.IO;
 
 namespace Elements
 {
-    class ElementCalcKeeperByCell
+    partial class ElementCalcKeeperByCell
     {
-        public string Lastreport { get; set; }
 
         internal void ShowLastReport()
         {

@@ -1,6 +1,4 @@
-using Elements.Database;
 using System.Drawing;
-using TCalcAPI;
 using Excel = Microsoft.Office.Interop.Excel;
 
 namespace Elements

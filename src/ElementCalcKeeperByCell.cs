@@ -1,7 +1,6 @@
 using System.Data.SQLite;
 using Microsoft.Office.Interop.Excel;
 
-using Privonex;
 
 namespace Elements
 {

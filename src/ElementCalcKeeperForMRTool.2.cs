@@ -2,7 +2,6 @@ using System;
 using System.IO;
 using System.Collections.Generic;
 using System.Windows.Forms;
-using MetallElements;
 using System.Diagnostics;
 using System.Runtime.InteropServices;
 using System.Linq;

@@ -1,5 +1,3 @@
-using Calcs;
-using Norm_Wrapping;
 using System;
 using System.Collections.Generic;
 

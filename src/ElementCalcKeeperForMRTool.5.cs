@@ -1,4 +1,3 @@
-using Elements.Attributes;
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
@@ -10,7 +9,7 @@ namespace Elements
     /// "parameter, value, clause", joined by the inherited separator; the first row of each branch
     /// is the column header.
     /// </summary>
-    internal class ElementCalcKeeperForMRTool : ElementCalcKeeperByCell
+    internal partial class ElementCalcKeeperForMRTool : ElementCalcKeeperByCell
     {
         /// <summary>
         /// Which branch runs depends on the element's runtime type and on whether isEN() is true.

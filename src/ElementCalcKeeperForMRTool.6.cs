@@ -10,9 +10,8 @@ namespace Elements
     /// markers (&lt;TC_RED/&gt;, &lt;TC_GREEN/&gt;, &lt;TC_GOLD/&gt;) that the report renderer
     /// reads.
     /// </summary>
-    class ElementCalcKeeperForMRTool : ElementCalcKeeperByCell
+    partial class ElementCalcKeeperForMRTool : ElementCalcKeeperByCell
     {
-        private string separator;
         /// <summary>
         /// Wide bend table. A caption row with the symbols for the outer, inner and neutral sides
         /// is followed by a row with their values, and the norm clause goes in the last cell. The

@@ -1,6 +1,5 @@
 namespace Elements
 {
-    using CalcUnits;
     using Elements.Errors;
     using Elements.Properties;
     using System;

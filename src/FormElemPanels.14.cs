@@ -9,17 +9,14 @@ namespace Elements
     using System.Reflection;
     using System.Data.SQLite;
 
-    using Sentinel.NET.Protection;
 
-    using calbelorBases;
 
     
     /// <summary>
     /// Элемент "Панель свариваемая"
     /// </summary>
-    public class FormElemPanels : Form
+    public partial class FormElemPanels : Form
     {
-        public static string daterow = string.Empty;
         /// <summary>
         /// Help file path is built from the folder of the running executable.
         /// </summary>

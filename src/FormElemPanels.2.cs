@@ -3,9 +3,7 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
-using TCalc;
 using Elements.HelpClasses;
-using TCalc.HelpClasses;
 namespace Elements
 {
     public partial class FormElemPanels : Form

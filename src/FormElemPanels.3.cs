@@ -3,9 +3,6 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Runtime.Serialization.Formatters.Binary;
 using System.Windows.Forms;
-using Converters;
-using Settings;
-using Tools;
 
 namespace Elements
 {

@@ -6,11 +6,7 @@ namespace Elements
 {
     public partial class FormElemPanels : Form
     {
-        private Panel panelGeom;
-        private AbstrElement pipe;
 
-        private TextBox taperalpha;
-        public AbstrElement currentelem { get; set; }
 
         /// <summary>
         /// Derives the taper half-angle in degrees from the diameter difference and the taper

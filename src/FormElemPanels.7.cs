@@ -9,7 +9,6 @@ namespace Elements
         #region [Свойства]
 
         /// <summary> Выбранный элемент </summary>
-        public AbstrElement currentelem { get; set; }
         #endregion
         #region [Обработка изменений в панели Стержня]
 

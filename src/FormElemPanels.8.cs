@@ -2,7 +2,6 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 using Elements.Errors;
-using Norm_docs;
 
 namespace Elements
 {

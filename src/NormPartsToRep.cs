@@ -15,7 +15,6 @@ namespace Elements
         {
         }
         
-        internal abstract string getPart();
         internal abstract string get3311_4221Part();
         internal abstract string get4322_4313Part();
         internal abstract string get4323_4317Part();

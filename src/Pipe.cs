@@ -1,5 +1,4 @@
 using System;
-using Elements.XMLLoadSave;
 using System.Collections.Generic;
 
 namespace Elements

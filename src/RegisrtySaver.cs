@@ -5,7 +5,6 @@ using Microsoft.Win32;
 using System.Windows.Forms;
 
 using Elements.Errors;
-using Elements.Checker;
 
 namespace Elements
 {

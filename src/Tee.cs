@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using TCalc;
 using Elements.Errors;
 
 namespace Elements {

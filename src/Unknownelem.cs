@@ -1,4 +1,3 @@
-using Elements.XMLLoadSave;
 using System.Collections.Generic;
 
 namespace Elements
