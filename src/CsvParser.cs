@@ -509,8 +509,7 @@ namespace Elements
 
         /// <summary>
         /// Takes the folder part of the typed path, or null if the box is empty or the folder is
-        /// missing. For "C:\db\mat.tcm", the substring from the last backslash is "\mat.tcm" (8
-        /// chars), so the first 5 chars, "C:\db", are kept.
+        /// missing. For "C:\db\mat.tcm" it is "C:\db".
         /// </summary>
         private string getcurdir()
         {
@@ -518,8 +517,7 @@ namespace Elements
                 return null;
             else
             {
-                var fil = textBoxPathToMatBase.Text.Substring(textBoxPathToMatBase.Text.LastIndexOf('\\'));
-                fil = textBoxPathToMatBase.Text.Substring(0, textBoxPathToMatBase.Text.Length - fil.Length);
+                var fil = Path.GetDirectoryName(textBoxPathToMatBase.Text);
                 if (!Directory.Exists(fil))
                     return null;
                 return fil;
@@ -710,7 +708,9 @@ namespace Elements
             if (!sqlite)
                 return;
 
-            if (this.dataGridView1.CurrentRow == null)
+            // Mono adds a grid row first and fills its cells afterwards, so a selection change
+            // can come while the new row is still empty.
+            if (this.dataGridView1.CurrentRow == null || this.dataGridView1.CurrentRow.Cells[0].Value == null)
             {
                 return;
             }
@@ -783,7 +783,7 @@ namespace Elements
             if (!sqlite)
                 return;
 
-            if (this.ProkatDataGridView.CurrentRow == null)
+            if (this.ProkatDataGridView.CurrentRow == null || this.ProkatDataGridView.CurrentRow.Cells[0].Value == null)
                 return;
 
             string s = this.ProkatDataGridView.CurrentRow.Cells[0].Value.ToString();

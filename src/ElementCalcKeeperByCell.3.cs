@@ -16,11 +16,8 @@ namespace Elements
             if (Lastreport == null || Lastreport.Length == 0)
                 return;
 
-            Guid excelGuid = new Guid("00024500-0000-0000-C000-000000000046");
-            Type excelType = Type.GetTypeFromCLSID(excelGuid);
-
             Microsoft.Office.Interop.Excel.Application excel =
-                (Microsoft.Office.Interop.Excel.Application)Activator.CreateInstance(excelType);
+                new Microsoft.Office.Interop.Excel.Application();
 
             // The window is shown before opening, so it stays visible even when the open fails.
             excel.Visible = true;
@@ -54,7 +51,7 @@ namespace Elements
             {
                 Array.Sort(files);
 
-                String separ = @"\";
+                String separ = Path.DirectorySeparatorChar.ToString();
 
                 System.Collections.Generic.List<int> numbers = new System.Collections.Generic.List<int>();
 

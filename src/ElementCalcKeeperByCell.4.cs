@@ -20,14 +20,13 @@ namespace Elements
             // Clears the previous result state before a new sheet is built.
             CalcresClear();
             Microsoft.Office.Interop.Excel.Application excel =
-                (Microsoft.Office.Interop.Excel.Application)Activator.CreateInstance(
-                Marshal.GetTypeFromCLSID(new Guid("00024500-0000-0000-C000-000000000046")));
+                new Microsoft.Office.Interop.Excel.Application();
             excel.Workbooks.Add(Type.Missing);
             Microsoft.Office.Interop.Excel._Worksheet worksheet = excel.ActiveSheet;
             int itt = 1;
             // Row 1 holds the overall verdict text, and the data rows start below it.
             worksheet.Cells[itt, "A"] = pipe.pipefinalwords();
-            worksheet.Cells[itt, "B"].Font.Color = pipe.GridColor;
+            worksheet.Cells[itt, "A"].Font.Color = pipe.GridColor;
             itt++;
             //обозначения
             itt = SetGeneralInfoIntoExsel(pipe, worksheet, itt);
@@ -197,7 +196,7 @@ namespace Elements
                 worksheet.Cells[itt, "B"] = pipe.sksymbols;
                 worksheet.Cells[itt, "B"].HorizontalAlignment = Microsoft.Office.Interop.Excel.XlHAlign.xlHAlignRight;
                 worksheet.Cells[itt, "C"] = pipe.skparam;
-                worksheet.Cells[itt, "C"] = pipe.skunit;
+                worksheet.Cells[itt, "D"] = pipe.skunit;
                 itt++;
                 worksheet.Cells[itt, "B"] = pipe.skwords;
                 worksheet.Cells[itt, "B"].HorizontalAlignment = Microsoft.Office.Interop.Excel.XlHAlign.xlHAlignRight;
@@ -297,7 +296,7 @@ namespace Elements
             worksheet.Cells[itt, "A"].Font.Bold = true;
             worksheet.Cells[itt, "B"] = pipe.sksymbols;
             worksheet.Cells[itt, "B"].HorizontalAlignment = Microsoft.Office.Interop.Excel.XlHAlign.xlHAlignRight;
-            worksheet.Cells[itt, "C"] = pipe.sk0compare;
+            worksheet.Cells[itt, "C"] = pipe.skcompare;
             worksheet.Cells[++itt, "A"] = pipe.LabelresultwordsOut;
             // Each verdict line colors the whole row, so the color set by the pipe marks pass or
             // fail across all columns.

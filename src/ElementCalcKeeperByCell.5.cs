@@ -270,11 +270,9 @@ namespace Elements
             exlsSheet.Cells[++linecounter, "A"] = ResReport.sdivDa;
             exlsSheet.Cells[linecounter, "B"] = "(S-C)/D =";
             exlsSheet.Cells[linecounter, "B"].HorizontalAlignment = XlHAlign.xlHAlignRight;
-            // This row is labelled as the main-pipe ratio but is computed from the branch wall,
-            // the branch diameter and teec.Cs, the same formula as the branch check further down.
-            // Without a branch the diameter is zero, so the result is NaN or infinite: NaN gets no
+            // The main-pipe ratio (s-C)/Da. A zero diameter gives NaN or infinity: NaN gets no
             // colour, and a positive infinity exceeds 0.25 and is marked coral.
-            double sdda = Math.Round((pipe.Branch_stoutness - teec.Cs) / pipe.Branch_diameter, 2);
+            double sdda = Math.Round((pipe.Main_Stoutness - teec.C) / pipe.Main_Diameter, 2);
             exlsSheet.Cells[linecounter, "C"] = sdda;
             // The limit is 0.25. For example, a branch wall of 6, Cs of 1 and a diameter of 20
             // give (6-1)/20 = 0.25, which is still green, while 0.26 turns coral with a "!" in
@@ -354,9 +352,6 @@ namespace Elements
             if (pipe.Norm == Norms.pnae)
                 exlsSheet.Cells[linecounter, "E"] = ResReport.pn4229;
             else if (pipe.Norm == Norms.rd) { }
-            // This overwrites the [p] value written a few lines above with (s - C)/D on the same
-            // row, so the cell ends up holding the ratio, not the pressure.
-            exlsSheet.Cells[linecounter, "C"] = Math.Round((pipe.Main_Stoutness - teec.C) / pipe.Main_Diameter, 2);
 
             exlsSheet.Cells[++linecounter, "A"] = ResReport.jo;
             exlsSheet.Cells[linecounter, "B"].HorizontalAlignment = XlHAlign.xlHAlignRight;

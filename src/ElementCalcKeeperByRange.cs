@@ -340,7 +340,7 @@ namespace Elements
                 {
                     try
                     {
-                        PDFCreator.createPDF(Lastreport + ".xlsx","D:\\work\\tcalc\\Elements 12.18\\Resources\\pipe3.jpg","rep");
+                        PDFCreator.createPDF(Lastreport + ".xlsx", System.Windows.Forms.Application.StartupPath + "\\Resources\\pipe3.jpg","rep");
                     }
                     catch (ArgumentException)
                     {
@@ -629,7 +629,7 @@ namespace Elements
 
         // The picture is placed at 0,0 with a size of 450 by 50 points, which matches the 50-point
         // height given to row 1 below.
-        worksheet.Shapes.AddPicture("D:\\Работа\\tcalc\\ver 0.4\\Elements 09.18\\bin\\release32\\logo_solmetor.bmp", Microsoft.Office.Core.MsoTriState.msoTrue, Microsoft.Office.Core.MsoTriState.msoTrue, 0, 0, 450, 50);
+        worksheet.Shapes.AddPicture(System.Windows.Forms.Application.StartupPath + "\\logo_solmetor.bmp", Microsoft.Office.Core.MsoTriState.msoTrue, Microsoft.Office.Core.MsoTriState.msoTrue, 0, 0, 450, 50);
         
         worksheet.Rows[2].Cells[1] = pipe.pipefinalwords();
         worksheet.Rows[2].Font.Color = pipe.GridColor;

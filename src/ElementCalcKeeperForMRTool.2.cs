@@ -221,7 +221,8 @@ namespace Elements
                     WaitForSingleObject(cmd.Handle, unchecked((uint)-1));
                     cmd.StartInfo.Arguments = " -ss" + " " + "4";
                     cmd.Start();
-                    cmd.StartInfo.Arguments = " -tf" + " " + PdfReport.end_warning;
+                    putLineIntoFile(PdfReport.end_warning, tmp);
+                    cmd.StartInfo.Arguments = " -tf" + " \"" + tmp + "\"";
                     cmd.Start();
                 }
 
@@ -335,7 +336,7 @@ namespace Elements
                 // Sorting does not affect the result because the maximum is taken from numlist
                 // below.
                 Array.Sort(dirList);
-                string delim = @"\";
+                string delim = Path.DirectorySeparatorChar.ToString();
                 List<int> numlist = new List<int>();
                 foreach (string itempath in dirList)
                 {
@@ -406,7 +407,7 @@ namespace Elements
                 string generalTable = (pipe is Elbow) ? "<B>" + PdfReport.table2p + "</B>" : "<B>" + PdfReport.table2 + "</B>";
                 string longTable21 = "<B>" + PdfReport.table21 + "</B>";
                 string conclusionTable = "<B>" + PdfReport.table3 + "</B>";
-                string curim = Application.StartupPath + "\\tmpim.png";
+                string curim = Path.Combine(Application.StartupPath, "tmpim.png");
                 // getCurrentImg may set curim to null, in which case a spacer replaces the
                 // picture.
                 getCurrentImg(im, ref curim, pipe);
@@ -417,8 +418,6 @@ namespace Elements
                 string co = Application.StartupPath + "\\co.txt";
                 string tmp = Application.StartupPath + "\\tmp.txt";
 
-                // End caps get no heading line here, so the "-tf" below sends whatever tmp holds,
-                // or a file that does not exist.
                 if (pipe is Pipe)
                 {
                     putLineIntoFile(PdfReport.firstw + PdfReport.pipe, tmp);
@@ -434,6 +433,10 @@ namespace Elements
                 else if (pipe is Elbow)
                 {
                     putLineIntoFile(PdfReport.firstw + PdfReport.elb, tmp);
+                }
+                else if (pipe is End)
+                {
+                    putLineIntoFile(PdfReport.firstw + PdfReport.end, tmp);
                 }
                 cmd.StartInfo.Arguments = " -tf" + " \"" + tmp + "\"";
                 cmd.Start();

@@ -51,7 +51,7 @@ namespace Elements
             result.Add(PdfReport.sr + PdfReport.lenun + separator
                 + "s<SUB>r1</SUB>" + separator
                 + "s<SUB>r2</SUB>" + separator
-                + "s<SUB>r3</SUB>" + separator +creator.get4233Part()+separator);
+                + "s<SUB>r3</SUB>" + separator +creator.get4223Part()+separator);
             // This row shows the required thickness without the corrosion allowance: the
             // calculated value minus CCOR, rounded to 2 places.
             result.Add(PdfReport.noless + separator
@@ -81,33 +81,33 @@ namespace Elements
 
             result.Add(PdfReport.param + separator + PdfReport.val + separator + PdfReport.comment + separator);
 
-            // The R/Da row is written only for en and pnae2021. Because of that, the inner norm
-            // test is always true here, and the "-" branch is never reached.
-            if (pipe.Norm == Norms.en || pipe.Norm == Norms.pnae2021)
+            // The R/Da row is written only for pnae and pnae2021, so the inner norm test is
+            // always true here and the "-" branch is never reached.
+            if (pipe.Norm == Norms.pnae || pipe.Norm == Norms.pnae2021)
             {
                 result.Add(PdfReport.condRmodDa + separator +
-                ((pipe.Norm == Norms.en || pipe.Norm == Norms.pnae2021) ?
+                ((pipe.Norm == Norms.pnae || pipe.Norm == Norms.pnae2021) ?
                                 (pipe.Radius / pipe.Main_Diameter > 1 ? Math.Round(pipe.Radius / pipe.Main_Diameter, 2).ToString() + " > 1" + separator + "п.4.2.2.3" : Math.Round(pipe.Radius / pipe.Main_Diameter, 2).ToString() + " ≤ 1" + separator + "п.4.2.2.3") : "-" + separator) + separator);
             }
             
-            // Clause references switch between the en numbering and the other numbering. Only en
+            // Clause references switch between the pnae numbering and the rd numbering. Only pnae
             // gets the 4.2.2.x references.
-            result.Add(PdfReport.Kkoef + separator+separator+((pipe.Norm == Norms.en) ? "п.4.2.2.5" : "п.3.3.2.2") + separator);
+            result.Add(PdfReport.Kkoef + separator+separator+((pipe.Norm == Norms.pnae) ? "п.4.2.2.5" : "п.3.3.2.2") + separator);
             result.Add(PdfReport.onext + "K<SUB>1</SUB>" + separator + Math.Round(pipe.K[0], 2) + separator + separator);
             result.Add(PdfReport.onint + "K<SUB>2</SUB>" + separator + Math.Round(pipe.K[1], 2) + separator + separator);
             result.Add(PdfReport.onneu + "K<SUB>3</SUB>" + separator + Math.Round(pipe.K[2], 2) + separator + separator);
-            result.Add(PdfReport.Ycoef + separator + separator + ((pipe.Norm == Norms.en) ? "п.4.2.2.6" : "п.3.3.2.3") + separator);
+            result.Add(PdfReport.Ycoef + separator + separator + ((pipe.Norm == Norms.pnae) ? "п.4.2.2.6" : "п.3.3.2.3") + separator);
             result.Add(PdfReport.onext + "Y<SUB>1</SUB>" + separator + Math.Round(pipe.Y[0], 2) + separator + separator);
             result.Add(PdfReport.onint + "Y<SUB>2</SUB>" + separator + Math.Round(pipe.Y[1], 2) + separator + separator);
             result.Add(PdfReport.onneu + "Y<SUB>3</SUB>" + separator + Math.Round(pipe.Y[2], 2) + separator + separator);
-            result.Add(PdfReport.sr + PdfReport.lenun + separator + separator + ((pipe.Norm == Norms.en) ? "п.4.2.2.3" : "п.3.3.2.1") + separator);
+            result.Add(PdfReport.sr + PdfReport.lenun + separator + separator + ((pipe.Norm == Norms.pnae) ? "п.4.2.2.3" : "п.3.3.2.1") + separator);
             result.Add(PdfReport.onext + "s<SUB>r1</SUB>" + separator + Math.Round(pipe.Outer_Stoutness_Calced - pipe.CCOR, 2) + separator + separator);
             result.Add(PdfReport.onint + "s<SUB>r2</SUB>" + separator + Math.Round(pipe.Inner_Stoutness_Calced - pipe.CCOR, 2) + separator + separator);
             result.Add(PdfReport.onneu + "s<SUB>r3</SUB>" + separator + Math.Round(pipe.Neutral_Stoutness_Calced - pipe.CCOR, 2) + separator + separator);
 
-            // The label differs only between en and the other norms. rd shares the non-en clause
+            // The label differs only between pnae and the other norms. rd shares the non-pnae
             // 3.3.2.9.
-            result.Add(((pipe.Norm == Norms.en) ? (PdfReport.sr_c2) : PdfReport.src2RD) + PdfReport.lenun + PdfReport.noless + separator + separator + ((pipe.Norm == Norms.en) ? "п.4.2.2.4" : "п.3.3.2.9") + separator);
+            result.Add(((pipe.Norm == Norms.pnae) ? (PdfReport.sr_c2) : PdfReport.src2RD) + PdfReport.lenun + PdfReport.noless + separator + separator + ((pipe.Norm == Norms.pnae) ? "п.4.2.2.4" : "п.3.3.2.9") + separator);
             result.Add(PdfReport.onext + "s<SUB>r1</SUB> + c<SUB>2</SUB>" + separator + Math.Round(pipe.Outer_Stoutness_Calced, 2) + separator + separator);
             result.Add(PdfReport.onint + "s<SUB>r2</SUB> + c<SUB>2</SUB>" + separator + Math.Round(pipe.Inner_Stoutness_Calced, 2) + separator + separator);
             result.Add(PdfReport.onneu + "s<SUB>r3</SUB> + c<SUB>2</SUB>" + separator + Math.Round(pipe.Neutral_Stoutness_Calced, 2) + separator + separator);
@@ -222,7 +222,7 @@ namespace Elements
                         result.Add(" " + PdfReport.condelb2 + "s<SUB>2min</SUB> ≥ s<SUB>r2</SUB> + c<SUB>2</SUB>" + separator +
                     (pipe.Inner_Stoutness_Calced > pipe.Inner_Stoutness ? "<TC_RED/>" + PdfReport.strcondfail : "<TC_GREEN/>" + PdfReport.strcondok) + separator);
                     else
-                        result.Add(" " + PdfReport.condelb1 + "s<SUB>2min</SUB> ≥ s<SUB>r2</SUB> + c<SUB>2</SUB>" + separator + PdfReport.condelbnot + separator);
+                        result.Add(" " + PdfReport.condelb2 + "s<SUB>2min</SUB> ≥ s<SUB>r2</SUB> + c<SUB>2</SUB>" + separator + PdfReport.condelbnot + separator);
                 }
                 else
                     result.Add(" " + PdfReport.condelb2 + "s<SUB>2min</SUB> ≥ s<SUB>r2</SUB> + c<SUB>2</SUB>" + separator + PdfReport.condelbnot + separator);
@@ -230,7 +230,7 @@ namespace Elements
                     result.Add(" " + PdfReport.condelb3 + "s<SUB>3min</SUB> ≥ s<SUB>r3</SUB> + c<SUB>2</SUB>" + separator +
                 (pipe.Neutral_Stoutness_Calced > pipe.Neutral_Stoutness ? "<TC_RED/>" + PdfReport.strcondfail : "<TC_GREEN/>" + PdfReport.strcondok) + separator);
                 else
-                    result.Add(" " + PdfReport.condelb1 + "s<SUB>3min</SUB> ≥ s<SUB>r3</SUB> + c<SUB>2</SUB>" + separator + PdfReport.condelbnot + separator);
+                    result.Add(" " + PdfReport.condelb3 + "s<SUB>3min</SUB> ≥ s<SUB>r3</SUB> + c<SUB>2</SUB>" + separator + PdfReport.condelbnot + separator);
                 result.Add(PdfReport.conds + separator +
                 (pipe.Labelcondparam.Length > 0 ? "<TC_GOLD/>" + PdfReport.condsfail : "<TC_GREEN/>" + PdfReport.condsok));
 
@@ -397,7 +397,7 @@ namespace Elements
             {
                 result.Add(PdfReport.strcond + separator + PdfReport.result);
                 result.Add("S1 ≥ S1r + c" + separator +
-                (pipe.End_Stoutness < pipe.End_Stoutness_Calced ? "<TC_RED/>" + PdfReport.strcondfail : "<TC_GREEN/>" + PdfReport.strcondok));
+                (pipe.End_Stoutness < pipe.End_Stoutness_Calced + pipe.Main_CT + pipe.Main_C_Tech + pipe.CCOR ? "<TC_RED/>" + PdfReport.strcondfail : "<TC_GREEN/>" + PdfReport.strcondok));
                 // Only type3 end caps have a counterbore, so only they get this row.
                 if (pipe.End_type.Equals(EndType.type3))
                 {

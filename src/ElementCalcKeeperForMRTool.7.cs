@@ -239,7 +239,7 @@ namespace Elements
                         {
                             try
                             {
-                                PDFCreator.createPDF(Lastreport + ".xlsx", @"D:\work\tcalc\Elements 12.18\Resources\pipe3.jpg", "rep");
+                                PDFCreator.createPDF(Lastreport + ".xlsx", System.Windows.Forms.Application.StartupPath + @"\Resources\pipe3.jpg", "rep");
                             }
                             catch (ArgumentException)
                             {

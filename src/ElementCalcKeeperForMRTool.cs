@@ -23,8 +23,12 @@ namespace Elements
         static Dictionary<string, string> vardic;
         static SortSearchibleBindlist<variable> varlist;
 
-        [DllImport("kernel32.dll", SetLastError = true)]
-        static extern uint WaitForSingleObject(IntPtr hHandle, uint dwMilliseconds);
+        // Mono has no kernel32: the same wait, on the process handle, through a WaitHandle.
+        static uint WaitForSingleObject(IntPtr hHandle, uint dwMilliseconds)
+        {
+            using (var wait = new System.Threading.ManualResetEvent(false) { SafeWaitHandle = new Microsoft.Win32.SafeHandles.SafeWaitHandle(hHandle, false) })
+                return wait.WaitOne(unchecked((int)dwMilliseconds)) ? 0u : 0x102u;
+        }
 
         private string pathtmp = Application.StartupPath + "\\tmp.txt";
 

@@ -37,7 +37,7 @@ namespace Elements
             {
                 // An empty string is treated like null, so the database is looked for next to the
                 // executable.
-                basepath = Application.StartupPath + @"\" + basename;
+                basepath = Path.Combine(Application.StartupPath, basename);
                 
             }
             else
@@ -258,6 +258,8 @@ namespace Elements
                 }
             }
 
+            // a reader left unfinished by the break keeps the base locked for later writes
+            reader.Close();
             connection.Close();
             return docList;
         }

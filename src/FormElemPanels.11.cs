@@ -160,7 +160,7 @@ namespace Elements
                 {
                     BendType type = BendType.GNR; // по умолчанию
                     // If TryParse fails, Bend_type keeps whatever the new element had and ELBTYP
-                    // stays in projdic. Only a missing or empty ELBTYP gets the IGW/GNR default.
+                    // stays in projdic. Only a missing or empty ELBTYP gets the UNIFORM/GNR default.
                     if(Enum.TryParse(str, true, out type))
                     {
                         element.Bend_type = type;
@@ -170,10 +170,10 @@ namespace Elements
                 catch(ArgumentException)
                 {
                     AbstrElement.stop = true;
-                    element.Bend_type = element.isEN() ? BendType.IGW : BendType.GNR; // для EN - IGW, для других - GNR
+                    element.Bend_type = element.isEN() ? BendType.UNIFORM : BendType.GNR; // для EN - UNIFORM, для других - GNR
                 }
             }
-            else element.Bend_type = element.isEN() ? BendType.IGW : BendType.GNR; // для EN - IGW, для других - GNR
+            else element.Bend_type = element.isEN() ? BendType.UNIFORM : BendType.GNR; // для EN - UNIFORM, для других - GNR
 
             // The MTYPcomboBox Tag must hold an object array; its first item names a further
             // material-type key. That key is read after MTYP, so when both are present this one
@@ -1161,6 +1161,34 @@ namespace Elements
                     box.BackColor = System.Drawing.Color.PeachPuff;
                 }
             }
+        }
+
+        // изменение содержимого полей температуры и давления - как для года
+        internal void textBoxTemp_TextChanged(object sender, EventArgs e)
+        {
+            TextBox box = sender as TextBox;
+            if (box.Modified || box.TextLength == 0) return;
+            if (currentelem.Temperature.ToString().Equals(box.Text) && !double.IsNaN(currentelem.Temperature)) return;
+            General_Tch(sender, e);
+        }
+
+        internal void textBoxPres_TextChanged(object sender, EventArgs e)
+        {
+            TextBox box = sender as TextBox;
+            if (box.Modified || box.TextLength == 0) return;
+            if (currentelem.Pressure.ToString().Equals(box.Text) && !double.IsNaN(currentelem.Pressure)) return;
+            General_Tch(sender, e);
+        }
+
+        // округление числа в поле ввода и очистка поля от NaN
+        internal void Round(TextBox tb)
+        {
+            Culture.Round(tb);
+        }
+
+        internal void Clearnan(TextBox tb)
+        {
+            Culture.Clearnan(tb);
         }
     }
 }

@@ -356,6 +356,19 @@ namespace Elements
             }
             return list;
         }
+        /// <summary>
+        /// Adds a "KEY:value;" record. The key is a tag text, or the first item of a box's
+        /// {KEY, Property} tag.
+        /// </summary>
+        private void addtag(object tag, ref List<object> props, object value, string sep)
+        {
+            string key = tag is string[] ? ((string[])tag)[0] : tag.ToString();
+            props.Add(key + ":" + value + sep);
+        }
+        private void adddoublefield(string key, ref List<object> props, double value, string sep)
+        {
+            props.Add(key + ":" + value + sep);
+        }
         public string GetCurrentDetail()
         {
             return menu.Detailchoice;
@@ -483,6 +496,42 @@ namespace Elements
                 labelcondparam.Bottom+3);
             // The project label is cleared only when no project grid is open.
             if (grid == null || (grid!=null && grid.IsDisposed)) currentprojlabel.Text = string.Empty;
+        }
+        /// <summary>
+        /// Empties the result texts of the current element before or after a calculation (the
+        /// calculation appends to them with +=) and removes the warning icon. The error code set
+        /// by SetResult is kept.
+        /// </summary>
+        internal void ClearResults()
+        {
+            var el = currentelem;
+            el.Result = string.Empty;
+            el.SP = el.SPOut = el.SPInn = string.Empty;
+            el.Labelcalcedparam = el.LabelcalcedparamOut = el.LabelcalcedparamInn = string.Empty;
+            el.LabelSP = el.LabelSPOut = el.LabelSPInn = string.Empty;
+            el.LabelSPunit = el.LabelSPOutunit = el.LabelSPInnunit = string.Empty;
+            el.Labelfinalcompare = el.LabelfinalcompareOut = el.LabelfinalcompareInn = string.Empty;
+            el.Labelresultwords = el.LabelresultwordsOut = el.LabelresultwordsInn = string.Empty;
+            el.Labelcondparam = el.Labelcondcompare = el.Label3313compare = string.Empty;
+            el.sklabel = el.sksymbols = el.skparam = el.skunit = el.skcompare = el.skwords = string.Empty;
+            el.sk0label = el.sk0symbols = el.sk0param = el.sk0unit = el.sk0compare = el.sk0words = string.Empty;
+            el.pdop_param = el.pdopsymbol = el.textbox_pdop = el.pdopunit = string.Empty;
+            el.pHID_param = el.pHIDsymbol = el.textbox_pHID = el.pHIDunit = string.Empty;
+            el.LabelresultwordsColor = el.LabelresultwordsColorOut = el.LabelresultwordsColorInn = Color.Black;
+            el.skwordscolor = el.sk0wordscolor = Color.Black;
+            warpic.Image = null;
+            ShowResults(null, EventArgs.Empty);
+        }
+        /// <summary>
+        /// The element raises no change events, so the result controls (all in panelResults)
+        /// re-read their bindings after a calculation (attached to Calcbutton in
+        /// FormElemPanels_Load) and after ClearResults.
+        /// </summary>
+        private void ShowResults(object sender, EventArgs e)
+        {
+            foreach (Control c in panelResults.Controls)
+                foreach (Binding b in c.DataBindings)
+                    b.ReadValue();
         }
         internal void buttonabout_Click(object sender, EventArgs e)
         {
@@ -917,6 +966,76 @@ namespace Elements
             }
         }
 
+        /// <summary>
+        /// Allowable stress of a base material at the element's temperature and service life;
+        /// 0 without a material, a temperature or a service life (as SetAlloubleStress).
+        /// </summary>
+        private double BaseStress(ComboBox box)
+        {
+            if (box.SelectedIndex <= 0 || double.IsNaN(currentelem.Temperature) || double.IsNaN(currentelem.Year)) return 0;
+            return matbaseSql.getAlstress(currentelem.Norm.ToString(), box.SelectedItem.ToString(), currentelem.Temperature, currentelem.Year);
+        }
+        // The stress box is rebound to show the new value in its read-only colour.
+        private void ShowStress(TextBox box)
+        {
+            RebindSourceToTB(box);
+            ReadOnlyChanged(box, EventArgs.Empty);
+        }
+        /// <summary>
+        /// A material picked by the user sets the element's material and, through
+        /// CheckLoadedAlstress, its allowable stress from the materials base. Index 0 leaves the
+        /// stress to be typed in.
+        /// </summary>
+        internal void MatcomboBox_SelectionChangeCommitted_1(object sender, EventArgs e)
+        {
+            ClearResults();
+            currentelem.Mat = MatcomboBox.SelectedIndex > 0 ? MatcomboBox.SelectedItem.ToString() : string.Empty;
+            if (MatcomboBox.SelectedIndex > 0) CheckLoadedAlstress(BaseStress(MatcomboBox));
+            ShowStress(textBoxAlstress);
+        }
+        // Tee: the branch material; end cap: the material of its plate.
+        internal void MatBrcomboBox_SelectionChangeCommitted(object sender, EventArgs e)
+        {
+            ClearResults();
+            string mat = BranchMatcomboBox.SelectedIndex > 0 ? BranchMatcomboBox.SelectedItem.ToString() : string.Empty;
+            if (currentelem is End)
+            {
+                currentelem.Mat_End = mat;
+                if (mat.Length > 0) CheckLoadedEndAlstress(BaseStress(BranchMatcomboBox));
+            }
+            else
+            {
+                currentelem.Mat_Branch = mat;
+                if (mat.Length > 0) CheckLoadedBrAlstress(BaseStress(BranchMatcomboBox));
+            }
+            ShowStress(textBoxBrAlstr);
+        }
+        internal void MatPdcomboBox_SelectionChangeCommitted(object sender, EventArgs e)
+        {
+            ClearResults();
+            currentelem.Mat_Pad = PadMatcomboBox.SelectedIndex > 0 ? PadMatcomboBox.SelectedItem.ToString() : string.Empty;
+            if (PadMatcomboBox.SelectedIndex > 0) CheckLoadedPdAlstress(BaseStress(PadMatcomboBox));
+            ShowStress(textBoxPadAlstr);
+        }
+        // Items 0 and 1 ("Не определен", "Границы в базе") leave the type empty, as changeMatandType.
+        internal void MTYPcomboBox_SelectionChangeCommitted(object sender, EventArgs e)
+        {
+            ClearResults();
+            currentelem.Mat_Type = MTYPcomboBox.SelectedIndex > 1 ? MTYPcomboBox.SelectedItem.ToString() : string.Empty;
+        }
+        private void comboBox1_SelectedIndexChanged(object sender, EventArgs e)
+        {
+
+        }
+        // The branch (tee) or plate (end cap) material type; the reset to item 0 in
+        // MatBrcomboBox_SelectedIndexChanged keeps the stored type.
+        private void MTYPBrcomboBox_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            if (MTYPBrcomboBox.SelectedIndex <= 1) return;
+            if (currentelem is Tee) currentelem.Mat_Type_Br = MTYPBrcomboBox.SelectedItem.ToString();
+            else if (currentelem is End) currentelem.Mat_Type_End = MTYPBrcomboBox.SelectedItem.ToString();
+        }
+
         internal void label1_Click(object sender, EventArgs e)
         {
 
@@ -1073,6 +1192,62 @@ namespace Elements
             SetDefaultPipe();
             scalc = 14.49;
             pcalc = 7.82;
+        }
+        /// <summary>
+        /// The sample pipe under PNAE with the first base material.
+        /// </summary>
+        internal void SetPnaeWithMat()
+        {
+            SetDefaultPipe();
+            NormcomboBox.SelectedIndex = 1;
+            if (MatcomboBox.Items.Count > 1)
+                MatcomboBox.SelectedIndex = 1;
+        }
+        // A detail picked in the element base.
+        internal void SetDetailFromDB()
+        {
+            BDbutton.PerformClick();
+        }
+        // The calculated wall of a pipe, -1 for another element.
+        internal double PipeScalc()
+        {
+            if (!(currentelem is Pipe)) return -1;
+            return currentelem.Main_Stoutness_Calced;
+        }
+        // The calculated allowable pressure, rounded as the results show it.
+        internal double Pcalc()
+        {
+            return Math.Round(currentelem.Pressure_Calced, 2);
+        }
+        private void TestComboBox_Click(object sender, EventArgs e)
+        {
+            if (integrtest == null)
+                integrtest = new IntegrTest(this);
+        }
+        /// <summary>
+        /// Runs the integration test named by the item (item 0 is the caption; items 12 and 14 have
+        /// no test).
+        /// </summary>
+        private void TestComboBox_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            TestComboBox_Click(sender, e);
+            switch (TestComboBox.SelectedIndex)
+            {
+                case 1: integrtest.TestFieldsOnChar(); break;
+                case 2: integrtest.TestFieldsOnNegative(); break;
+                case 3: integrtest.TestOnToleranceOnNegatrive(); break;
+                case 4: integrtest.TestOnPoint(); break;
+                case 5: integrtest.TestOnComma(); break;
+                case 6: integrtest.TestOnCalcWithEmptyFields(); break;
+                case 7: integrtest.TestPositiveCalc(); break;
+                case 8: integrtest.TestPositiveDetailFromBase(); break;
+                case 9: integrtest.TestOnPositiveSave(); integrtest.TestOnSaveEmptyFields(); break;
+                case 10: integrtest.TestOnYearAndTempBorders(); break;
+                case 11: integrtest.SetDefaultPipe(); break;
+                case 13: integrtest.TestCalculation(); break;
+                case 15:
+                case 16: integrtest.TestLoad(); break;
+            }
         }
     }
 }

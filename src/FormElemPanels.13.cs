@@ -135,6 +135,71 @@ namespace Elements
             labelSP_TextChanged(sender, e);
         }
 
+        private void textBoxSP_TextChanged(object sender, EventArgs e)
+        {
+            labelSP_TextChanged(sender, e);
+        }
+
+        private void textBoxSPOut_TextChanged(object sender, EventArgs e)
+        {
+            labelSP_TextChanged(sender, e);
+        }
+
+        private void labelpiperes_TextChanged(object sender, EventArgs e)
+        {
+
+        }
+
+        private void labelfinalcompare_ForeColorChanged(object sender, EventArgs e)
+        {
+
+        }
+
+        private void labelresultwords_ForeColorChanged(object sender, EventArgs e)
+        {
+
+        }
+
+        private void labelresultwordsout_ForeColorChanged(object sender, EventArgs e)
+        {
+
+        }
+
+        private void labelresultwordsinn_ForeColorChanged(object sender, EventArgs e)
+        {
+
+        }
+
+        private void labelSPInn_Click(object sender, EventArgs e)
+        {
+
+        }
+
+        private void label11_Click(object sender, EventArgs e)
+        {
+
+        }
+
+        private void curtxtlabel_Click(object sender, EventArgs e)
+        {
+
+        }
+
+        private void panelMat_Paint(object sender, PaintEventArgs e)
+        {
+
+        }
+
+        private void panelMat_Layout(object sender, LayoutEventArgs e)
+        {
+
+        }
+
+        private void panelResults_SizeChanged(object sender, EventArgs e)
+        {
+
+        }
+
       
 
         private void labelSPOutunit_Click(object sender, EventArgs e)
@@ -262,9 +327,22 @@ namespace Elements
 
         }
 
+        /// <summary>
+        /// EN 10253-2: у тройника типа A (со сглаженным переходом) есть радиус горловины rc и
+        /// присоединяемые трубы (строки 11-14 таблицы тройника), у типа B их нет.
+        /// </summary>
         internal void ChangeFielsForCurrentTeeType()
         {
-
+            RemoveRcRow();
+            if (currentelem.Tee_type == TeeType.A)
+            {
+                CreateRcRow();
+                TableLayoutPanel t = panelGeom as TableLayoutPanel;
+                t.Controls.Add(rc, 0, 11);
+                t.Controls.Add(rcsim, 2, 11);
+                t.Controls.Add(neckrad, 3, 11);
+                t.Controls.Add(rcun, 4, 11);
+            }
         }
 
         public System.Windows.Forms.Control[] en10352rows { get;set; }

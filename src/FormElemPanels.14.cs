@@ -48,8 +48,8 @@ namespace Elements
             // AbstrElement.getmyDocDir.
             if (Directory.Exists(@"C:\Users\User\AppData\Local\SOLMETOR\TCALC")==false)
             {
-                logfilename = AbstrElement.getmyDocDir() + "\\" + "log.txt";
-                archve = AbstrElement.getmyDocDir() + "\\" + "logarchive.txt";
+                logfilename = Path.Combine(AbstrElement.getmyDocDir(), "log.txt");
+                archve = Path.Combine(AbstrElement.getmyDocDir(), "logarchive.txt");
             }
             if (File.Exists(logfilename))
             {

@@ -68,6 +68,7 @@ namespace Elements
                 panelofpanels.Controls.Remove(panelGeom);
                 panelGeom = new Panel();
                 FormResults p = new FormResults(this);
+                res = p;
                 panelGeom = p.GetTeePanel();
                 // Parent is set to the form before the panel goes into panelofpanels; adding it to
                 // the layout afterwards reparents it, and Dock Fill then overrides the location
@@ -150,6 +151,7 @@ namespace Elements
                 panelofpanels.Controls.Remove(panelGeom);
                 panelGeom = new Panel();
                 FormResultsEn p = new FormResultsEn(this);
+                res = p;
                 panelGeom = p.GetTeePanel();
                 // Remove is guarded because panelFi may already be gone; changeBranchCSandFi_ifTee
                 // sets it to null when there is no tee.
@@ -225,6 +227,7 @@ namespace Elements
                 panelofpanels.Controls.Remove(panelGeom);
                 panelGeom = new Panel();
                 FormResultsEn10 p = new FormResultsEn10(this);
+                res = p;
                 panelGeom = p.GetTeePanel();
                 if (panelofpanels.Controls.Contains(panelFi))
                 {
@@ -238,6 +241,7 @@ namespace Elements
                 panelGeom.BorderStyle = BorderStyle.FixedSingle;
                 panelofpanels.Controls.Add(panelGeom, 0, 5);
                 panelGeom.Dock = DockStyle.Fill;
+                ChangeFielsForCurrentTeeType();
                 // The tolerance panel is cut down to end just below C11box, 4 px lower, which
                 // hides the rows under it. changeMatpanelIfTee turns AutoSize back on.
                 var size = panelToler.Size;
@@ -628,6 +632,51 @@ namespace Elements
                 DeactivateBranchMatCombobox(e.Detail.Contains(ResDetType.end));
                 panelofpanels.RowStyles[8] = new RowStyle(SizeType.Percent, 100F);
             }
+        }
+        // Rows 3-4 (branch) and 5-6 (pad) of panelMat.
+        private Control[] BranchMatRow()
+        {
+            return new Control[] { labels, BranchMatcomboBox, labelssig, labelssty, MTYPBrcomboBox, labelssigs,
+                textBoxBrAlstr, labelssigu, label22, textBoxBrAlstrH, label26, label35 };
+        }
+        private Control[] PadMatRow()
+        {
+            return new Control[] { labelb, PadMatcomboBox, labelbsig, labelbty, MTYPPdccomboBox, labelbsigs,
+                textBoxPadAlstr, labelbsigu, label23, textBoxPadAlstrH, label32, label36 };
+        }
+        internal void ActivateBranchMatCombobox()
+        {
+            foreach (Control c in BranchMatRow().Concat(PadMatRow())) c.Enabled = true;
+        }
+        /// <summary>
+        /// The pad row is always switched off; the branch row stays on when an end cap shows its
+        /// material there.
+        /// </summary>
+        internal void DeactivateBranchMatCombobox(bool endPresent)
+        {
+            foreach (Control c in PadMatRow()) c.Enabled = false;
+            if (!endPresent)
+                foreach (Control c in BranchMatRow()) c.Enabled = false;
+        }
+        /// <summary>
+        /// An end cap takes its plate material and stresses in the branch row, so the row is
+        /// relabelled and its stress boxes are bound to the end-cap stresses (read by strsbr_tb and
+        /// strsbrH_tb for an End).
+        /// </summary>
+        internal void ActivateEndMatCombobox()
+        {
+            foreach (Control c in BranchMatRow()) c.Enabled = true;
+            labels.Text = "Материал донышка";
+            labelssig.Text = label35.Text = "в донышке";
+            textBoxBrAlstr.Tag = new string[] { "SIGMAE", "End_AlStress" };
+            textBoxBrAlstrH.Tag = new string[] { "SIGMAE", "End_AlStress_HTest" };
+        }
+        internal void DeactivateEndMatCombobox()
+        {
+            labels.Text = "Материал штуцера";
+            labelssig.Text = label35.Text = "в штуцере";
+            textBoxBrAlstr.Tag = new string[] { "SIGMAS", "Branch_AlStress" };
+            textBoxBrAlstrH.Tag = new string[] { "SIGMAS", "BR_AlStress_HTest" };
         }
     }
 }

@@ -247,6 +247,15 @@ namespace Elements
                 panelMat.Size = new Size(panelMat.Width, MTYPBrcomboBox.Bottom + 4);
             }
         }
+        /// <summary>
+        /// Checked shows the branch and pad rows of an RD/EN tee; unchecked folds panelMat up to the
+        /// main material type row, as resizePanelMat does for the other elements.
+        /// </summary>
+        private void AllFiltercheckBox_CheckedChanged(object sender, EventArgs e)
+        {
+            panelMat.AutoSize = AllFiltercheckBox.Checked && currentelem is Tee && !currentelem.Norm.Equals(Norms.en10);
+            if (!panelMat.AutoSize) panelMat.Size = new Size(panelMat.Width, MTYPcomboBox.Bottom + 4);
+        }
         private void replaceResultsToRight()
         {
             panelResults.Location = new Point(panelInfo.Right + 4, panelInfo.Top);
@@ -497,6 +506,7 @@ namespace Elements
 
             C11box.TextChanged += C11_ifNeg;
             CCORbox.TextChanged += CCOR_ifNeg;
+            Calcbutton.Click += ShowResults;
 
             // Tool buttons are made square with the Clear button's height as the side.
             Calcbutton.Size = LastRepbutton.Size = button2.Size = Addbutton.Size = Savebutton.Size
@@ -739,6 +749,7 @@ namespace Elements
                 // 1.24.
                 box.Text = Math.Round(currentelem.Year, 2).ToString();
                 box.BackColor = Color.PeachPuff;
+                ShowStresses();
             }
             catch (ArgumentException ex)
             {
@@ -748,6 +759,59 @@ namespace Elements
                 {
                     MesgShowOnlySlow(mes);
                 }
+                MatbaseDBuser.stopFirstErrorControl();
+                box.Focus();
+                box.BackColor = Color.IndianRed;
+            }
+        }
+        // The same as year_tb, for the design temperature.
+        private void temp_tb(object sender, EventArgs e, TextBox box)
+        {
+            double temp = double.NaN;
+            General_Leave(ref temp, sender, e);
+            try
+            {
+                if (currentelem.Temperature == temp && box.BackColor != Color.IndianRed) return;
+                currentelem.Temperature = temp;
+                if (double.IsNaN(currentelem.Temperature)) return;
+                box.Text = Math.Round(currentelem.Temperature, 2).ToString();
+                box.BackColor = Color.PeachPuff;
+                ShowStresses();
+            }
+            catch (ArgumentException ex)
+            {
+                Logger.writeException(ex);
+                if (!MatbaseDBuser.isFirstError()) MesgShowOnlySlow(ResErrors.incorval + ex.Message);
+                MatbaseDBuser.stopFirstErrorControl();
+                box.Focus();
+                box.BackColor = Color.IndianRed;
+            }
+        }
+        // The element takes the stresses of its base materials anew for a new temperature or
+        // service life; the stress boxes show them.
+        private void ShowStresses()
+        {
+            foreach (TextBox b in new[] { textBoxAlstress, textBoxBrAlstr, textBoxPadAlstr })
+                foreach (Binding bd in b.DataBindings)
+                    bd.ReadValue();
+        }
+        // The same as year_tb, for the hydro-test temperature.
+        private void temp_thb(object sender, EventArgs e, TextBox box)
+        {
+            double temp = double.NaN;
+            General_Leave(ref temp, sender, e);
+            try
+            {
+                if (currentelem.HTest_Temperature == temp && box.BackColor != Color.IndianRed) return;
+                currentelem.HTest_Temperature = temp;
+                if (double.IsNaN(currentelem.HTest_Temperature)) return;
+                box.Text = Math.Round(currentelem.HTest_Temperature, 2).ToString();
+                box.BackColor = Color.PeachPuff;
+            }
+            catch (ArgumentException ex)
+            {
+                Logger.writeException(ex);
+                if (!MatbaseDBuser.isFirstError()) MesgShowOnlySlow(ResErrors.incorval + ex.Message);
                 MatbaseDBuser.stopFirstErrorControl();
                 box.Focus();
                 box.BackColor = Color.IndianRed;

@@ -468,6 +468,20 @@ namespace Elements
                 ccorsun.Text = ResReport.lengthunit;
             }
         }
+        // Text set from code in the stress and allowance boxes is formatted by General_Tch; the
+        // allowance boxes also refresh their units.
+        internal void alstress_TextChanged(object sender, EventArgs e) { General_Tch(sender, e); }
+        internal void alstressH_TextChanged(object sender, EventArgs e) { General_Tch(sender, e); }
+        internal void alstressbr_TextChanged(object sender, EventArgs e) { General_Tch(sender, e); }
+        internal void alstressbrH_TextChanged(object sender, EventArgs e) { General_Tch(sender, e); }
+        internal void alstresspd_TextChanged(object sender, EventArgs e) { General_Tch(sender, e); }
+        internal void alstresspdH_TextChanged(object sender, EventArgs e) { General_Tch(sender, e); }
+        internal void C11box_TextChanged(object sender, EventArgs e) { General_Tch(sender, e); }
+        internal void CCORbox_TextChanged(object sender, EventArgs e) { General_Tch(sender, e); }
+        internal void C11Brbox_TextChanged(object sender, EventArgs e) { General_Tch(sender, e); ResetC11Brunits(); }
+        internal void CS12box_TextChanged(object sender, EventArgs e) { General_Tch(sender, e); ResetCs12units(); }
+        internal void C12box_TextChanged(object sender, EventArgs e) { General_Tch(sender, e); ResetC12units(); }
+        internal void CCORSbox_TextChanged(object sender, EventArgs e) { General_Tch(sender, e); ResetCCORSunits(); }
         /// <summary>
         /// Реакция на потерю фокуса для коэффициента C наружной крышки сужающего устройства 
         /// </summary>
@@ -609,6 +623,16 @@ namespace Elements
                 return;
             }
             box.BackColor = Color.PeachPuff;
+        }
+        /// <summary>
+        /// Enter commits the box as leaving it does: focus moves to the next control, which runs the
+        /// box's Leave handler.
+        /// </summary>
+        internal void Enter_KeyDown(object sender, KeyEventArgs e)
+        {
+            if (e.KeyCode != Keys.Enter) return;
+            e.SuppressKeyPress = true;
+            SelectNextControl(sender as Control, true, true, true, true);
         }
         /// <summary>
         /// Общая реакция на потерю фокуса

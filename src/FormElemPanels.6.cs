@@ -655,6 +655,40 @@ namespace Elements
         }
 
         /// <summary>
+        /// TextChanged of the input boxes, as PanelRedGeom.pipeD_TCH: text typed by the user is left
+        /// alone; text set from code (binding, results) is rounded, NaN is cleared and the box is
+        /// coloured by its state.
+        /// </summary>
+        internal void General_Tch(object sender, EventArgs e)
+        {
+            TextBox tb = sender as TextBox;
+            if (tb.Modified || tb.TextLength == 0) return;
+            Round(tb);
+            Clearnan(tb);
+            ReadOnlyChanged(tb, e);
+        }
+        /// <summary>
+        /// A read-only box (a value from the base or a computed one) takes its parent's colour, an
+        /// empty box Aquamarine; IndianRed marks a rejected value and is kept.
+        /// </summary>
+        internal void ReadOnlyChanged(object sender, EventArgs e)
+        {
+            TextBox tb = sender as TextBox;
+            if (tb.ReadOnly) tb.BackColor = tb.Parent.BackColor;
+            else if (tb.TextLength == 0) tb.BackColor = System.Drawing.Color.Aquamarine;
+            else if (tb.BackColor != System.Drawing.Color.IndianRed) tb.BackColor = System.Drawing.Color.PeachPuff;
+        }
+        internal void pipeD_TCH(object sender, EventArgs e) { General_Tch(sender, e); }
+        internal void pipeS_TCH(object sender, EventArgs e) { General_Tch(sender, e); }
+        internal void pipejw_TCH(object sender, EventArgs e) { General_Tch(sender, e); }
+        internal void pipesk_TCH(object sender, EventArgs e) { General_Tch(sender, e); }
+        internal void pipeminD_TCH(object sender, EventArgs e) { General_Tch(sender, e); }
+        internal void taperD_TCH(object sender, EventArgs e) { General_Tch(sender, e); }
+        internal void taperalpha_TCH(object sender, EventArgs e) { General_Tch(sender, e); }
+        internal void taperl_TCH(object sender, EventArgs e) { General_Tch(sender, e); }
+        internal void tee_general_TCH(object sender, EventArgs e) { General_Tch(sender, e); }
+
+        /// <summary>
         /// Every *_Leave handler wraps a *_tb handler with the same colour rules. An empty box
         /// becomes Aquamarine. A box left IndianRed by validation keeps that colour. Any other box
         /// becomes PeachPuff.

@@ -202,7 +202,7 @@ namespace Elements
                                 currentelem.Labelcalcedparam = ResourceResults.labelP;
                                 currentelem.LabelSP = "pc =";
                                 currentelem.SP = string.Format("{0:f2}",
-                                    Math.Round(pipe.Pressure_Calced, 2));
+                                    Math.Round(currentelem.Pressure_Calced, 2));
                                 currentelem.LabelSPunit = ResourceResults.labelPunit;
                                 currentelem.LabelcalcedparamOut = "Анализируемая толщина";
                                 currentelem.LabelSPOut = "ea =";
@@ -218,7 +218,7 @@ namespace Elements
                                 currentelem.LabelcalcedparamInn = ResourceResults.labelP;
                                 currentelem.LabelSPInn = "pc =";
                                 currentelem.SPInn = string.Format("{0:f2}",
-                                    Math.Round(pipe.Pressure_Calced, 2));
+                                    Math.Round(currentelem.Pressure_Calced, 2));
                                 currentelem.LabelSPInnunit = ResourceResults.labelPunit;
                                 currentelem.LabelcalcedparamOut = "Анализируемая толщина";
                                 currentelem.LabelSPOut = "ea =";
@@ -308,12 +308,12 @@ namespace Elements
 
                                 currentelem.Labelfinalcompare = Math.Round(currentelem.Pressure, 2) + ">" +
                                                                 string.Format("{0:f2}",
-                                                                    Math.Round(pipe.Pressure_Calced, 2));
+                                                                    Math.Round(currentelem.Pressure_Calced, 2));
 
                                 currentelem.Labelcalcedparam = ResourceResults.labelP;
                                 currentelem.LabelSP = "[p]=";
                                 currentelem.SP = string.Format("{0:f2}",
-                                    Math.Round(pipe.Pressure_Calced, 2));
+                                    Math.Round(currentelem.Pressure_Calced, 2));
                                 currentelem.LabelSPunit = ResourceResults.labelPunit;
                             }
                             else
@@ -327,11 +327,11 @@ namespace Elements
                                 }
                                 currentelem.Labelfinalcompare = Math.Round(currentelem.Pressure, 2) + "<=" +
                                                                 string.Format("{0:f2}",
-                                                                    Math.Round(pipe.Pressure_Calced, 2));
+                                                                    Math.Round(currentelem.Pressure_Calced, 2));
                                 currentelem.Labelcalcedparam = ResourceResults.labelP;
                                 currentelem.LabelSP = "[p]=";
                                 currentelem.SP = string.Format("{0:f2}",
-                                    Math.Round(pipe.Pressure_Calced, 2));
+                                    Math.Round(currentelem.Pressure_Calced, 2));
                                 currentelem.LabelSPunit = ResourceResults.labelPunit;
                             }
                         }
@@ -349,7 +349,7 @@ namespace Elements
                                 currentelem.Labelcalcedparam = ResourceResults.labelP;
                                 currentelem.LabelSP = "pc =";
                                 currentelem.SP = string.Format("{0:f2}",
-                                    Math.Round(pipe.Pressure_Calced, 2));
+                                    Math.Round(currentelem.Pressure_Calced, 2));
                                 currentelem.LabelSPunit = ResourceResults.labelPunit;
                                 currentelem.LabelcalcedparamOut = "Анализируемая толщина";
                                 currentelem.LabelSPOut = "ea =";
@@ -365,7 +365,7 @@ namespace Elements
                                 currentelem.LabelcalcedparamInn = ResourceResults.labelP;
                                 currentelem.LabelSPInn = "pc =";
                                 currentelem.SPInn = string.Format("{0:f2}",
-                                    Math.Round(pipe.Pressure_Calced, 2));
+                                    Math.Round(currentelem.Pressure_Calced, 2));
                                 currentelem.LabelSPInnunit = ResourceResults.labelPunit;
                                 currentelem.LabelcalcedparamOut = "Анализируемая толщина";
                                 currentelem.LabelSPOut = "ea =";
@@ -444,7 +444,7 @@ namespace Elements
                         currentelem.Labelcalcedparam = ResourceResults.labelP;
                         currentelem.LabelSP = "[p]=";
                         currentelem.SP = string.Format("{0:f2}",
-                            Math.Round(pipe.Pressure_Calced, 2));
+                            Math.Round(currentelem.Pressure_Calced, 2));
                         currentelem.LabelSPunit = ResourceResults.labelPunit;
                         if (!currentelem.Result.Equals("fail"))
                         {
@@ -467,7 +467,7 @@ namespace Elements
                         currentelem.Labelcalcedparam = ResourceResults.labelP;
                         currentelem.LabelSP = "pc =";
                         currentelem.SP = string.Format("{0:f2}",
-                            Math.Round(pipe.Pressure_Calced, 2));
+                            Math.Round(currentelem.Pressure_Calced, 2));
                         currentelem.LabelSPunit = ResourceResults.labelPunit;
                         currentelem.LabelcalcedparamOut = "Анализируемая толщина";
                         currentelem.LabelSPOut = "ea =";
@@ -483,7 +483,7 @@ namespace Elements
                         currentelem.LabelcalcedparamInn = ResourceResults.labelP;
                         currentelem.LabelSPInn = "pc =";
                         currentelem.SPInn = string.Format("{0:f2}",
-                            Math.Round(pipe.Pressure_Calced, 2));
+                            Math.Round(currentelem.Pressure_Calced, 2));
                         currentelem.LabelSPInnunit = ResourceResults.labelPunit;
                         currentelem.LabelcalcedparamOut = "Анализируемая толщина";
                         currentelem.LabelSPOut = "ea =";
@@ -610,7 +610,7 @@ namespace Elements
                         {
                             currentelem.LabelSP = "0.95*S0=";
                         }
-                        else if (currentelem.Norm == Norms.fnp || currentelem.Norm == Norms.pnae2021)
+                        else if (currentelem.Norm == Norms.pnae || currentelem.Norm == Norms.pnae2021)
                         {
                             currentelem.LabelSP = "0.9Sr=";
                         }
@@ -643,9 +643,8 @@ namespace Elements
                     try
                     {
                         // Layer thicknesses are derived from the wall only for bend types other
-                        // than SP, MSR and OST; those three keep the values the user entered.
-                        if (currentelem.Bend_type != BendType.SP &&
-                            currentelem.Bend_type != BendType.MSR && currentelem.Bend_type != BendType.OST)
+                        // than MSR and OST; those two keep the values the user entered.
+                        if (currentelem.Bend_type != BendType.MSR && currentelem.Bend_type != BendType.OST)
                         {
                             if (currentelem.Main_Stoutness > 0)
                             {
@@ -694,7 +693,7 @@ namespace Elements
                         // If no actual layer thicknesses are known, or any is NaN, there is
                         // nothing to compare, so only the calculated values are shown in black
                         // with no verdict.
-                        if ((currentelem.Inner_Stoutness == 0 && currentelem.Outer_Stoutness == 0 && (currentelem.Neutral_Stoutness == 0 && !AbstrElement.noInnerAls || AbstrElement.noInnerAls)) || ((Double.IsNaN(currentelem.Inner_Stoutness) || Double.IsNaN(currentelem.Outer_Stoutness)) || (Double.IsNaN(currentelem.Inner_Stoutness) && !AbstrElement.noInnerAls)))
+                        if ((currentelem.Neutral_Stoutness == 0 && currentelem.Outer_Stoutness == 0 && (currentelem.Inner_Stoutness == 0 && !AbstrElement.noInnerAls || AbstrElement.noInnerAls)) || ((Double.IsNaN(currentelem.Neutral_Stoutness) || Double.IsNaN(currentelem.Outer_Stoutness)) || (Double.IsNaN(currentelem.Inner_Stoutness) && !AbstrElement.noInnerAls)))
                         {
                             if (!currentelem.Result.Equals("fail"))
                             {

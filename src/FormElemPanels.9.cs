@@ -233,6 +233,78 @@ namespace Elements
             Calcbutton.PerformClick(); 
         }
 
+        //как будто бы было нажатие на кнопку загрузки
+        internal void PerformLoad()
+        {
+            Loadbutton.PerformClick();
+        }
+
+        //кнопка сохранения невидима, поэтому сохранение вызывается напрямую
+        internal void PerformSave()
+        {
+            SaveAsbutton_Click(null, EventArgs.Empty);
+        }
+
+        //добавление копии текущего элемента в проект
+        internal void Addbutton_Click(object sender, EventArgs e)
+        {
+            bool created = projelems == null;
+            if (created)
+                projelems = new SortSearchibleBindlist<AbstrElement>();
+            projelems.Add(currentelem.DeepCopy(currentelem));
+            ShowGrid();
+            grid.ResetNumbers();
+            grid.setSaved(false);
+            if (created)
+                grid.AddListChangedEvent();
+        }
+
+        internal void buttonShowGrid_Click(object sender, EventArgs e)
+        {
+            if (projelems == null)
+                projelems = new SortSearchibleBindlist<AbstrElement>();
+            ShowGrid();
+        }
+
+        //сохранение проекта: *.tclc - xml, который читает загрузка, *.txt - текстовый формат проекта
+        internal void SaveAsbutton_Click(object sender, EventArgs e)
+        {
+            if (!SentinelNET.Sentinel.KeyPresent) { return; }
+            using (SaveFileDialog save = new SaveFileDialog())
+            {
+                save.Filter = "Tclc files (*.tclc)|*.tclc|Txt files (*.txt)|*.txt";
+                if (save.ShowDialog() != DialogResult.OK)
+                    return;
+                SaveProject(save.FileName, save.FilterIndex == 2);
+            }
+        }
+
+        internal void SaveProject(string path, bool astext)
+        {
+            //без проекта сохраняется текущий элемент
+            SortSearchibleBindlist<AbstrElement> list = projelems;
+            if (list == null || list.Count == 0)
+            {
+                list = new SortSearchibleBindlist<AbstrElement>();
+                list.Add(currentelem.DeepCopy(currentelem));
+            }
+            if (astext)
+            {
+                File.WriteAllLines(path, SaveProjelemsToFile(list).Select(row => string.Concat(row)), Encoding.Default);
+            }
+            else
+            {
+                using (StreamWriter writer = new StreamWriter(path, false, Encoding.UTF8))
+                    new XmlSerializer(typeof(Project), new Type[] { typeof(AbstrElement) }).Serialize(writer, new Project(list));
+            }
+            SetCurrentProjName(path);
+            if (grid != null && !grid.IsDisposed)
+            {
+                grid.SetProgPath(path);
+                grid.setSaved(true);
+            }
+        }
+
         //установка данных о проекте в окно информации
         internal void setProjectInfo(List<string[]> infodata)
         {
@@ -484,7 +556,7 @@ namespace Elements
 
                         keeper.SaveBendInExsel(temp[i], projdir);
                     }
-                    else if (currentelem is Tee)
+                    else if (temp[i] is Tee)
                     {
                         keeper = new ElementCalcKeeperByCell();
 
@@ -493,12 +565,7 @@ namespace Elements
                         else keeper.SetModif(false);
 
 
-                        // Unlike the branches above, this branch tests currentelem rather than
-                        // temp[i], so a Tee in the list is exported only while the form's current
-                        // element is itself a Tee. The tee data and the target folder also come
-                        // from the form (currentelem.teec and button2.Tag), not from the list
-                        // item.
-                        keeper.SaveTeeInExcel(temp[i], currentelem.teec, button2.Tag.ToString());
+                        keeper.SaveTeeInExcel(temp[i], temp[i].teec, projdir);
                     }
                 }
             }
@@ -507,7 +574,8 @@ namespace Elements
                 // Quit has to be called before the COM object is released; otherwise the Excel
                 // process can keep running after the reports are done.
                 excelapp.Quit();
-                Marshal.ReleaseComObject(excelapp);
+                if (Marshal.IsComObject(excelapp))
+                    Marshal.ReleaseComObject(excelapp);
             }
         }
 
@@ -521,6 +589,19 @@ namespace Elements
                       optform.getvarbindlist()));
             report.SaveProjectInMRTool(temp, grid.getCurpath(), grid.GetProjPath(),
                 optform.getCurimCh(), ref MatcomboBox, ref MTYPBrcomboBox, ref BranchMatcomboBox, ref PadMatcomboBox);
+        }
+
+        //кнопка отчета по текущему элементу
+        private void LastRepbutton_Click(object sender, EventArgs e)
+        {
+            MakeReport();
+        }
+
+        //кнопка открытия папки отчетов
+        private void button2_Click(object sender, EventArgs e)
+        {
+            if (button2.Tag != null)
+                System.Diagnostics.Process.Start(button2.Tag.ToString());
         }
 
         //создание отчета относительно текущих данных формы расчета
@@ -568,10 +649,10 @@ namespace Elements
                 // clipped.
                 Bitmap bm = new Bitmap(1100, 1100);
                 this.DrawToBitmap(bm, new Rectangle(new Point(0, 25), new Size(Width, Height)));
-                string path = Application.StartupPath + "\\fepscreen.png";
+                string path = Path.Combine(Application.StartupPath, "fepscreen.png");
                 bm.Save(path);
 
-                string curelempath = Application.StartupPath + "\\" + "tmpim.png";
+                string curelempath = Path.Combine(Application.StartupPath, "tmpim.png");
                 // The path is set to null here when picture export is off; the report receives
                 // null in that case.
                 getCurrentImg(ref curelempath);

@@ -431,11 +431,12 @@ namespace Elements
                 // The extension includes the dot, for example "proj.tca" gives ".tca". Only ".tca"
                 // files go through the dPipeAdapter branch.
                 string extension = filename.Substring(filename.LastIndexOf('.'));
-                // A path without a drive separator is treated as relative to the current
-                // directory. For example, "a.tca" becomes "<current directory>\a.tca".
-                if (!filename.Contains(":\\"))
+                // A path without a drive separator that is not rooted on this host is treated as
+                // relative to the current directory. For example, "a.tca" becomes
+                // "<current directory>\a.tca".
+                if (!filename.Contains(":\\") && !Path.IsPathRooted(filename))
                 {
-                    startargpath = Environment.CurrentDirectory + "\\" + filename;
+                    startargpath = Path.Combine(Environment.CurrentDirectory, filename);
                 }
                 if (!File.Exists(startargpath))
                 {

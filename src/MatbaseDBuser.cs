@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Data.SQLite;
+using System.Globalization;
 using System.IO;
 using System.Text;
 using System.Windows.Forms;
@@ -151,8 +152,8 @@ namespace Elements
                             return 0;
                         }
                         //устанавливаем такие t1 и t2, чтобы даннок значение t находилось в промежутке t1<=t<=t2
-                        SQLiteCommand ct1 = new SQLiteCommand("select temp from " + MatTable +
-                            " where temp>=" + temp.ToString() + " order by temp", connection);
+                        SQLiteCommand ct1 = new SQLiteCommand("select temp from " + QuoteIdentifier(MatTable) +
+                            " where temp>=" + temp.ToString(CultureInfo.InvariantCulture) + " order by temp", connection);
                         SQLiteDataReader r1 = ct1.ExecuteReader();
                         while (r1.Read())
                         {
@@ -175,8 +176,8 @@ namespace Elements
                             throw new ArgumentException(ResAls.tempofrng);
                         }
 
-                        SQLiteCommand ct2 = new SQLiteCommand("select temp from " + MatTable +
-                            " where temp<=" + temp.ToString() + " order by temp", connection);
+                        SQLiteCommand ct2 = new SQLiteCommand("select temp from " + QuoteIdentifier(MatTable) +
+                            " where temp<=" + temp.ToString(CultureInfo.InvariantCulture) + " order by temp", connection);
                         reader = ct2.ExecuteReader();
                         while (reader.Read() && tempbt <= temp)
                         {
@@ -229,7 +230,7 @@ namespace Elements
                                 return 0;
                             }
                             //устанавливаем такие время равное или ближайшее к данному с годами<
-                            SQLiteCommand getYears = new SQLiteCommand("select year from " + YearsTable + " where year>=" + year.ToString().Replace(Culture.GetNumFormatInfo().NumberDecimalSeparator, "."), connection);
+                            SQLiteCommand getYears = new SQLiteCommand("select year from " + QuoteIdentifier(YearsTable) + " where year>=" + year.ToString().Replace(Culture.GetNumFormatInfo().NumberDecimalSeparator, "."), connection);
                             string getyear1 = getYears.CommandText.ToString();
                             reader = getYears.ExecuteReader();
                             while (reader.Read())
@@ -244,7 +245,7 @@ namespace Elements
                                 throw new ArgumentException(ResAls.yearofrng);
                             }
 
-                            SQLiteCommand getYears2 = new SQLiteCommand("select year from " + YearsTable + " where year<=" + year.ToString().Replace(Culture.GetNumFormatInfo().NumberDecimalSeparator, "."), connection);
+                            SQLiteCommand getYears2 = new SQLiteCommand("select year from " + QuoteIdentifier(YearsTable) + " where year<=" + year.ToString().Replace(Culture.GetNumFormatInfo().NumberDecimalSeparator, "."), connection);
                             reader = getYears2.ExecuteReader();
                             while (reader.Read())
                             {
@@ -267,7 +268,7 @@ namespace Elements
                                 ((yearbt == yearat) ? " from " :
                                 ",year" + yearat.ToString().
                                 Replace(Culture.GetNumFormatInfo().NumberDecimalSeparator, string.Empty) + " from ") +
-                                MatTable + " where temp=" + tempat.ToString(), connection);
+                                QuoteIdentifier(MatTable) + " where temp=" + tempat.ToString(CultureInfo.InvariantCulture), connection);
                             string getAllYearsComString = getAllYearsCom.CommandText;
 
                             reader = getAllYearsCom.ExecuteReader();
@@ -343,10 +344,10 @@ namespace Elements
                             }
 
 
-                            SQLiteCommand getAllYearsCom2 = new SQLiteCommand("select year" + yearbt.ToString() +
+                            SQLiteCommand getAllYearsCom2 = new SQLiteCommand("select year" + yearbt.ToString().Replace(Culture.GetNumFormatInfo().NumberDecimalSeparator, string.Empty) +
                                 ((yearbt == yearat) ? " from " :
-                                ",year" + yearat.ToString() + " from ") +
-                                MatTable + " where temp=" + tempbt.ToString(), connection);
+                                ",year" + yearat.ToString().Replace(Culture.GetNumFormatInfo().NumberDecimalSeparator, string.Empty) + " from ") +
+                                QuoteIdentifier(MatTable) + " where temp=" + tempbt.ToString(CultureInfo.InvariantCulture), connection);
 
                             reader = getAllYearsCom2.ExecuteReader();
                             Stack<double> valuesFromQuerySecondRow = new Stack<double>();
@@ -407,8 +408,8 @@ namespace Elements
 
                             Stack<double> c = new Stack<double>();
 
-                            SQLiteCommand getAllYearsCom11 = new SQLiteCommand("select ultimstr, yeldstr from " + MatTable +
-                                " where temp=" + tempat.ToString(), connection);
+                            SQLiteCommand getAllYearsCom11 = new SQLiteCommand("select ultimstr, yeldstr from " + QuoteIdentifier(MatTable) +
+                                " where temp=" + tempat.ToString(CultureInfo.InvariantCulture), connection);
 
                             reader = getAllYearsCom11.ExecuteReader();
                             double RtGn = 0;
@@ -438,8 +439,8 @@ namespace Elements
                             }
                             else
                             {
-                                SQLiteCommand getAllYearsCom1 = new SQLiteCommand("select ultimstr, yeldstr from " + MatTable +
-                                " where temp=" + tempbt.ToString(), connection);
+                                SQLiteCommand getAllYearsCom1 = new SQLiteCommand("select ultimstr, yeldstr from " + QuoteIdentifier(MatTable) +
+                                " where temp=" + tempbt.ToString(CultureInfo.InvariantCulture), connection);
 
                                 reader = getAllYearsCom1.ExecuteReader();
                                 double rgn1 = 0;
@@ -480,7 +481,7 @@ namespace Elements
                                 ((yearbt == yearat) ? " from " :
                                 ",year" + yearbt.ToString().
                                 Replace(Culture.GetNumFormatInfo().NumberDecimalSeparator, string.Empty) + " from ") +
-                                MatTable + " where temp=" + tempbt.ToString(), connection);
+                                QuoteIdentifier(MatTable) + " where temp=" + tempbt.ToString(CultureInfo.InvariantCulture), connection);
                             reader = getStrCom2.ExecuteReader();
                             try
                             {
@@ -525,7 +526,7 @@ namespace Elements
                                     ",year" + yearbt.ToString().Replace(
                                     Culture.GetNumFormatInfo().NumberDecimalSeparator, string.Empty) +
                                     " from ") +
-                                    MatTable + " where temp=" + tempat.ToString(), connection);
+                                    QuoteIdentifier(MatTable) + " where temp=" + tempat.ToString(CultureInfo.InvariantCulture), connection);
                                 reader = getStrCom1.ExecuteReader();
                                 try
                                 {
@@ -605,7 +606,7 @@ namespace Elements
 
         internal void deleteMat(string norm, string mat)
         {
-            DialogResult dialogResult = MessageBox.Show("Вы хотите удалить материал " + mat + "?", "", MessageBoxButtons.OKCancel);
+            DialogResult dialogResult = AbstrElement.QuickLoad ? DialogResult.OK : MessageBox.Show("Вы хотите удалить материал " + mat + "?", "", MessageBoxButtons.OKCancel);
             if (dialogResult == DialogResult.Cancel)
             {
                 return;
@@ -776,7 +777,7 @@ namespace Elements
                 for (int i = 1; i < stress.Columns.Count; i++)
                 {
                     SQLiteCommand cmd1 = new SQLiteCommand("INSERT INTO " + QuoteIdentifier(first + "years") + " (year) VALUES (@year)", connection);
-                    cmd1.Parameters.AddWithValue("@year", stress.Columns[i].ColumnName.Contains(",") ? stress.Columns[i].ColumnName.Remove(stress.Columns[i].ColumnName.IndexOf(','), 1) : stress.Columns[i].ColumnName);
+                    cmd1.Parameters.AddWithValue("@year", double.Parse(stress.Columns[i].ColumnName.Replace(',', '.'), CultureInfo.InvariantCulture));
                     cmd1.ExecuteNonQuery();
                 }
 
@@ -882,7 +883,7 @@ namespace Elements
                 for (int i = 3; i < stress.Columns.Count; i++)
                 {
                     SQLiteCommand cmd1 = new SQLiteCommand("INSERT INTO " + QuoteIdentifier(first + "years") + " (year) VALUES (@year)", connection);
-                    cmd1.Parameters.AddWithValue("@year", stress.Columns[i].ColumnName.Contains(",") ? stress.Columns[i].ColumnName.Remove(stress.Columns[i].ColumnName.IndexOf(','), 1) : stress.Columns[i].ColumnName);
+                    cmd1.Parameters.AddWithValue("@year", double.Parse(stress.Columns[i].ColumnName.Replace(',', '.'), CultureInfo.InvariantCulture));
                     cmd1.ExecuteNonQuery();
                 }
 
@@ -968,10 +969,11 @@ namespace Elements
                     }
                     reader.Close();
 
-                    if (!tk.Equals(string.Empty))
+                    if (tk.Equals(string.Empty))
                     {
-                        return true;
+                        return false;
                     }
+                    tk = string.Empty;
 
                     command = new SQLiteCommand("select mat from materials where norm like @norm and mat like @mat", connection);
                     command.Parameters.AddWithValue("@norm", norm.ToUpper());
@@ -1090,7 +1092,7 @@ namespace Elements
                             Queue<string> tquee = new Queue<string>();
                             for (int i = 0; i < count; i++)
                             {
-                                tquee.Enqueue(reader.GetDouble(i).ToString().Replace("-1", string.Empty));
+                                tquee.Enqueue(reader.GetDouble(i) == -1 ? string.Empty : reader.GetDouble(i).ToString());
                             }
                             table.Enqueue(tquee.ToArray());
                         }

@@ -16,14 +16,15 @@ namespace Elements
             // These lines are written to cmd's standard input one at a time and run in the listed
             // order.
             string[] arg = { @"@echo off",
-                       "mrtool.exe -с",
+                       "mrtool.exe -c",
                        "mrtool.exe -cp \"" + put +"\\"+ (filedest ?? string.Empty).Replace("\"", string.Empty) +".pdf\"",
                        "mrtool.exe -ex",
 
                      };
-            var workingdir = "D:\\work\\tcalc\\mrtool";
+            var workingdir = put + "\\mrtool";
             Process pdfProcess = new Process();
-            pdfProcess.StartInfo = new ProcessStartInfo("cmd.exe");
+            // Off Windows the shell is the stand-in cmd.exe in the mrtool folder.
+            pdfProcess.StartInfo = new ProcessStartInfo(Environment.OSVersion.Platform == PlatformID.Unix ? workingdir + "\\cmd.exe" : "cmd.exe");
             pdfProcess.StartInfo.CreateNoWindow = true;
             pdfProcess.StartInfo.WindowStyle = ProcessWindowStyle.Hidden;
             pdfProcess.StartInfo.RedirectStandardInput = true;

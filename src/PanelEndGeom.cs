@@ -503,7 +503,7 @@ internal class PanelEndGeom : TableLayoutPanel
         jw.Size = new Size(65, 20);
         jw.TabIndex = 49;
         jw.Tag = new string[] { "FI", "Long_weld_durability" };
-        jw.Leave += new EventHandler(this.parentform.pipejw_TCH);
+        jw.Leave += new EventHandler(this.parentform.pipejw_Leave);
         jw.TextChanged += new EventHandler(this.parentform.pipejw_TCH);
         parentform.RebindSourceToTB(jw);
         jw.KeyDown += new KeyEventHandler(this.parentform.Enter_KeyDown);
@@ -757,7 +757,7 @@ internal class PanelEndGeom : TableLayoutPanel
             if (form.jwset > 0)
                 parentform.currentelem.Long_weld_durability = form.jwset;
         }
-        else if ((parentform.currentelem.Norm == Norms.Proektirovanie) || (parentform.currentelem.Norm == Norms.pnae2021))
+        else if ((parentform.currentelem.Norm == Norms.pnae) || (parentform.currentelem.Norm == Norms.pnae2021))
         {
             FormjwPNAE form = new FormjwPNAE();
             form.ShowDialog();

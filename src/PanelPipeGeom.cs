@@ -433,7 +433,7 @@ namespace Elements
                 // factor unchanged.
                 if (f.jwset > 0) parentform.currentelem.Long_weld_durability = f.jwset;
             }
-            else if (parentform.currentelem.Norm == Norms.rf || parentform.currentelem.Norm == Norms.pnae2021)
+            else if (parentform.currentelem.Norm == Norms.pnae || parentform.currentelem.Norm == Norms.pnae2021)
             {
                 var f = new FormjwPNAE();
                 f.ShowDialog();

@@ -691,7 +691,7 @@ namespace Elements
 				if(f.jwset > 0)
 					parentform.currentelem.Long_weld_durability=f.jwset;
 			}
-			else if ( parentform.currentelem.Norm==Norms.none || parentform.currentelem.Norm==Norms.pnae2021){
+			else if ( parentform.currentelem.Norm==Norms.pnae || parentform.currentelem.Norm==Norms.pnae2021){
 				var f = new FormjwPNAE();
 				f.ShowDialog();
 				if(f.jwset > 0)

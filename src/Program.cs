@@ -48,10 +48,11 @@ namespace Elements
 
                 string[] commandLine = Environment.GetCommandLineArgs();
 
-                if (Environment.OSVersion.Version.Major >= 6)
+                if (Environment.OSVersion.Platform == PlatformID.Win32NT && Environment.OSVersion.Version.Major >= 6)
                 {
                     // Marking the process DPI aware must precede creating any form; the call is
-                    // skipped below major version 6, where it does not exist.
+                    // skipped below major version 6, where it does not exist, and off Windows, where
+                    // user32 does not exist.
                     SetProcessDPIAware();
                 }
                 Application.EnableVisualStyles();

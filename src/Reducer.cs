@@ -398,7 +398,7 @@ namespace Elements
             {
                 if (Main_Stoutness < ProjectStoutnessRD3313(Main_Diameter))
                 {
-                    Label3313compare = Mes3313 + "(" + Math.Round(Main_Stoutness_Calced, 2).ToString() + "<" + Manuf_Stoutness.ToString() + ")";
+                    Label3313compare = Mes3313 + "(" + Math.Round(Main_Stoutness, 2).ToString() + "<" + Manuf_Stoutness.ToString() + ")";
                     AddBadCond(ResCond.taper3313n);
                 }
                 else

@@ -89,10 +89,11 @@ namespace Elements {
         /// <summary>
         /// Collects every failed applicability condition through AddBadCond and Repcond and counts
         /// them in nfail. It does not stop at the first failure. The st flag enables the
-        /// wall-thickness-ratio checks. Repcond is appended to and never reset here.
+        /// wall-thickness-ratio checks. Repcond is started afresh here and then appended to.
         /// </summary>
         internal void CalcTeeCondition(bool st) {
             Labelcondparam = string.Empty;
+            Repcond = string.Empty;
             int nfail = 0;
             if (!isEN()) {
                 if (Branch_stoutness > Main_Stoutness) {
@@ -725,8 +726,8 @@ namespace Elements {
         }
 
         /// <summary>
-        /// Crotch angle, 45 times the uncovered part of the quarter arc, clamped at 0. The value is
-        /// in degrees but is passed to Math.Sin and Math.Tan, which take radians.
+        /// Crotch angle, 45 times the uncovered part of the quarter arc, clamped at 0, in degrees
+        /// (converted to radians where it goes into Math.Sin, Math.Cos and Math.Tan).
         /// </summary>
         private double alphaS() {
             return 45 * Math.Max(1 - (Pipe_Length - Branch_diameter / 2.0) / (Math.PI * Neck_radius / 4.0), 0);
@@ -741,13 +742,13 @@ namespace Elements {
         /// triangles of the blend zones on the run and branch sides.
         /// </summary>
         internal double Af10() {
-            double lsMax = Neck_radius - Neck_radius * Math.Sin(alphaS()) + Math.Max(((Pipe_Length - Branch_diameter / 2.0) - Neck_radius * Math.PI / 4),0);
-            double lbMax = Neck_radius - Neck_radius * Math.Sin(alphaB()) + Math.Max(((Neck_height - Branch_diameter / 2.0) - Neck_radius * Math.PI / 4), 0);
+            double lsMax = Neck_radius - Neck_radius * Math.Sin(alphaS() * Math.PI / 180) + Math.Max(((Pipe_Length - Branch_diameter / 2.0) - Neck_radius * Math.PI / 4),0);
+            double lbMax = Neck_radius - Neck_radius * Math.Sin(alphaB() * Math.PI / 180) + Math.Max(((Neck_height - Main_Diameter / 2.0) - Neck_radius * Math.PI / 4), 0);
             double Ts = ((45 - alphaS()) / 45.0) * eaThkS() + (alphaS() / 45.0) * Tcmin();
             double Tb = ((45 - alphaB()) / 45.0) * eaThkB() + (alphaB() / 45.0) * Tcmin();
             double res_1s = Math.Max(lsMax - Neck_radius, 0) * eaThkS();
-            double res_2s = (Math.Pow(Neck_radius + (Ts + Tcmin()) / 2.0, 2) - Math.Pow(Neck_radius, 2)) * Math.PI * (45 - alphaS()) / 360.0 + Math.Pow(Ts, 2) * Math.Tan(alphaS()) / 2.0;
-            double res_2b = (Math.Pow(Neck_radius + (Tb + Tcmin()) / 2.0, 2) - Math.Pow(Neck_radius, 2)) * Math.PI * (45 - alphaB()) / 360.0 + Math.Pow(Tb, 2) * Math.Tan(alphaB()) / 2.0;
+            double res_2s = (Math.Pow(Neck_radius + (Ts + Tcmin()) / 2.0, 2) - Math.Pow(Neck_radius, 2)) * Math.PI * (45 - alphaS()) / 360.0 + Math.Pow(Ts, 2) * Math.Tan(alphaS() * Math.PI / 180) / 2.0;
+            double res_2b = (Math.Pow(Neck_radius + (Tb + Tcmin()) / 2.0, 2) - Math.Pow(Neck_radius, 2)) * Math.PI * (45 - alphaB()) / 360.0 + Math.Pow(Tb, 2) * Math.Tan(alphaB() * Math.PI / 180) / 2.0;
             double res_1b = Math.Max(lbMax - Neck_radius, 0) * eaThkB();
             return res_1s + res_2s + res_2b + res_1b;
         }
@@ -757,10 +758,10 @@ namespace Elements {
         /// corrected by the arc terms v and v2, minus the wall area Af10.
         /// </summary>
         internal double Ap10() {
-            double lsMax = Neck_radius - Neck_radius * Math.Sin(alphaS()) + Math.Max(((Pipe_Length - Branch_diameter / 2.0) - Neck_radius * Math.PI / 4),0);
-            double lbMax = Neck_radius - Neck_radius * Math.Sin(alphaB()) + Math.Max(((Neck_height - Branch_diameter / 2.0) - Neck_radius * Math.PI / 4), 0);
-            double v = Neck_radius * Neck_radius * (0.5 * Math.Pow(1 - Math.Sin(alphaS()), 2) - Math.PI * (45 - alphaS()) / 360.0 + 0.5 * Math.Sin(alphaS()) * (Math.Cos(alphaS()) - Math.Sin(alphaS())));
-            double v2 = Neck_radius * Neck_radius * (0.5 * Math.Pow(1 - Math.Sin(alphaB()), 2) - Math.PI * (45 - alphaB()) / 360.0 + 0.5 * Math.Sin(alphaB()) * (Math.Cos(alphaB()) - Math.Sin(alphaB())));
+            double lsMax = Neck_radius - Neck_radius * Math.Sin(alphaS() * Math.PI / 180) + Math.Max(((Pipe_Length - Branch_diameter / 2.0) - Neck_radius * Math.PI / 4),0);
+            double lbMax = Neck_radius - Neck_radius * Math.Sin(alphaB() * Math.PI / 180) + Math.Max(((Neck_height - Main_Diameter / 2.0) - Neck_radius * Math.PI / 4), 0);
+            double v = Neck_radius * Neck_radius * (0.5 * Math.Pow(1 - Math.Sin(alphaS() * Math.PI / 180), 2) - Math.PI * (45 - alphaS()) / 360.0 + 0.5 * Math.Sin(alphaS() * Math.PI / 180) * (Math.Cos(alphaS() * Math.PI / 180) - Math.Sin(alphaS() * Math.PI / 180)));
+            double v2 = Neck_radius * Neck_radius * (0.5 * Math.Pow(1 - Math.Sin(alphaB() * Math.PI / 180), 2) - Math.PI * (45 - alphaB()) / 360.0 + 0.5 * Math.Sin(alphaB() * Math.PI / 180) * (Math.Cos(alphaB() * Math.PI / 180) - Math.Sin(alphaB() * Math.PI / 180)));
             return (Branch_diameter / 2.0 + lsMax) * (Main_Diameter / 2.0 + lbMax) - lsMax * lbMax + v + v2 - Af10();
         }
 

@@ -540,6 +540,8 @@ namespace Elements.ElementsDBClasses
                     var calcinfo = fElemPanels.currentelem.CalcInfo;
                     End newend = new End();
                     fElemPanels.end = newend;
+                    // as for the reducer, ChangePanels makes the new End current and rebuilds its panel
+                    fElemPanels.ChangePanels(new DetailEventArgs(ResDetType.end));
                     fElemPanels.BindCurrentelemToTB();
                     fElemPanels.currentelem.NormName = normname;
                     fElemPanels.currentelem.Temperature = temper;

@@ -158,7 +158,7 @@ namespace Microsoft.Office.Interop.Excel
         //     Returns a Range object that represents the specified range.
         [IndexerName("_Default")]
         [DispId(0)]
-        object this[[In][Optional][MarshalAs(UnmanagedType.Struct)] object RowIndex,
+        dynamic this[[In][Optional][MarshalAs(UnmanagedType.Struct)] object RowIndex,
                     [In][Optional][MarshalAs(UnmanagedType.Struct)] object ColumnIndex] {[MethodImpl(MethodImplOptions.InternalCall | MethodImplOptions.PreserveSig)][DispId(0)][return: MarshalAs(UnmanagedType.Struct)] get; [param: In][param: Optional][param: MarshalAs(UnmanagedType.Struct)] [MethodImpl(MethodImplOptions.InternalCall | MethodImplOptions.PreserveSig)][DispId(0)]  set; }
         
         // Summary:
@@ -269,6 +269,18 @@ namespace Microsoft.Office.Interop.Excel
         //     text in the object
         [DispId(276)]
         object WrapText { [MethodImpl(MethodImplOptions.InternalCall | MethodImplOptions.PreserveSig)][DispId(276)] [return: MarshalAs(UnmanagedType.Struct)] get; [param: In][param: MarshalAs(UnmanagedType.Struct)] [MethodImpl(MethodImplOptions.InternalCall | MethodImplOptions.PreserveSig)][DispId(276)]  set; }
+
+        // The members below complete the copy with what the program uses (the stand-in in
+        // ExcelStandIn.cs implements them). Value, Resize and Range are indexed properties in
+        // Excel; C# source can only declare them as a property or a method.
+        Font Font { get; }
+        Interior Interior { get; }
+        object NumberFormat { get; set; }
+        object RowHeight { get; set; }
+        object ColumnWidth { get; set; }
+        object Value { get; set; }
+        Range Resize(object RowSize, object ColumnSize);
+        Range Range { get; }
     }
     
     // Summary:
@@ -452,6 +464,56 @@ namespace Microsoft.Office.Interop.Excel
         [LCIDConversion(15)]
         [return: MarshalAs(UnmanagedType.Interface)]
         Workbook Open([In][MarshalAs(UnmanagedType.BStr)] string Filename, [In][Optional][MarshalAs(UnmanagedType.Struct)] object UpdateLinks, [In][Optional][MarshalAs(UnmanagedType.Struct)] object ReadOnly, [In][Optional][MarshalAs(UnmanagedType.Struct)] object Format, [In][Optional][MarshalAs(UnmanagedType.Struct)] object Password, [In][Optional][MarshalAs(UnmanagedType.Struct)] object WriteResPassword, [In][Optional][MarshalAs(UnmanagedType.Struct)] object IgnoreReadOnlyRecommended, [In][Optional][MarshalAs(UnmanagedType.Struct)] object Origin, [In][Optional][MarshalAs(UnmanagedType.Struct)] object Delimiter, [In][Optional][MarshalAs(UnmanagedType.Struct)] object Editable, [In][Optional][MarshalAs(UnmanagedType.Struct)] object Notify, [In][Optional][MarshalAs(UnmanagedType.Struct)] object Converter, [In][Optional][MarshalAs(UnmanagedType.Struct)] object AddToMru, [In][Optional][MarshalAs(UnmanagedType.Struct)] object Local, [In][Optional][MarshalAs(UnmanagedType.Struct)] object CorruptLoad);
+    }
+
+    // Summary:
+    //     A Microsoft Excel workbook.
+    public interface Workbook
+    {
+        void ExportAsFixedFormat(XlFixedFormatType Type, [Optional] object Filename, [Optional] object Quality, [Optional] object IncludeDocProperties, [Optional] object IgnorePrintAreas,
+                                 [Optional] object From, [Optional] object To, [Optional] object OpenAfterPublish, [Optional] object FixedFormatExtClassPtr);
+        void Close([Optional] object SaveChanges, [Optional] object Filename, [Optional] object RouteWorkbook);
+    }
+
+    // Summary:
+    //     A worksheet.
+    public interface _Worksheet
+    {
+        Range Cells { get; }
+        Range Rows { get; }
+        Range Columns { get; }
+        Range Range { get; }
+        Range this[object Cell1, [Optional] object Cell2] { get; }
+        Shapes Shapes { get; }
+        void SaveAs(string Filename, [Optional] object FileFormat, [Optional] object Password, [Optional] object WriteResPassword, [Optional] object ReadOnlyRecommended,
+                    [Optional] object CreateBackup, [Optional] object AddToMru, [Optional] object TextCodepage, [Optional] object TextVisualLayout, [Optional] object Local);
+    }
+
+    public interface Worksheet : _Worksheet
+    {
+    }
+
+    // Summary:
+    //     The font attributes of an object.
+    public interface Font
+    {
+        object Bold { get; set; }
+        object Italic { get; set; }
+        object Size { get; set; }
+        object Color { get; set; }
+    }
+
+    // Summary:
+    //     The interior (fill) of an object.
+    public interface Interior
+    {
+        object Color { get; set; }
+    }
+
+    // Summary:
+    //     An object in the drawing layer, such as a picture.
+    public interface Shape
+    {
     }
 
     // Summary:

@@ -1,0 +1,82 @@
+namespace Elements {
+    /// <summary>
+    ///   A strongly-typed resource class, for looking up localized strings, etc.
+    /// </summary>
+    [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Resources.Tools.StronglyTypedResourceBuilder", "17.0.0.0")]
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+    [global::System.Runtime.CompilerServices.CompilerGeneratedAttribute()]
+    internal class ResDetType {
+        
+        private static global::System.Resources.ResourceManager resourceMan;
+        
+        private static global::System.Globalization.CultureInfo resourceCulture;
+        
+        [global::System.Diagnostics.CodeAnalysis.SuppressMessage("Microsoft.Performance", "CA1811:AvoidUncalledPrivateCode")]
+        internal ResDetType() {
+        }
+        
+        /// <summary>
+        ///   Returns the cached ResourceManager instance used by this class.
+        /// </summary>
+        [global::System.ComponentModel.EditorBrowsableAttribute(global::System.ComponentModel.EditorBrowsableState.Advanced)]
+        internal static global::System.Resources.ResourceManager ResourceManager {
+            get {
+                if (object.ReferenceEquals(resourceMan, null)) {
+                    global::System.Resources.ResourceManager temp = new global::System.Resources.ResourceManager("Elements.ResDetType", typeof(ResDetType).Assembly);
+                    resourceMan = temp;
+                }
+                return resourceMan;
+            }
+        }
+        
+        /// <summary>
+        ///   Overrides the current thread's CurrentUICulture property for all
+        ///   resource lookups using this strongly typed resource class.
+        /// </summary>
+        [global::System.ComponentModel.EditorBrowsableAttribute(global::System.ComponentModel.EditorBrowsableState.Advanced)]
+        internal static global::System.Globalization.CultureInfo Culture {
+            get {
+                return resourceCulture;
+            }
+            set {
+                resourceCulture = value;
+            }
+        }
+
+        internal static string pipe {
+            get {
+                return ResourceManager.GetString("pipe", resourceCulture);
+            }
+        }
+
+        internal static string elbow {
+            get {
+                return ResourceManager.GetString("elbow", resourceCulture);
+            }
+        }
+
+        internal static string reducer {
+            get {
+                return ResourceManager.GetString("reducer", resourceCulture);
+            }
+        }
+
+        internal static string tee {
+            get {
+                return ResourceManager.GetString("tee", resourceCulture);
+            }
+        }
+
+        internal static string end {
+            get {
+                return ResourceManager.GetString("end", resourceCulture);
+            }
+        }
+
+        internal static string unkn {
+            get {
+                return ResourceManager.GetString("unkn", resourceCulture);
+            }
+        }
+    }
+}

@@ -1,0 +1,177 @@
+using System;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using Xunit;
+
+namespace Elements.Tests
+{
+    /// <summary>
+    /// The main window driven as a user drives it: the element is chosen in the detail menu, the
+    /// values are typed into the boxes and committed as leaving a box does, the material is picked
+    /// from the base, then Calc. QuickLoad keeps message boxes away.
+    /// </summary>
+    public class MainFormTests
+    {
+        const BindingFlags NP = BindingFlags.NonPublic | BindingFlags.Instance;
+
+        /// <summary>
+        /// The form with its detail menu attached as button4_Click attaches it (so Load does not
+        /// open it modally); the element is chosen as a menu button chooses it.
+        /// </summary>
+        static FormElemPanels Open(string detail)
+        {
+            var form = new FormElemPanels();
+            var menu = new FormDetailMenu();
+            menu.DetailChanged += form.ChangePanels;
+            typeof(FormElemPanels).GetField("menu", NP).SetValue(form, menu);
+            form.Show();
+            Pick(Find<ComboBox>(form, "NormcomboBox"), "РД 10-249-98");
+            menu.Detailchoice = detail;
+            return form;
+        }
+
+        static T Find<T>(Control root, string name) where T : Control
+        {
+            return (T)root.Controls.Find(name, true).Single();
+        }
+
+        static TextBox Box(Control root, string key)
+        {
+            foreach (Control c in root.Controls)
+            {
+                if (c is TextBox && c.Enabled && c.Tag is string[] && ((string[])c.Tag)[0] == key) return (TextBox)c;
+                var inner = Box(c, key);
+                if (inner != null) return inner;
+            }
+            return null;
+        }
+
+        static void Type(TextBox box, string text)
+        {
+            box.Text = text;
+            box.Modified = true;
+            typeof(Control).GetMethod("OnLeave", NP).Invoke(box, new object[] { EventArgs.Empty });
+        }
+
+        static void Type(Control root, params string[] keyvalues)
+        {
+            for (int i = 0; i < keyvalues.Length; i += 2) Type(Box(root, keyvalues[i]), keyvalues[i + 1]);
+        }
+
+        static void Pick(ComboBox box, string item)
+        {
+            box.SelectedItem = item;
+            typeof(ComboBox).GetMethod("OnSelectionChangeCommitted", NP).Invoke(box, new object[] { EventArgs.Empty });
+        }
+
+        /// <summary> Steel 20 at 250 °C and 100 thousand h ([σ] = 132 MPa in the RD base), p = 10 MPa. </summary>
+        static void Conditions(FormElemPanels f)
+        {
+            Type(Find<TextBox>(f, "textBoxYear"), "100");
+            Type(Find<TextBox>(f, "textBoxTemp"), "250");
+            Type(Find<TextBox>(f, "textBoxPres"), "10");
+            Pick(Find<ComboBox>(f, "MatcomboBox"), "20");
+        }
+
+        static void Run(string detail, Action<FormElemPanels> input, Action<FormElemPanels> check)
+        {
+            AbstrElement.QuickLoad = true;
+            try
+            {
+                using (var f = Open(detail))
+                {
+                    Conditions(f);
+                    input(f);
+                    f.PerformCalc();
+                    check(f);
+                }
+            }
+            finally { AbstrElement.QuickLoad = false; }
+        }
+
+        [Fact]
+        public void Pipe_CalculatedAndShown()
+        {
+            Run(ResDetType.pipe, f => Type(f, "DA", "325", "T", "12", "FI", "1"), f =>
+            {
+                Assert.Equal(132, f.currentelem.AlStress);
+                // sr = 10·325/(2·1·132 + 10) = 11.86 ≤ 12
+                Assert.Equal("ok", f.currentelem.Result);
+                Assert.Equal("11,86", Find<TextBox>(f, "textBoxSP").Text);
+            });
+        }
+
+        [Fact]
+        public void Bend_CalculatedThroughItsPanel()
+        {
+            Run(ResDetType.elbow, f => Type(f, "DA", "325", "T", "12", "R", "1000", "A", "0", "C11", "0", "CORR", "0",
+                "C12OUT", "0", "C12INN", "0", "C12NEU", "0", "FI1", "1", "FI2", "1", "FI", "1"), f =>
+            {
+                Assert.IsType<PanelBendGeom>(f.Controls.Find("panelGeom", true).Single());
+                Assert.Equal("ok", f.currentelem.Result);
+                Assert.True(f.currentelem.Outer_Stoutness_Calced > 0);
+            });
+        }
+
+        [Fact]
+        public void Reducer_Calculated()
+        {
+            Run(ResDetType.reducer, f => Type(f, "D", "325", "D0", "219", "T", "12", "ALPHA", "15", "FI", "1",
+                "C11", "0", "C12", "0", "CORR", "0"), f =>
+            {
+                Assert.Equal("ok", f.currentelem.Result);
+                Assert.True(f.currentelem.Main_Stoutness_Calced > 0);
+            });
+        }
+
+        [Fact]
+        public void Tee_Calculated()
+        {
+            Run(ResDetType.tee, f =>
+            {
+                Pick(Find<ComboBox>(f, "BranchMatcomboBox"), "20");
+                Type(f, "DA", "325", "T", "12", "DH", "100", "DS", "108", "SS", "6", "HS", "100");
+            }, f =>
+            {
+                Assert.Equal(132, f.currentelem.Branch_AlStress);
+                Assert.NotEqual(string.Empty, f.currentelem.Result);
+            });
+        }
+
+        [Fact]
+        public void End_CalculatedWithPlateMaterial()
+        {
+            Run(ResDetType.end, f =>
+            {
+                Pick(Find<ComboBox>(f, "BranchMatcomboBox"), "20");
+                Type(f, "DA", "325", "S1", "40", "T", "12", "FI", "1", "C11", "0", "CORR", "0");
+            }, f =>
+            {
+                Assert.Equal(132, f.currentelem.End_AlStress);
+                Assert.Equal("ok", f.currentelem.Result);
+            });
+        }
+
+        [Fact]
+        public void InputChecks_EmptyAndNegativeBox()
+        {
+            AbstrElement.QuickLoad = true;
+            try
+            {
+                using (var f = Open(ResDetType.pipe))
+                {
+                    TextBox da = Box(f, "DA");
+                    Type(da, "325");
+                    Type(da, "");
+                    Assert.True(double.IsNaN(f.currentelem.Main_Diameter));
+                    Assert.Equal(System.Drawing.Color.Aquamarine, da.BackColor);
+                    Type(da, "-325");
+                    Assert.Equal(System.Drawing.Color.IndianRed, da.BackColor);
+                    Assert.True(double.IsNaN(f.currentelem.Main_Diameter));
+                }
+            }
+            finally { AbstrElement.QuickLoad = false; }
+        }
+    }
+}
