@@ -20,9 +20,9 @@ namespace Elements
             // Clears previous results before the report sections are assembled.
             CalcresClear();
             // Запуск программы
-            string pathtomrt = Application.StartupPath + "\\mrtool";
+            string pathtomrt = Path.Combine(Application.StartupPath, "mrtool");
             Process cmd = new System.Diagnostics.Process();
-            cmd.StartInfo = new ProcessStartInfo(pathtomrt + "\\MRTool.exe");
+            cmd.StartInfo = new ProcessStartInfo(Path.Combine(pathtomrt, "MRTool.exe"));
             cmd.StartInfo.CreateNoWindow = true;
             cmd.StartInfo.UseShellExecute = false;
             cmd.EnableRaisingEvents = true;
@@ -385,9 +385,9 @@ namespace Elements
         {
             CalcresClear();
             // Запуск программы
-            string pathtomrt = Application.StartupPath + "\\mrtool";
+            string pathtomrt = Path.Combine(Application.StartupPath, "mrtool");
             Process cmd = new Process();
-            cmd.StartInfo = new ProcessStartInfo(pathtomrt + "\\MRTool.exe");
+            cmd.StartInfo = new ProcessStartInfo(Path.Combine(pathtomrt, "MRTool.exe"));
             cmd.StartInfo.CreateNoWindow = true;
             cmd.StartInfo.UseShellExecute = false;
             cmd.EnableRaisingEvents = true;

@@ -59,6 +59,13 @@ namespace Elements
                     lasttee = null;
                     menu.Detailchoice = ResDetType.tee;
                 }
+                else if (elname.ToString().ToLower().Equals(ResDetType.end))
+                {
+                    end = new End();
+                    currentelem = end;
+                    lastend = null;
+                    menu.Detailchoice = ResDetType.end;
+                }
                 else
                 {
                     // An unknown type still gets a placeholder element, so the code below always
@@ -108,22 +115,28 @@ namespace Elements
                     NormcomboBox.SelectedIndex = 1;
                     setNormAndAddMats();
                 }
+                else if (what.ToString().Equals("pnae2021"))
+                {
+                    currentelem.NormName = pnae2021;
+                    NormcomboBox.SelectedIndex = 2;
+                    setNormAndAddMats();
+                }
                 else if (what.ToString().Equals("en"))
                 {
                     currentelem.NormName = en;
-                    NormcomboBox.SelectedIndex = 2;
+                    NormcomboBox.SelectedIndex = 3;
                     setNormAndAddMats();
                 }
                 else if (what.ToString().Equals("enb"))
                 {
                     currentelem.NormName = enb;
-                    NormcomboBox.SelectedIndex = 3;
+                    NormcomboBox.SelectedIndex = 4;
                     setNormAndAddMats();
                 }
                 else if (what.ToString().Equals("en10"))
                 {
                     currentelem.NormName = en10;
-                    NormcomboBox.SelectedIndex = 3;
+                    NormcomboBox.SelectedIndex = 4;
                     setNormAndAddMats();
                 }
                 else
@@ -468,7 +481,8 @@ namespace Elements
             else
             {
                 currentelem.Main_Stoutness = Double.NaN;
-                AbstrElement.stop = true;
+                // An EN end cap has no T; its wall is EQS, read with the end-cap values below.
+                if (!(currentelem is End && currentelem.isEN())) AbstrElement.stop = true;
             }
             // Radius is only reset on failure for an Elbow. Other types keep the value the new
             // instance started with.
@@ -1146,6 +1160,36 @@ namespace Elements
 
             }
 
+            // Значения заглушки - как в SetloaddataToElem: отсутствующее или неверное дает NaN
+            // (допускаемое напряжение - 0), EQS обязательна только по EN.
+            if (currentelem is End)
+            {
+                Func<string, double> endval = key =>
+                {
+                    string val;
+                    if (!projdic.TryGetValue(key, out val) || val.Length == 0) return Double.NaN;
+                    try { double d = currentelem.Validate(val); projdic.Remove(key); return d; }
+                    catch (ArgumentException) { return Double.NaN; }
+                };
+                double endstress = endval("SIGMAE");
+                currentelem.End_AlStress = Double.IsNaN(endstress) ? 0d : endstress;
+                currentelem.loadendAlStress = 0d;
+                if (projdic.TryGetValue("MATE", out what))
+                {
+                    currentelem.Mat_End = what.ToUpper();
+                    projdic.Remove("MATE");
+                    currentelem.loadendAlStress = currentelem.End_AlStress;
+                }
+                EndType endtype;
+                currentelem.End_type = projdic.TryGetValue("ENDTYP", out what) && Enum.TryParse(what, true, out endtype) ? endtype : EndType.type1;
+                projdic.Remove("ENDTYP");
+                currentelem.End_Stoutness = endval("SE");
+                currentelem.Eq_Stoutness = endval("EQS");
+                if (Double.IsNaN(currentelem.Eq_Stoutness) && currentelem.isEN()) AbstrElement.stop = true;
+                currentelem.Counterbore_Stoutness = endval("SCOU");
+                currentelem.Radius_Counterbore = endval("RCOU");
+                currentelem.Cylinder_Length = endval("LCY");
+            }
 
             #endregion
 

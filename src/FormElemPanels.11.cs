@@ -78,6 +78,8 @@ namespace Elements
                 if(str.Equals("rd", StringComparison.OrdinalIgnoreCase)) element.NormName = rd.Clone().ToString();
                 else if(str.ToString().Equals("pnae", StringComparison.OrdinalIgnoreCase))
                     element.NormName = pnae.Clone().ToString();
+                else if(str.ToString().Equals("pnae2021", StringComparison.OrdinalIgnoreCase))
+                    element.NormName = pnae2021;
                 else if(str.ToString().Equals("en", StringComparison.OrdinalIgnoreCase))
                     element.NormName = en.Clone().ToString();
                 else if(str.ToString().Equals("enb", StringComparison.OrdinalIgnoreCase))
@@ -1018,7 +1020,7 @@ namespace Elements
                         if(Enum.TryParse(str, true, out endtype))
                         {
                             element.End_type = endtype;
-                            projdic.Remove("ND");
+                            projdic.Remove("ENDTYP");
                         }
                     }
                     catch(ArgumentException) { element.End_type = EndType.type1; }
@@ -1036,8 +1038,8 @@ namespace Elements
                     catch(ArgumentException) { element.End_Stoutness = double.NaN; }
                 }
                 else { element.End_Stoutness = double.NaN; }
-                // The equivalent thickness is the only required end-cap value; a missing or
-                // invalid one raises stop.
+                // The equivalent thickness stands for T in an EN end cap, so it is required there;
+                // a missing or invalid one raises stop.
                 if(projdic.TryGetValue("EQS", out str) && str.Length > 0)
                 {
                     try
@@ -1051,7 +1053,7 @@ namespace Elements
                         element.Eq_Stoutness = double.NaN;
                     }
                 }
-                else { element.Eq_Stoutness = double.NaN; AbstrElement.stop = true; }
+                else { element.Eq_Stoutness = double.NaN; if(element.isEN()) AbstrElement.stop = true; }
 
                 #region параметры заглушки по EN
                 // The EN end-cap geometry values are read for every End, whatever the norm. Each

@@ -281,9 +281,7 @@ namespace Elements
                     }
                     else
                     {
-                        // The non-percentage branch writes percentCCORS, which is zero or less
-                        // here. It does not write a branch corrosion value.
-                        adddoublefield("CORRS", ref props, el.percentCCORS, sep);
+                        adddoublefield("CORRS", ref props, el.CCORS, sep);
                     }
                     // Non-EN tees write a hole diameter (DH). EN tees write the pipe length under
                     // F instead.
@@ -336,9 +334,8 @@ namespace Elements
                 //спец. поля для донышка
                 if (el is End || el is Unknownelem)
                 {
-                    // The end-cap material is written under the branch combo tag, which the tee
-                    // block also uses.
-                    addtag(BranchMatcomboBox.Tag.ToString(), ref props, el.Mat_End, sep);
+                    // The end-cap material is written under MATE, the key the loaders read it from.
+                    addtag("MATE", ref props, el.Mat_End, sep);
                     addtag("ENDTYP", ref props, el.End_type.ToString(), sep);
                     adddoublefield("SIGMAE", ref props, el.End_AlStress, sep);
                     

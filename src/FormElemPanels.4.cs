@@ -397,6 +397,13 @@ namespace Elements
                 lasttee = lst; lasttee.CalcInfo = null;
             }
 
+            else if (currentelem is End)
+            {
+                AbstrElement lst = new End();
+                lst.ConvertFrom(currentelem);
+                lastend = lst; lastend.CalcInfo = null;
+            }
+
             else if (currentelem is Unknownelem)
             {
                 AbstrElement lst = new Unknownelem();

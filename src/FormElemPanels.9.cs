@@ -248,15 +248,13 @@ namespace Elements
         //добавление копии текущего элемента в проект
         internal void Addbutton_Click(object sender, EventArgs e)
         {
-            bool created = projelems == null;
-            if (created)
+            if (projelems == null)
                 projelems = new SortSearchibleBindlist<AbstrElement>();
             projelems.Add(currentelem.DeepCopy(currentelem));
             ShowGrid();
             grid.ResetNumbers();
             grid.setSaved(false);
-            if (created)
-                grid.AddListChangedEvent();
+            grid.AddListChangedEvent();
         }
 
         internal void buttonShowGrid_Click(object sender, EventArgs e)
@@ -790,9 +788,9 @@ namespace Elements
         //метод показа данных в виде грида
         internal void ShowGrid()
         {
-            // The grid is created only once and then reused, so its column setup and event
-            // handlers persist between loads.
-            if (grid == null)
+            // The grid is created once and reused, so its column setup and event handlers persist
+            // between loads; a closed grid is disposed and made anew.
+            if (grid == null || grid.IsDisposed)
             {
                 grid = new ProjectDataGrid();
             }
@@ -946,6 +944,9 @@ namespace Elements
             // The from-project flag is raised while the element is assigned, and lowered at the
             // end.
             elem.setFromProjOrLast(true);
+            // ChangePanels hands the norm shown in the window on to the element (AddNorms); an
+            // element of the project keeps its own.
+            string normname = elem.NormName;
 
             if (elem is Pipe)
             {
@@ -997,6 +998,12 @@ namespace Elements
                 calcinfo.SetDataFromCurelem(unknown.CalcInfo);
 
                 menu.Detailchoice = ResDetType.unkn;
+            }
+            if (normname != null && !normname.Equals(elem.NormName))
+            {
+                elem.NormName = normname;
+                SetcurrentNorm(elem);
+                changeMatandType();
             }
 
             elem.setFromProjOrLast(false);

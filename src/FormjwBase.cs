@@ -21,7 +21,7 @@ namespace Elements
             FormBorderStyle = FormBorderStyle.FixedDialog;
             StartPosition = FormStartPosition.CenterParent;
             MaximizeBox = MinimizeBox = ShowIcon = ShowInTaskbar = false;
-            ClientSize = new Size(560, 40 + 22 * values.Length + 45);
+            ClientSize = new Size(600, 40 + 22 * values.Length + 45);
             Padding = new Padding(8);
             list = new ListBox { Dock = DockStyle.Fill, IntegralHeight = false, Font = new Font("Microsoft Sans Serif", 9F) };
             for (int i = 0; i < values.Length; i++)

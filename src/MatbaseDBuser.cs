@@ -1153,6 +1153,8 @@ namespace Elements
                     {
                         SQLiteCommand command = new SQLiteCommand("select * from materials", connection);
                         SQLiteDataReader reader = command.ExecuteReader();
+                        // an open reader would keep the base locked after Close, and adding a material would fail
+                        reader.Close();
                     }
                 }
                 catch (ArgumentNullException ex)

@@ -21,10 +21,10 @@ namespace Elements
                        "mrtool.exe -ex",
 
                      };
-            var workingdir = put + "\\mrtool";
+            var workingdir = System.IO.Path.Combine(put, "mrtool");
             Process pdfProcess = new Process();
             // Off Windows the shell is the stand-in cmd.exe in the mrtool folder.
-            pdfProcess.StartInfo = new ProcessStartInfo(Environment.OSVersion.Platform == PlatformID.Unix ? workingdir + "\\cmd.exe" : "cmd.exe");
+            pdfProcess.StartInfo = new ProcessStartInfo(Environment.OSVersion.Platform == PlatformID.Unix ? System.IO.Path.Combine(workingdir, "cmd.exe") : "cmd.exe");
             pdfProcess.StartInfo.CreateNoWindow = true;
             pdfProcess.StartInfo.WindowStyle = ProcessWindowStyle.Hidden;
             pdfProcess.StartInfo.RedirectStandardInput = true;

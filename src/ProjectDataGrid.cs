@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
 using System.IO;
+using System.Linq;
 using System.Windows.Forms;
 
 namespace Elements
@@ -38,11 +39,11 @@ namespace Elements
             colmenu = new ContextMenuStrip();
 
             ToolStrip tools = new ToolStrip();
-            tools.Items.Add("Пересчитать", null, (s, e) => { CalcWithStop(); ResetNumbers(); });
+            tools.Items.Add(ResGrid.reloadtool, null, (s, e) => { CalcWithStop(); ResetNumbers(); });
             tools.Items.Add("Отчет PDF", null, (s, e) => FormOwner.MekaBackgroungOrders());
             tools.Items.Add("Отчеты Excel", null, (s, e) => FormOwner.MakeReportsForProject(getCurpath(), projlist));
             tools.Items.Add("Открыть текстовый проект", null, OpenText_Click);
-            tools.Items.Add("Перезагрузить", null, (s, e) => FormOwner.GridReloadFromTclc());
+            tools.Items.Add("Перезагрузить", null, (s, e) => { FormOwner.GridReloadFromTclc(); Loaded(); });
 
             Controls.Add(dataGrid);
             Controls.Add(tools);
@@ -87,10 +88,11 @@ namespace Elements
             try
             {
                 FormOwner.GridLoadFromTFile();
+                //сведения о проекте из заголовка файла хранит первый элемент
+                if (projlist.Count > 0)
+                    FormOwner.setProjectInfo(projlist[0].CalcInfo.Select(p => new[] { p.Key, p.Value }).ToList());
                 CalcWithoutStop();
-                ResetNumbers();
-                setSaved(true);
-                AddListChangedEvent();
+                Loaded();
             }
             catch (ArgumentException ex)
             {
@@ -101,6 +103,14 @@ namespace Elements
                 FormOwner.Loadbutton_SetTag(null);
                 AbstrElement.QuickLoad = false;
             }
+        }
+
+        //после загрузки текстового проекта: номера строк, признак сохранения
+        private void Loaded()
+        {
+            ResetNumbers();
+            setSaved(true);
+            AddListChangedEvent();
         }
 
         internal void BindProjectToGrid(SortSearchibleBindlist<AbstrElement> list)
@@ -115,9 +125,10 @@ namespace Elements
             progpath = path ?? string.Empty;
         }
 
+        //имя проекта - начало имен его отчетов
         internal string GetProjPath()
         {
-            return progpath;
+            return Path.GetFileNameWithoutExtension(progpath);
         }
 
         //папка отчетов проекта - папка файла проекта

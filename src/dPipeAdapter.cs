@@ -168,8 +168,8 @@ namespace Elements
                 return null;
             }
 
-            // Always reads the default project file, not the one chosen by setDocName.
-            XDocument doc = XDocument.Load(default_docname);
+            // The file chosen by setDocName, else the default project file.
+            XDocument doc = dPdoc ?? XDocument.Load(default_docname);
             var root = doc.Root;
 
             XElement xml_first_elem = null;
@@ -665,6 +665,9 @@ namespace Elements
                 }
             }
 
+            // The element values go to the empty namespace, where XmlSerializer reads them; only
+            // xsi:type stays in xsi.
+            foreach (XElement valelem in ext_xsi_tc.Descendants()) valelem.Name = valelem.Name.LocalName;
             // Written to tc.xml in the current working directory, overwriting any earlier output.
             xsi_tc.Save("tc.xml");
             return @"tc.xml";

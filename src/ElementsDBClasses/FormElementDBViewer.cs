@@ -1062,6 +1062,17 @@ namespace Elements.ElementsDBClasses
             // Passes DBpipe back to the owner on every close, whether or not a row was picked.
             FormElemPanels fElemPanels = Owner as FormElemPanels;
             fElemPanels.DBdetail = DBpipe;
+            // the element raises no change events: the owner's boxes re-read the picked values
+            ReadBindings(fElemPanels);
+        }
+
+        private static void ReadBindings(Control parent)
+        {
+            foreach (Control c in parent.Controls)
+            {
+                foreach (Binding b in c.DataBindings) b.ReadValue();
+                ReadBindings(c);
+            }
         }
 
         /// <summary>

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Reflection;
 using System.Windows.Forms;
+using Elements.Errors;
 
 namespace Elements.HelpClasses
 {
@@ -61,7 +62,9 @@ namespace Elements.HelpClasses
             t.Controls.Add(box, 3, row);
             if (unit != null)
                 t.Controls.Add(new Label { Text = unit, AutoSize = true, Anchor = AnchorStyles.Left, Margin = new Padding(2) }, 4, row);
-            box.Leave += (s, e) => BoxLeave(box, e, p);
+            var get = (Func<AbstrElement, double>)Delegate.CreateDelegate(typeof(Func<AbstrElement, double>), p.GetGetMethod());
+            var set = (Action<AbstrElement, double>)Delegate.CreateDelegate(typeof(Action<AbstrElement, double>), p.GetSetMethod());
+            box.Leave += (s, e) => BoxLeave(box, e, get, set);
             box.TextChanged += parentform.tee_general_TCH;
             box.KeyDown += parentform.Enter_KeyDown;
             parentform.RebindSourceToTB(box);
@@ -81,7 +84,7 @@ namespace Elements.HelpClasses
         {
             TextBox box = AddRow(t, row, text, sym, key, prop, null);
             PropertyInfo p = typeof(AbstrElement).GetProperty(prop);
-            var b = new Button { Size = new Size(box.Height - 2, box.Height - 2), Anchor = AnchorStyles.None, Margin = new Padding(2),
+            var b = new Button { Size = new Size(box.Height - 2, box.Height - 2), Anchor = AnchorStyles.Left, Margin = new Padding(2),
                 BackgroundImage = Properties.Resources.mask, BackgroundImageLayout = ImageLayout.Stretch, UseVisualStyleBackColor = true };
             b.Click += (s, e) =>
             {
@@ -93,17 +96,27 @@ namespace Elements.HelpClasses
         }
 
         /// <summary>
-        /// Уход из поля: как rc_Leave/rc_tb формы - разбор General_Leave, запись в элемент, округление, цвет.
+        /// Уход из поля: как rc_Leave/pipejw_tb формы - разбор General_Leave, запись в элемент (сеттер
+        /// отвергает недопустимое значение исключением ArgumentException), округление, цвет.
         /// </summary>
-        private void BoxLeave(TextBox box, EventArgs e, PropertyInfo p)
+        private void BoxLeave(TextBox box, EventArgs e, Func<AbstrElement, double> get, Action<AbstrElement, double> set)
         {
             if (!box.Modified) return;
             double v = double.NaN;
             parentform.General_Leave(ref v, box, e);
-            if ((double)p.GetValue(parentform.currentelem) == v && box.BackColor != Color.IndianRed) return;
-            p.SetValue(parentform.currentelem, v);
-            if (!double.IsNaN(v)) box.Text = Math.Round(v, 2).ToString();
-            box.BackColor = box.TextLength == 0 ? Color.Aquamarine : Color.PeachPuff;
+            try
+            {
+                if (get(parentform.currentelem) == v && box.BackColor != Color.IndianRed) return;
+                set(parentform.currentelem, v);
+                if (!double.IsNaN(v)) box.Text = Math.Round(v, 2).ToString();
+                box.BackColor = box.TextLength == 0 ? Color.Aquamarine : Color.PeachPuff;
+            }
+            catch (ArgumentException ex)
+            {
+                parentform.MesgShowOnlySlow(ResErrors.incorval + ex.Message);
+                box.Focus();
+                box.BackColor = Color.IndianRed;
+            }
         }
     }
 }

@@ -10,7 +10,7 @@ namespace Elements.HelpClasses
         {
             AddRow(teepanel, 1, ResReport.Da, "Ds =", "DA", "Main_Diameter");
             AddRow(teepanel, 2, ResReport.Sen, "eord,s =", "T", "Main_Stoutness");
-            AddRow(teepanel, 3, ResReport.Db, "Db =", "DS", "Branch_diameter");
+            AddRow(teepanel, 3, ResReport.dab, "Db =", "DS", "Branch_diameter");
             AddRow(teepanel, 4, ResReport.sb, "eord,b =", "SS", "Branch_stoutness");
             AddRow(teepanel, 5, ResReport.hs, "lb =", "HS", "Branch_heigh");
             AddRow(teepanel, 6, ResReport.sn, "eord,pl =", "SNC", "Pad_stoutness");

@@ -15,7 +15,7 @@ namespace Elements.HelpClasses
         internal FormResultsEn10(FormElemPanels that) : base(that)
         {
             teepanel.Controls.Add(new Label { Text = "Тип тройника", AutoSize = true, Anchor = AnchorStyles.Left }, 0, 1);
-            teetype = new ComboBox { DropDownStyle = ComboBoxStyle.DropDownList, Width = 58, Anchor = AnchorStyles.Left };
+            teetype = new ComboBox { Name = "teetype", DropDownStyle = ComboBoxStyle.DropDownList, Width = 58, Anchor = AnchorStyles.Left };
             teetype.Items.AddRange(Enum.GetNames(typeof(TeeType)));
             teetype.SelectedIndex = (int)parentform.currentelem.Tee_type;
             teetype.SelectionChangeCommitted += Teetype_SelectionChangeCommitted;

@@ -14,7 +14,7 @@ namespace StandIns
     {
         static void Main()
         {
-            string own = Path.GetDirectoryName(typeof(Program).Assembly.Location.Replace('\\', '/'));
+            string own = AppDomain.CurrentDomain.BaseDirectory;
             string line;
             while ((line = Console.In.ReadLine()) != null)
             {

@@ -169,6 +169,8 @@ namespace StandIns
         {
             g.Dispose();
             for (int i = 0; i < doc.PageCount; i++)
+            {
+                if (string.IsNullOrEmpty(Header(i + 1)) && string.IsNullOrEmpty(Footer(i + 1))) continue;
                 using (var pg = XGraphics.FromPdfPage(doc.Pages[i]))
                 {
                     string[] head = (Header(i + 1) ?? string.Empty).Split('\n'), foot = (Footer(i + 1) ?? string.Empty).Split('\n');
@@ -177,6 +179,7 @@ namespace StandIns
                     for (int l = 0; l < foot.Length; l++)
                         pg.DrawString(foot[l], small, XBrushes.Gray, Margin, Bottom + Margin / 4 + 8 * l, XStringFormats.TopLeft);
                 }
+            }
             doc.Save(path);
         }
     }

@@ -45,28 +45,51 @@ namespace Elements.Tests
             }
         }
 
+        static readonly BindingFlags NP = BindingFlags.NonPublic | BindingFlags.Instance;
+
+        static TextBox Box(Control root, string key)
+        {
+            return root.Controls.Find("panelGeom", true).Single().Controls.OfType<TextBox>()
+                .SingleOrDefault(b => b.Tag is string[] && ((string[])b.Tag)[0] == key);
+        }
+
+        static void Pick(ComboBox box, string item)
+        {
+            box.SelectedItem = item;
+            typeof(ComboBox).GetMethod("OnSelectionChangeCommitted", NP).Invoke(box, new object[] { EventArgs.Empty });
+        }
+
         [Fact]
-        public void TeePanel_BoxWritesToTheTee()
+        public void TeePanelEN10253_TypeARowsAndBoxesWriteToTheTee()
         {
             AbstrElement.QuickLoad = true;
+            // an open base keeps the form from reading the base path from the registry
+            if (FormElemPanels.matbaseSql == null) FormElemPanels.matbaseSql = new MatbaseDBuser();
             try
             {
                 using (var form = new FormElemPanels())
                 {
-                    typeof(FormElemPanels).GetField("calcinfo", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(form, new FormInfo());
-                    var tee = new Tee { Main_Diameter = 219 };
-                    form.currentelem = tee;
-                    var res = new FormResults(form);
-                    Panel panel = res.GetTeePanel();
-                    form.Controls.Add(panel);
-                    TextBox da = panel.Controls.OfType<TextBox>().Single(b => b.Name == "Main_Diameter");
-                    Assert.Equal(219, double.Parse(da.Text));
+                    var menu = new FormDetailMenu();
+                    menu.DetailChanged += form.ChangePanels;
+                    typeof(FormElemPanels).GetField("menu", NP).SetValue(form, menu);
+                    form.Show();
+                    menu.Detailchoice = ResDetType.tee;
+                    Pick((ComboBox)form.Controls.Find("NormcomboBox", true).Single(), "EN 10253-2");
+                    Assert.Equal(TeeType.A, form.currentelem.Tee_type);
+                    Assert.NotNull(Box(form, "RC"));
+                    Assert.NotNull(Box(form, "DCON"));
 
-                    TextBox hole = panel.Controls.OfType<TextBox>().Single(b => b.Name == "Hole");
-                    hole.Text = "50,5";
-                    hole.Modified = true;
-                    typeof(Control).GetMethod("OnLeave", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(hole, new object[] { EventArgs.Empty });
-                    Assert.Equal(50.5, tee.Hole);
+                    TextBox g = Box(form, "G");
+                    g.Text = "300";
+                    g.Modified = true;
+                    typeof(Control).GetMethod("OnLeave", NP).Invoke(g, new object[] { EventArgs.Empty });
+                    Assert.Equal(300, form.currentelem.Neck_height);
+
+                    Pick((ComboBox)form.Controls.Find("teetype", true).Single(), "B");
+                    Assert.Equal(TeeType.B, form.currentelem.Tee_type);
+                    Assert.Null(Box(form, "RC"));
+                    Assert.Null(Box(form, "DCON"));
+                    form.ldndtee(); // the panel is kept in res
                 }
             }
             finally { AbstrElement.QuickLoad = false; }

@@ -56,6 +56,7 @@ namespace Elements.Tests
                 using (var form = new FormElemPanels())
                 {
                     typeof(FormElemPanels).GetField("calcinfo", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(form, new FormInfo());
+                    Get<ComboBox>(form, "NormcomboBox").SelectedItem = RD;
                     form.ChangePanels(new DetailEventArgs(detail));
                     form.currentelem.Temperature = 250;
                     double da;

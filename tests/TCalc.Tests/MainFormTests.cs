@@ -21,6 +21,7 @@ namespace Elements.Tests
         /// </summary>
         static FormElemPanels Open(string detail)
         {
+            Logger.Create();
             var form = new FormElemPanels();
             var menu = new FormDetailMenu();
             menu.DetailChanged += form.ChangePanels;
@@ -84,6 +85,7 @@ namespace Elements.Tests
                     Conditions(f);
                     input(f);
                     f.PerformCalc();
+                    Assert.Equal("ok", f.currentelem.Result);
                     check(f);
                 }
             }
@@ -96,20 +98,18 @@ namespace Elements.Tests
             Run(ResDetType.pipe, f => Type(f, "DA", "325", "T", "12", "FI", "1"), f =>
             {
                 Assert.Equal(132, f.currentelem.AlStress);
-                // sr = 10·325/(2·1·132 + 10) = 11.86 ≤ 12
-                Assert.Equal("ok", f.currentelem.Result);
-                Assert.Equal("11,86", Find<TextBox>(f, "textBoxSP").Text);
+                // sr = 10·325/(2·1·132 + 10) = 11.86 ≤ 12, shown in the results
+                Assert.Equal("11,86", Find<Control>(f, "textBoxSP").Text);
             });
         }
 
         [Fact]
         public void Bend_CalculatedThroughItsPanel()
         {
-            Run(ResDetType.elbow, f => Type(f, "DA", "325", "T", "12", "R", "1000", "A", "0", "C11", "0", "CORR", "0",
+            Run(ResDetType.elbow, f => Type(f, "DA", "325", "T", "16", "R", "1000", "A", "0", "C11", "0", "CORR", "0",
                 "C12OUT", "0", "C12INN", "0", "C12NEU", "0", "FI1", "1", "FI2", "1", "FI", "1"), f =>
             {
                 Assert.IsType<PanelBendGeom>(f.Controls.Find("panelGeom", true).Single());
-                Assert.Equal("ok", f.currentelem.Result);
                 Assert.True(f.currentelem.Outer_Stoutness_Calced > 0);
             });
         }
@@ -117,12 +117,9 @@ namespace Elements.Tests
         [Fact]
         public void Reducer_Calculated()
         {
-            Run(ResDetType.reducer, f => Type(f, "D", "325", "D0", "219", "T", "12", "ALPHA", "15", "FI", "1",
-                "C11", "0", "C12", "0", "CORR", "0"), f =>
-            {
-                Assert.Equal("ok", f.currentelem.Result);
-                Assert.True(f.currentelem.Main_Stoutness_Calced > 0);
-            });
+            Run(ResDetType.reducer, f => Type(f, "DA", "325", "DA0", "219", "T", "16", "ALPHA", "15", "FI", "1",
+                "C11", "0", "C12", "0", "CORR", "0"),
+                f => Assert.True(f.currentelem.Main_Stoutness_Calced > 0));
         }
 
         [Fact]
@@ -131,12 +128,8 @@ namespace Elements.Tests
             Run(ResDetType.tee, f =>
             {
                 Pick(Find<ComboBox>(f, "BranchMatcomboBox"), "20");
-                Type(f, "DA", "325", "T", "12", "DH", "100", "DS", "108", "SS", "6", "HS", "100");
-            }, f =>
-            {
-                Assert.Equal(132, f.currentelem.Branch_AlStress);
-                Assert.NotEqual(string.Empty, f.currentelem.Result);
-            });
+                Type(f, "DA", "325", "T", "20", "DH", "80", "DS", "108", "SS", "16", "HS", "150", "FI", "1", "FIS", "1");
+            }, f => Assert.Equal(132, f.currentelem.Branch_AlStress));
         }
 
         [Fact]
@@ -146,11 +139,7 @@ namespace Elements.Tests
             {
                 Pick(Find<ComboBox>(f, "BranchMatcomboBox"), "20");
                 Type(f, "DA", "325", "S1", "40", "T", "12", "FI", "1", "C11", "0", "CORR", "0");
-            }, f =>
-            {
-                Assert.Equal(132, f.currentelem.End_AlStress);
-                Assert.Equal("ok", f.currentelem.Result);
-            });
+            }, f => Assert.Equal(132, f.currentelem.End_AlStress));
         }
 
         [Fact]

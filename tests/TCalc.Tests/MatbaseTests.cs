@@ -17,8 +17,8 @@ namespace Elements.Tests
     /// </summary>
     public class MatbaseTests : IDisposable
     {
-        private static readonly string shipped = Path.Combine(
-            Path.GetDirectoryName(typeof(MatbaseDBuser).Assembly.Location), "dPIPE_matbase.tcm");
+        // the build copies the base into the test output folder
+        private static readonly string shipped = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "dPIPE_matbase.tcm");
         private readonly MatbaseDBuser db = new MatbaseDBuser();
         private readonly CultureInfo culture = Thread.CurrentThread.CurrentCulture;
         private readonly bool quick = AbstrElement.QuickLoad;

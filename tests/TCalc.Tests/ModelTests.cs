@@ -10,7 +10,7 @@ namespace Elements.Tests
     /// (QuickCalculate runs CalcCondition, CalculateForFED, CalcPdop and the result words as the
     /// Calculate button does), the project file round trip, input parsing, allowances, sk limit.
     /// </summary>
-    public class ModelTests
+    public class ModelTests : IDisposable
     {
         private const string RD = "РД 10-249-98";
         private const string PNAE = "ПНАЭ Г-7-002-86";
@@ -25,6 +25,11 @@ namespace Elements.Tests
             {
                 FormElemPanels.matbaseSql = new MatbaseDBuser();
             }
+        }
+
+        public void Dispose()
+        {
+            AbstrElement.QuickLoad = false;
         }
 
         private static bool HaveBase => FormElemPanels.matbaseSql != null;

@@ -15,6 +15,16 @@ namespace Elements.Tests
     /// </summary>
     public class ReportTests
     {
+        /// <summary>The report job starts mrtool/MRTool.exe beside the running program; under the
+        /// test host that is the host's folder, so the built stand-ins are put there too.</summary>
+        static ReportTests()
+        {
+            string from = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "mrtool"), to = Path.Combine(Application.StartupPath, "mrtool");
+            Directory.CreateDirectory(to);
+            foreach (string file in Directory.GetFiles(from))
+                File.Copy(file, Path.Combine(to, Path.GetFileName(file)), true);
+        }
+
         static Pipe CalcedPipe()
         {
             var pipe = new Pipe { Norm = Norms.rd, Main_Diameter = 219, Main_Stoutness = 8, Pressure = 4, AlStress = 130, Temperature = 250,
@@ -110,7 +120,7 @@ namespace Elements.Tests
             using (var book = new XLWorkbook(Path.Combine(dir, "CalcResult2.xlsx")))
             {
                 var values = book.Worksheet(1).CellsUsed().Select(c => c.GetFormattedString()).ToList();
-                Assert.Contains(pipe.pipefinalwords(), values);
+                Assert.Contains(bend.pipefinalwords(), values);
                 Assert.Contains(Math.Round(bend.Outer_Stoutness_Calced, 2).ToString(), values);
                 Assert.Contains(Math.Round(bend.Neutral_Stoutness_Calced, 2).ToString(), values);
             }
