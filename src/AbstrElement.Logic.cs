@@ -513,8 +513,10 @@ namespace Elements
         internal void CreateEndResultWords()
         {
             string unit = ResourceResults.labelSunit;
-            bool fail = setWords(0, End_Stoutness < End_Stoutness_Calced, ResourceResults.labelEndS, isEN() ? "e=" : "S1r=",
-                Math.Round(End_Stoutness_Calced, 2).ToString(), unit, compare(End_Stoutness, End_Stoutness_Calced));
+            //РД/ПНАЭ/ГОСТ: S1 >= S1r + c, как в отчете
+            double endreq = isEN() ? End_Stoutness_Calced : End_Stoutness_Calced + C;
+            bool fail = setWords(0, End_Stoutness < endreq, ResourceResults.labelEndS, isEN() ? "e=" : "S1r+c=",
+                Math.Round(endreq, 2).ToString(), unit, compare(End_Stoutness, endreq));
             if (!isEN() && End_type.Equals(EndType.type3))
             {
                 fail |= setWords(1, Counterbore_Stoutness < Counterbore_Stoutness_Calced, ResourceResults.labelCountS2, "S2r=",

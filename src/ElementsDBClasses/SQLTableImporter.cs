@@ -29,6 +29,7 @@ namespace Elements
         readonly DataGridView grid = new DataGridView { Dock = DockStyle.Fill, ReadOnly = true, AllowUserToAddRows = false };
 
         /// <summary>
+        /// Диалог импорта для детали и нормы окна базы деталей
         /// </summary>
         /// <param name="detail">имя детали (ResReport)</param>
         /// <param name="norm">норма</param>

@@ -41,6 +41,12 @@ namespace Elements.Tests
             return Get<ListBox>(viewer, "docsListBox").Items.Cast<string>().ToList();
         }
 
+        private static IEnumerable<string> Bound(Control parent, string property)
+        {
+            return parent.Controls.OfType<TextBox>().Where(tb => tb.DataBindings.Cast<Binding>()
+                .Any(b => b.BindingMemberInfo.BindingMember == property)).Select(tb => tb.Text);
+        }
+
         [Theory]
         [InlineData("pipe", typeof(Pipe))]
         [InlineData("elbow", typeof(Elbow))]
@@ -59,6 +65,7 @@ namespace Elements.Tests
                     Get<ComboBox>(form, "NormcomboBox").SelectedItem = RD;
                     form.ChangePanels(new DetailEventArgs(detail));
                     form.currentelem.Temperature = 250;
+                    AbstrElement before = form.currentelem;
                     double da;
                     string mat;
                     using (var viewer = Open(path, detail, form))
@@ -75,6 +82,14 @@ namespace Elements.Tests
                     Assert.Equal(da, form.currentelem.Main_Diameter);
                     Assert.Equal(mat, form.currentelem.Mat);
                     Assert.Equal(250, form.currentelem.Temperature);
+                    // a new element is current and the geometry panel shows the picked row (a tee is
+                    // cleared in place by the Clear button; the tee panel's boxes are bound before the
+                    // panel is placed on the form and stay inactive under Mono)
+                    if (type != typeof(Tee))
+                    {
+                        Assert.NotSame(before, form.currentelem);
+                        Assert.Contains(da.ToString(), Bound(Get<Control>(form, "panelGeom"), "Main_Diameter"));
+                    }
                 }
             }
             finally
