@@ -783,11 +783,12 @@ namespace Elements
                     }
                 }
 
-                // The tee keeps the geometry panel that is already shown. Only the two shared
-                // boxes are rebound to the new element.
+                // The tee keeps the geometry panel that is already shown. The two shared boxes
+                // and the tee panel are rebound to the new element.
                 changeMatandType();
                 RebindSourceToTB(textBoxCS11);
                 RebindSourceToTB(CCORSbox);
+                ldndtee();
                 RelocatePanels();
             }
             //Донышко
