@@ -19,6 +19,7 @@ namespace Elements.Tests
         /// test host that is the host's folder, so the built stand-ins are put there too.</summary>
         static ReportTests()
         {
+            Logger.Create();
             string from = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "mrtool"), to = Path.Combine(Application.StartupPath, "mrtool");
             Directory.CreateDirectory(to);
             foreach (string file in Directory.GetFiles(from))
@@ -98,6 +99,18 @@ namespace Elements.Tests
             text = PdfText(Path.Combine(dir, "Elbow219x8R900_Rep_1.pdf"));
             Assert.Contains(Math.Round(bend.Outer_Stoutness_Calced, 2).ToString(), text);
             Assert.Contains(Math.Round(bend.Neutral_Stoutness_Calced, 2).ToString(), text);
+
+            // the project report from the grid: one PDF named after the project, both elements in it
+            WithForm(dir, form =>
+            {
+                form.projelems = new SortSearchibleBindlist<AbstrElement> { pipe, bend };
+                form.SetCurrentProjName(Path.Combine(dir, "proj.tclc"));
+                form.ShowGrid();
+                form.makeProjReport(form.projelems);
+            });
+            text = PdfText(Path.Combine(dir, "proj_Rep_1.pdf"));
+            Assert.Contains(Math.Round(pipe.Sr + pipe.C, 2).ToString(), text);
+            Assert.Contains(Math.Round(bend.Outer_Stoutness_Calced, 2).ToString(), text);
             Directory.Delete(dir, true);
         }
 
