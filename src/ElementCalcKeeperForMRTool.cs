@@ -79,7 +79,11 @@ namespace Elements
             if (Lastreport == null || Lastreport.Length == 0) return;
             // The path is quoted so that a path containing spaces reaches the shell as a single
             // argument.
-            Process.Start("\"" + Lastreport + "\"");
+            // Mono's Process.Start opens no document, so off Windows xdg-open is asked to.
+            if (Environment.OSVersion.Platform == PlatformID.Unix)
+                Process.Start("xdg-open", "\"" + Lastreport + "\"");
+            else
+                Process.Start("\"" + Lastreport + "\"");
         }
 
         /// <summary>

@@ -598,7 +598,10 @@ namespace Elements
         //кнопка открытия папки отчетов
         private void button2_Click(object sender, EventArgs e)
         {
-            if (button2.Tag != null)
+            // Mono's Process.Start opens no folder, so off Windows xdg-open is asked to.
+            if (button2.Tag != null && Environment.OSVersion.Platform == PlatformID.Unix)
+                System.Diagnostics.Process.Start("xdg-open", "\"" + button2.Tag + "\"");
+            else if (button2.Tag != null)
                 System.Diagnostics.Process.Start(button2.Tag.ToString());
         }
 
