@@ -30,8 +30,9 @@ namespace Elements
         {
             InitializeComponent();
             // Width is four times the auto-sized client label, so it follows that label's text and
-            // font; the height stays as designed.
-            Size = new Size(clientlabel.Width * 4, Height);
+            // font, and never less than designed, so that the OK button stays inside (under Mono
+            // the label is only as wide as its text); the height stays as designed.
+            Size = new Size(Math.Max(clientlabel.Width * 4, Width), Height);
             MinimumSize = new Size(Width, Height);
             // Minimum and maximum share one height, so the form can only be resized sideways, up
             // to 1000 pixels wide.

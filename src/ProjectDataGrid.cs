@@ -202,11 +202,12 @@ namespace Elements
         }
 
         //пустой или отсутствующий список - столбцы по умолчанию
+        // Names match whatever their case, as registry names do (Mono returns them in lower case).
         internal void SetVisibleCols(List<string> cols)
         {
             IList<string> show = cols == null || cols.Count == 0 ? defcols : (IList<string>)cols;
             foreach (DataGridViewColumn col in dataGrid.Columns)
-                col.Visible = show.Contains(col.Name);
+                col.Visible = show.Contains(col.Name, StringComparer.OrdinalIgnoreCase);
         }
     }
 }

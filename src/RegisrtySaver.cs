@@ -388,7 +388,7 @@ namespace Elements
             }
 
             // Each subkey name is a field key. Its value is read from reginfo under the same name.
-            string[] subkeysreg = reginfo.GetSubKeyNames();
+            string[] subkeysreg = ValueNames(reginfo);
             foreach (string s in subkeysreg)
             {
                 object val = reginfo.GetValue(s);
@@ -441,7 +441,7 @@ namespace Elements
             }
 
             // This includes the "repfolder" entry written by SetRegRepfolder.
-            string[] subkeysreg = regpaths.GetSubKeyNames();
+            string[] subkeysreg = ValueNames(regpaths);
             foreach (string s in subkeysreg)
             {
                 object val = regpaths.GetValue(s);
@@ -467,7 +467,7 @@ namespace Elements
                 return null;
             }
 
-            string[] subkeysreg = regoptions.GetSubKeyNames();
+            string[] subkeysreg = ValueNames(regoptions);
             foreach (string s in subkeysreg)
             {
                 object val = regoptions.GetValue(s);
@@ -477,6 +477,18 @@ namespace Elements
                     calcoptions.Add(new object[2] { s, val });
             }
             return calcoptions;
+        }
+
+        /// <summary>
+        /// The subkey names of a key, each spelt as the value of the same name when there is one.
+        /// Registry names are case-insensitive, and Mono returns subkey names in lower case while
+        /// GetValue matches value names by case.
+        /// </summary>
+        private static string[] ValueNames(RegistryKey key)
+        {
+            string[] values = key.GetValueNames();
+            return Array.ConvertAll(key.GetSubKeyNames(), s =>
+                Array.Find(values, v => string.Equals(v, s, StringComparison.OrdinalIgnoreCase)) ?? s);
         }
 
         /// <summary>

@@ -34,6 +34,20 @@ namespace Elements.Tests
         }
 
         [Fact]
+        public void Setting_ComesBackFromTheRegistryInANewRun()
+        {
+            // Mono gives subkey names in lower case, the value keeps the name it was written with
+            var saver = new RegisrtySaver();
+            var before = saver.GetRegInfo();
+            try
+            {
+                saver.SetRegiInfo(new List<string[]> { new[] { "TITLE", "round trip" } });
+                Assert.Contains(new RegisrtySaver().GetRegInfo(), p => p[0] == "TITLE" && p[1] == "round trip");
+            }
+            finally { saver.SetRegiInfo(before); }
+        }
+
+        [Fact]
         public void WeldFactor_ChoiceSetsJwset_NoChoiceKeepsZero()
         {
             using (var f = new FormjwEN())
