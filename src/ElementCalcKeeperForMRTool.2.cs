@@ -267,7 +267,7 @@ namespace Elements
             // удостоверимся, что отчет точно сгенерирован и присвоим его в Lastreport
             if (File.Exists(dir + "\\" + repname))
             {
-                Lastreport = dir + "\\" + repname;
+                Lastreport = Path.Combine(dir, repname);
             }
         }
 

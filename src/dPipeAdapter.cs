@@ -429,7 +429,7 @@ namespace Elements
                             curelem.Add(new XElement(xsi_nmsp + "Outer_Stoutness", loadelem.Elements().First(p => p.Name.ToString().Contains("outer_stoutness")).Value));
 
                             var refsec = xml_sections_elem.Elements().FirstOrDefault(p => p.Attribute("name").Value == loadelem.Attribute("cs").Value);
-                            AddSectionData(curelem, refsec, xsi_nmsp);
+                            AddSectionData(curelem, refsec, xsi_nmsp, true);
                         }
 
                         if (loadtype.ToLower().Equals("miter"))
@@ -440,7 +440,7 @@ namespace Elements
                             curelem.Add(new XElement(xsi_nmsp + "Bend_type", "MTR"));
                             curelem.Add(new XElement(xsi_nmsp + "Radius", loadelem.Elements().First(p => p.Name.ToString().Contains("radius")).Value));
                             var refsec = xml_sections_elem.Elements().FirstOrDefault(p => p.Attribute("name").Value == loadelem.Attribute("cs").Value);
-                            AddSectionData(curelem, refsec, xsi_nmsp);
+                            AddSectionData(curelem, refsec, xsi_nmsp, true);
                         }
 
                         if (xml_loading_elem != null)
@@ -681,8 +681,14 @@ namespace Elements
         /// Copies the cross-section fields into the element. A null section, such as an unresolved
         /// cs reference, throws on the first line.
         /// </summary>
-        private static void AddSectionData(XElement curelem, XElement cs, XNamespace xsi)
+        private static void AddSectionData(XElement curelem, XElement cs, XNamespace xsi, bool bend = false)
         {
+            // A bend takes the section's weld factor for its sides too (φ1, φ2).
+            if (bend)
+            {
+                string jw = cs.Elements().First(p => p.Name.ToString().Contains("long_weld_durability")).Value;
+                curelem.Add(new XElement(xsi + "Long_weld_durability_Out", jw), new XElement(xsi + "Long_weld_durability_Inn", jw));
+            }
             curelem.Add(new XElement(xsi + "Main_Diameter", cs.Elements().First(p => p.Name.ToString().Contains("main_diameter")).Value));
             curelem.Add(new XElement(xsi + "Main_Stoutness", cs.Elements().First(p => p.Name.ToString().Contains("main_stoutness")).Value));
             curelem.Add(new XElement(xsi + "Main_CT", cs.Elements().First(p => p.Name.ToString().Contains("main_ct")).Value));

@@ -174,6 +174,8 @@ namespace Elements.Tests
                             new[] { e.Main_Diameter, e.Main_Stoutness, e.Main_CT, e.CCOR, e.Pressure, e.Temperature, e.Year });
                     }
                     Assert.Equal(new[] { 900.0, 6 }, new[] { form.projelems[1].Radius, form.projelems[1].Oval });
+                    // the bend takes the section's weld factor for its sides and is calculated
+                    Assert.Equal(new[] { "ok", "ok" }, form.projelems.Select(e => e.Result));
                 });
             }
             finally
