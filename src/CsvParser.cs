@@ -734,7 +734,8 @@ namespace Elements
         }
 
         /// <summary>
-        /// Passes the material name from column 1 to the owner and closes the window.
+        /// Passes the material name from column 1 to the owner and closes the window once the
+        /// grid's event has returned (Mono goes on using the grid after DoubleClick).
         /// </summary>
         private void dataGridView1_DoubleClick(object sender, EventArgs e)
         {
@@ -747,7 +748,7 @@ namespace Elements
                 this.dataGridView1.CurrentRow.Cells[1].Value
                     .ToString());
 
-            this.Close();
+            this.BeginInvoke(new Action(this.Close));
         }
 
         /// <summary>

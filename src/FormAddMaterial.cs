@@ -218,6 +218,9 @@ namespace Elements
                 return;
 
             this.stress.Columns.RemoveAt(dataGridView1.CurrentCell.ColumnIndex);
+            // The grid is rebound, as after adding a column, so it drops the removed column.
+            this.dataGridView1.DataSource = null;
+            this.dataGridView1.DataSource = stress;
         }
 
         // удаляем строку

@@ -553,6 +553,7 @@ namespace Elements
             else
             {
                 if (c.SelectedIndex < 0) return;
+                TakeBaseMaterial(c);
                 // For en10 the handler stops here and does not change the material fields.
                 if (currentelem.Norm.Equals(Norms.en10)) return;
                 // Index 0 means no database material, and the user types the stress. The stress
@@ -864,6 +865,7 @@ namespace Elements
             else
             {
                 if (c.SelectedIndex < 0) return;
+                TakeBaseMaterial(c);
                 // Index 0 means manual entry. The hydro-test stress is set to zero only for the
                 // part that owns these controls: the branch for a tee, the body for an end cap.
                 if (c.SelectedIndex == 0)
@@ -934,6 +936,7 @@ namespace Elements
             else
             {
                 if (c.SelectedIndex < 0) return;
+                TakeBaseMaterial(c);
                 if (c.SelectedIndex == 0)
                 {
                     currentelem.Pad_AlStress_HTest = 0;
@@ -970,7 +973,27 @@ namespace Elements
         private double BaseStress(ComboBox box)
         {
             if (box.SelectedIndex <= 0 || double.IsNaN(currentelem.Temperature) || double.IsNaN(currentelem.Year)) return 0;
-            return matbaseSql.getAlstress(currentelem.Norm.ToString(), box.SelectedItem.ToString(), currentelem.Temperature, currentelem.Year);
+            double str = matbaseSql.getAlstress(currentelem.Norm.ToString(), box.SelectedItem.ToString(), currentelem.Temperature, currentelem.Year);
+            // as after the other lookups, the next error shows its message again
+            MatbaseDBuser.stopFirstErrorControl();
+            return str;
+        }
+        /// <summary>
+        /// A base material chosen in a combo box, by the user or by the program (the materials
+        /// window, the element base, an element made current), is set on the element and takes
+        /// its allowable stress from the materials base through the CheckLoaded* checks. Called
+        /// from the boxes' SelectedIndexChanged. Tee: the branch box holds the branch material;
+        /// end cap: the material of its plate.
+        /// </summary>
+        private void TakeBaseMaterial(ComboBox box)
+        {
+            if (box.SelectedIndex <= 0) return;
+            string mat = box.SelectedItem.ToString();
+            double str = BaseStress(box);
+            if (box == MatcomboBox) { currentelem.Mat = mat; CheckLoadedAlstress(str); ShowStress(textBoxAlstress); }
+            else if (box == PadMatcomboBox) { currentelem.Mat_Pad = mat; CheckLoadedPdAlstress(str); ShowStress(textBoxPadAlstr); }
+            else if (currentelem is End) { currentelem.Mat_End = mat; CheckLoadedEndAlstress(str); ShowStress(textBoxBrAlstr); }
+            else { currentelem.Mat_Branch = mat; CheckLoadedBrAlstress(str); ShowStress(textBoxBrAlstr); }
         }
         // The stress box is rebound to show the new value in its read-only colour.
         private void ShowStress(TextBox box)
@@ -979,15 +1002,14 @@ namespace Elements
             ReadOnlyChanged(box, EventArgs.Empty);
         }
         /// <summary>
-        /// A material picked by the user sets the element's material and, through
-        /// CheckLoadedAlstress, its allowable stress from the materials base. Index 0 leaves the
-        /// stress to be typed in.
+        /// A material picked by the user clears the results and sets the element's material; its
+        /// stress came with SelectedIndexChanged (TakeBaseMaterial). Index 0 leaves the stress to
+        /// be typed in.
         /// </summary>
         internal void MatcomboBox_SelectionChangeCommitted_1(object sender, EventArgs e)
         {
             ClearResults();
             currentelem.Mat = MatcomboBox.SelectedIndex > 0 ? MatcomboBox.SelectedItem.ToString() : string.Empty;
-            if (MatcomboBox.SelectedIndex > 0) CheckLoadedAlstress(BaseStress(MatcomboBox));
             ShowStress(textBoxAlstress);
         }
         // Tee: the branch material; end cap: the material of its plate.
@@ -998,12 +1020,10 @@ namespace Elements
             if (currentelem is End)
             {
                 currentelem.Mat_End = mat;
-                if (mat.Length > 0) CheckLoadedEndAlstress(BaseStress(BranchMatcomboBox));
             }
             else
             {
                 currentelem.Mat_Branch = mat;
-                if (mat.Length > 0) CheckLoadedBrAlstress(BaseStress(BranchMatcomboBox));
             }
             ShowStress(textBoxBrAlstr);
         }
@@ -1011,7 +1031,6 @@ namespace Elements
         {
             ClearResults();
             currentelem.Mat_Pad = PadMatcomboBox.SelectedIndex > 0 ? PadMatcomboBox.SelectedItem.ToString() : string.Empty;
-            if (PadMatcomboBox.SelectedIndex > 0) CheckLoadedPdAlstress(BaseStress(PadMatcomboBox));
             ShowStress(textBoxPadAlstr);
         }
         // Items 0 and 1 ("Не определен", "Границы в базе") leave the type empty, as changeMatandType.

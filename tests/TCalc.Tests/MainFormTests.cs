@@ -143,6 +143,32 @@ namespace Elements.Tests
         }
 
         [Fact]
+        public void MaterialSetByTheProgram_TakesItsStressFromTheBase()
+        {
+            AbstrElement.QuickLoad = true;
+            try
+            {
+                using (var f = Open(ResDetType.pipe))
+                {
+                    Type(Find<TextBox>(f, "textBoxYear"), "100");
+                    Type(Find<TextBox>(f, "textBoxTemp"), "250");
+                    // the materials window: Enter on the row of steel 20 hands it on and closes
+                    f.BaseButton_Click(null, EventArgs.Empty);
+                    var window = Application.OpenForms.OfType<CsvParser>().Single();
+                    var rows = Find<DataGridView>(window, "dataGridView1");
+                    rows.CurrentCell = rows.Rows.Cast<DataGridViewRow>().Single(r => "20".Equals(r.Cells[1].Value)).Cells[1];
+                    typeof(Control).GetMethod("OnKeyDown", NP).Invoke(rows, new object[] { new KeyEventArgs(Keys.Return) });
+                    Application.DoEvents();
+                    Assert.True(window.IsDisposed);
+                    Assert.Equal("20", f.currentelem.Mat);
+                    Assert.Equal(132, f.currentelem.AlStress);
+                    Assert.Equal("132", Find<TextBox>(f, "textBoxAlstress").Text);
+                }
+            }
+            finally { AbstrElement.QuickLoad = false; }
+        }
+
+        [Fact]
         public void InputChecks_EmptyAndNegativeBox()
         {
             AbstrElement.QuickLoad = true;

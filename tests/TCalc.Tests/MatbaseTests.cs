@@ -114,5 +114,19 @@ namespace Elements.Tests
             Assert.Equal(new[] { "09Г2С", "12Х18Н10Т" }, db.getMaterialsForCurrentNorm(Norms.rd).OrderBy(m => m).ToArray());
             Assert.Equal(170, db.getAlstress("rd", "09Г2С", 20, 100), 6);
         }
+
+        [Fact]
+        public void AddMaterialDialog_DeletedColumnLeavesTheGrid()
+        {
+            using (var form = new FormAddMaterial(Norms.rd))
+            {
+                form.Show();
+                var grid = (DataGridView)typeof(FormAddMaterial).GetField("dataGridView1", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
+                grid.CurrentCell = grid.Rows[0].Cells["200"];
+                ((Button)typeof(FormAddMaterial).GetField("delcolbutton", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form)).PerformClick();
+                grid.Refresh();
+                Assert.Equal(new[] { "Temp", "10", "100", "300" }, grid.Columns.Cast<DataGridViewColumn>().Select(c => c.HeaderText));
+            }
+        }
     }
 }
