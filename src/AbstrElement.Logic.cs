@@ -507,7 +507,7 @@ namespace Elements
         }
 
         /// <summary>
-        /// Заглушка: S1 ≥ S1r (+ для EN типов 1 и 3 - толщина для гидроиспытаний), для типа 3 по
+        /// Заглушка: S1 ≥ S1r (+ для EN типов 1 и 3 - толщина для гидроиспытаний, если задано напряжение при ГИ), для типа 3 по
         /// РД/ПНАЭ/ГОСТ - S2 ≥ S2r.
         /// </summary>
         internal void CreateEndResultWords()
@@ -522,7 +522,8 @@ namespace Elements
                 fail |= setWords(1, Counterbore_Stoutness < Counterbore_Stoutness_Calced, ResourceResults.labelCountS2, "S2r=",
                     Math.Round(Counterbore_Stoutness_Calced, 2).ToString(), unit, compare(Counterbore_Stoutness, Counterbore_Stoutness_Calced));
             }
-            else if (isEN() && !End_type.Equals(EndType.type2))
+            // the hydro-test line only when End.cs computed its thickness
+            else if (isEN() && !End_type.Equals(EndType.type2) && Main_Stoutness_Calced > 0)
             {
                 fail |= setWords(1, End_Stoutness < Main_Stoutness_Calced, ResourceResults.labelEndS, "e(hydr)=",
                     Math.Round(Main_Stoutness_Calced, 2).ToString(), unit, compare(End_Stoutness, Main_Stoutness_Calced));

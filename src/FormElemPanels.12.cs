@@ -517,18 +517,55 @@ namespace Elements
             el.LabelresultwordsColor = el.LabelresultwordsColorOut = el.LabelresultwordsColorInn = Color.Black;
             el.skwordscolor = el.sk0wordscolor = Color.Black;
             warpic.Image = null;
-            ShowResults(null, EventArgs.Empty);
+            ReadBoundValues(panelResults, null);
         }
         /// <summary>
-        /// The element raises no change events, so the result controls (all in panelResults)
-        /// re-read their bindings after a calculation (attached to Calcbutton in
-        /// FormElemPanels_Load) and after ClearResults.
+        /// The element raises no change events, so every control bound to it re-reads its value:
+        /// after a calculation or a clear (attached to Calcbutton and Clearbutton in
+        /// FormElemPanels_Load), when a bound box has been left (values the element derived from
+        /// it, see RebindSourceToTB) and back from a dialog (values it set, BackFromDialog).
+        /// ClearResults re-reads the result controls only.
         /// </summary>
         private void ShowResults(object sender, EventArgs e)
         {
-            foreach (Control c in panelResults.Controls)
-                foreach (Binding b in c.DataBindings)
-                    b.ReadValue();
+            // A box left with its value taken (not rejected) holds no untaken text any more, as
+            // on Windows, where setting Text clears Modified.
+            TextBox left = sender as TextBox;
+            if (left != null && left.BackColor != Color.IndianRed) left.Modified = false;
+            ReadBoundValues(this, sender);
+        }
+        /// <summary>
+        /// Back from a dialog (Windows activates the form again, Mono enables it again), the bound
+        /// controls re-read once no dialog is open and the code that opened it has stored its
+        /// value (Mono runs the form's messages before ShowDialog returns).
+        /// </summary>
+        private void BackFromDialog(object sender, EventArgs e)
+        {
+            if (!Enabled) return;
+            Application.Idle -= ReadAfterDialog;
+            Application.Idle += ReadAfterDialog;
+        }
+        private void ReadAfterDialog(object sender, EventArgs e)
+        {
+            if (Application.OpenForms.Cast<Form>().Any(f => f.Modal)) return;
+            Application.Idle -= ReadAfterDialog;
+            if (!IsDisposed) ShowResults(sender, e);
+        }
+        // The box being left (keep) and a box with text not yet taken or rejected (Modified) keep
+        // their text; NaN shows as an empty box.
+        private void ReadBoundValues(Control parent, object keep)
+        {
+            foreach (Control c in parent.Controls)
+            {
+                TextBox tb = c as TextBox;
+                if (c != keep && !(tb != null && tb.Modified))
+                {
+                    foreach (Binding b in c.DataBindings)
+                        if (b.DataSource == source) b.ReadValue();
+                    if (tb != null) Clearnan(tb);
+                }
+                ReadBoundValues(c, keep);
+            }
         }
         internal void buttonabout_Click(object sender, EventArgs e)
         {

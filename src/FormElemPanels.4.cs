@@ -296,6 +296,9 @@ namespace Elements
             // text is never written back through the binding.
             tb.DataBindings.Add("Text", this.source, prop, true, DataSourceUpdateMode.Never);
             Round(tb);
+            // After the box's own Leave handler the bound controls show what the element derived.
+            tb.Leave -= ShowResults;
+            tb.Leave += ShowResults;
         }
         internal void RebindSourceToChckB(CheckBox cb)
         {
@@ -514,6 +517,9 @@ namespace Elements
             C11box.TextChanged += C11_ifNeg;
             CCORbox.TextChanged += CCOR_ifNeg;
             Calcbutton.Click += ShowResults;
+            Clearbutton.Click += ShowResults;
+            Activated += BackFromDialog;
+            EnabledChanged += BackFromDialog;
 
             // Tool buttons are made square with the Clear button's height as the side.
             Calcbutton.Size = LastRepbutton.Size = button2.Size = Addbutton.Size = Savebutton.Size

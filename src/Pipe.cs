@@ -73,26 +73,27 @@ namespace Elements
         {
             // Zero stress, diameter or weld factor would divide by zero later, and a zero pressure
             // together with a zero thickness leaves nothing to solve for.
-            if ((AlStress <= 0 || Main_Diameter <=0 || Long_weld_durability <= 0) || (Main_Stoutness == 0 && Pressure == 0))
+            // NaN (a refused entry) counts as missing, as 0 does.
+            if ((!(AlStress > 0) || !(Main_Diameter > 0) || !(Long_weld_durability > 0)) || (Main_Stoutness == 0 && Pressure == 0))
             {
                 string Parm = string.Empty;
                 // Missing parameter names use the norm's own symbols, so the message text differs
                 // for the en norm.
-                if (AlStress <= 0)
+                if (!(AlStress > 0))
                 {
                     if (Norm != Norms.en)
                         Parm += "σ\n";
                     else
                         Parm += "f\n";
                 }
-                if (Main_Diameter <= 0)
+                if (!(Main_Diameter > 0))
                 {
                     if (Norm != Norms.en)
                         Parm += "Da\n";
                     else
                         Parm += "Do\n";
                 }
-                if (Long_weld_durability <= 0)
+                if (!(Long_weld_durability > 0))
                 {
                     if (Norm != Norms.en)
                         Parm += "φw\n";

@@ -163,18 +163,21 @@ namespace Elements
             // Effective thickness is the wall minus all allowances; a negative value gives a
             // negative allowable pressure.
             var stout = Main_Stoutness - (Main_CT + Main_C_Tech + CCOR);
+            // The inner diameter as CalculateForFED takes it: from the outer one unless the inner
+            // one is entered.
+            double din = Dinchecked ? Inner_Diameter : Main_Diameter - 2 * Main_Stoutness;
             if (Norm == Norms.pnae || Norm == Norms.pnae2021)
             {
                 // This code's denominator multiplies the effective thickness by cos α; the rd
                 // branch below does not.
-                Pressure_Calced = Math.Round(2 * stout * Long_weld_durability * AlStress * Math.Cos(Math.PI * Alpha / 180) / (Inner_Diameter + stout * Math.Cos(Math.PI * Alpha / 180)), 2);//закр
+                Pressure_Calced = Math.Round(2 * stout * Long_weld_durability * AlStress * Math.Cos(Math.PI * Alpha / 180) / (din + stout * Math.Cos(Math.PI * Alpha / 180)), 2);//закр
             }
             else if (Norm == Norms.rd)
-                Pressure_Calced = Math.Round(2 * stout * Long_weld_durability * AlStress * Math.Cos(Math.PI * Alpha / 180) / (Inner_Diameter + stout), 2);
+                Pressure_Calced = Math.Round(2 * stout * Long_weld_durability * AlStress * Math.Cos(Math.PI * Alpha / 180) / (din + stout), 2);
             else if (Norm == Norms.en)
             {
                 // The mean diameter uses the full wall, not the wall less allowances.
-                double Dc = Inner_Diameter + Main_Stoutness;
+                double Dc = din + Main_Stoutness;
                 Pressure_Calced = 2 * AlStress * Long_weld_durability * stout * Math.Cos(Math.PI * Alpha / 180) / Dc;
             }
             // The hydrotest pressure depends on Pressure_Calced, so it must be computed after it.
@@ -199,6 +202,8 @@ namespace Elements
                 if (!(Sk > 0) && skchecked) par += "sk\n";
                 if (Alpha <= 0) par += "Alpha\n";
                 if (Main_Stoutness == 0 && Pressure == 0) par += "p=0 и s=0\n";
+                if (!ENSTCond && !(Main_Stoutness > 0)) par += "e1\n";
+                if (!ENSTCond && !(Cone_Stoutness > 0)) par += "e2\n";
                 SetResult("missed data");
                 throw new BadCondExeptionException(Errors.ResErrors.undefParam + "\n" + par);
             }

@@ -77,19 +77,35 @@ namespace Elements.Tests
 
         static void Run(string detail, Action<FormElemPanels> input, Action<FormElemPanels> check)
         {
+            Quick(detail, f =>
+            {
+                Conditions(f);
+                input(f);
+                f.PerformCalc();
+                Assert.Equal("ok", f.currentelem.Result);
+                check(f);
+            });
+        }
+
+        /// <summary> The window in quick mode (no message boxes), the element chosen. </summary>
+        static void Quick(string detail, Action<FormElemPanels> job)
+        {
             AbstrElement.QuickLoad = true;
             try
             {
-                using (var f = Open(detail))
-                {
-                    Conditions(f);
-                    input(f);
-                    f.PerformCalc();
-                    Assert.Equal("ok", f.currentelem.Result);
-                    check(f);
-                }
+                using (var f = Open(detail)) job(f);
             }
             finally { AbstrElement.QuickLoad = false; }
+        }
+
+        /// <summary> Calc stops with "missed data"; the condition check's message ends with the names. </summary>
+        static void Missing(FormElemPanels f, string names)
+        {
+            f.PerformCalc();
+            Assert.Equal("missed data", f.currentelem.Error);
+            Assert.NotEqual("ok", f.currentelem.Result);
+            var ex = Assert.Throws<BadCondExeptionException>(() => f.currentelem.CalcCondition(true));
+            Assert.EndsWith(names, ex.Message);
         }
 
         [Fact]
@@ -123,6 +139,38 @@ namespace Elements.Tests
         }
 
         [Fact]
+        public void Reducer_AllowablePressureInWallModeAsInPressureMode()
+        {
+            double wallmode = 0;
+            // p and s given: the wall is calculated, then [p] of the entered wall
+            Run(ResDetType.reducer, f =>
+            {
+                Type(f, "DA", "219", "DA0", "159", "T", "8", "ALPHA", "15", "FI", "1", "C11", "0,5", "C12", "0", "CORR", "1");
+                f.PerformCalc();
+                wallmode = f.currentelem.Pressure_Calced;
+                // p = 0: [p] alone
+                Type(Find<TextBox>(f, "textBoxPres"), "0");
+            }, f =>
+            {
+                // 2·6.5·132·cos 15° / (203 + 6.5)
+                Assert.Equal(7.91, f.currentelem.Pressure_Calced);
+                Assert.Equal(f.currentelem.Pressure_Calced, wallmode);
+            });
+        }
+
+        [Fact]
+        public void ReducerEN_MissingConeWallIsNamed()
+        {
+            Quick(ResDetType.reducer, f =>
+            {
+                Pick(Find<ComboBox>(f, "NormcomboBox"), "EN 13480-3");
+                Type(f, "SIGMA", "130", "DA", "219", "DA0", "159", "T", "8", "ALPHA", "15", "FI", "1");
+                Type(Find<TextBox>(f, "textBoxPres"), "4");
+                Missing(f, "\ne2\n");
+            });
+        }
+
+        [Fact]
         public void Tee_Calculated()
         {
             Run(ResDetType.tee, f =>
@@ -130,6 +178,55 @@ namespace Elements.Tests
                 Pick(Find<ComboBox>(f, "BranchMatcomboBox"), "20");
                 Type(f, "DA", "325", "T", "20", "DH", "80", "DS", "108", "SS", "16", "HS", "150", "FI", "1", "FIS", "1");
             }, f => Assert.Equal(132, f.currentelem.Branch_AlStress));
+        }
+
+        [Fact]
+        public void BoundBoxes_ShowWhatTheElementHolds()
+        {
+            Run(ResDetType.pipe, f => Type(f, "DA", "219", "T", "8", "FI", "1"), f =>
+            {
+                // after the calculation: the hydro-test stress 1.5·[σ]20/1.1
+                Assert.True(f.currentelem.AlStress_HTest > 0);
+                Assert.Equal(Math.Round(f.currentelem.AlStress_HTest, 3).ToString(), Find<TextBox>(f, "textBoxAlstressH").Text);
+                // a temperature past the base's table: the stress from the base is gone
+                Type(Find<TextBox>(f, "textBoxTemp"), "500");
+                Assert.Equal(0, f.currentelem.AlStress);
+                Assert.Equal("0", Find<TextBox>(f, "textBoxAlstress").Text);
+                // Clear empties the element and its boxes
+                ((Button)f.Controls.Find("Clearbutton", true).Single()).PerformClick();
+                Assert.Equal("0", Box(f, "DA").Text);
+                Assert.Equal("0", Find<TextBox>(f, "textBoxPres").Text);
+            });
+        }
+
+        [Fact]
+        public void Pipe_RefusedDiameterCountsAsMissing()
+        {
+            Quick(ResDetType.pipe, f =>
+            {
+                Conditions(f);
+                // the box emptied (NaN), then a negative diameter refused: the element keeps NaN
+                Type(f, "DA", "", "DA", "-219", "T", "8", "FI", "1");
+                Assert.True(double.IsNaN(f.currentelem.Main_Diameter));
+                Missing(f, "\nDa\n");
+            });
+        }
+
+        [Fact]
+        public void EndEN_NoHydroTestStress_NoHydroTestLine()
+        {
+            Quick(ResDetType.end, f =>
+            {
+                Pick(Find<ComboBox>(f, "NormcomboBox"), "EN 13480-3");
+                Type(Find<TextBox>(f, "textBoxYear"), "100");
+                Type(Find<TextBox>(f, "textBoxTemp"), "250");
+                Type(Find<TextBox>(f, "textBoxPres"), "4");
+                Type(f, "SIGMA", "130", "SIGMAE", "140", "DA", "219,1", "S1", "14", "EQS", "10", "FI", "1", "C11", "0", "CORR", "0");
+                f.PerformCalc();
+                Assert.Equal("ok", f.currentelem.Result);
+                Assert.Equal("e=", f.currentelem.LabelSP);
+                Assert.Equal(string.Empty, f.currentelem.LabelSPOut);
+            });
         }
 
         [Fact]
@@ -145,27 +242,22 @@ namespace Elements.Tests
         [Fact]
         public void MaterialSetByTheProgram_TakesItsStressFromTheBase()
         {
-            AbstrElement.QuickLoad = true;
-            try
+            Quick(ResDetType.pipe, f =>
             {
-                using (var f = Open(ResDetType.pipe))
-                {
-                    Type(Find<TextBox>(f, "textBoxYear"), "100");
-                    Type(Find<TextBox>(f, "textBoxTemp"), "250");
-                    // the materials window: Enter on the row of steel 20 hands it on and closes
-                    f.BaseButton_Click(null, EventArgs.Empty);
-                    var window = Application.OpenForms.OfType<CsvParser>().Single();
-                    var rows = Find<DataGridView>(window, "dataGridView1");
-                    rows.CurrentCell = rows.Rows.Cast<DataGridViewRow>().Single(r => "20".Equals(r.Cells[1].Value)).Cells[1];
-                    typeof(Control).GetMethod("OnKeyDown", NP).Invoke(rows, new object[] { new KeyEventArgs(Keys.Return) });
-                    Application.DoEvents();
-                    Assert.True(window.IsDisposed);
-                    Assert.Equal("20", f.currentelem.Mat);
-                    Assert.Equal(132, f.currentelem.AlStress);
-                    Assert.Equal("132", Find<TextBox>(f, "textBoxAlstress").Text);
-                }
-            }
-            finally { AbstrElement.QuickLoad = false; }
+                Type(Find<TextBox>(f, "textBoxYear"), "100");
+                Type(Find<TextBox>(f, "textBoxTemp"), "250");
+                // the materials window: Enter on the row of steel 20 hands it on and closes
+                f.BaseButton_Click(null, EventArgs.Empty);
+                var window = Application.OpenForms.OfType<CsvParser>().Single();
+                var rows = Find<DataGridView>(window, "dataGridView1");
+                rows.CurrentCell = rows.Rows.Cast<DataGridViewRow>().Single(r => "20".Equals(r.Cells[1].Value)).Cells[1];
+                typeof(Control).GetMethod("OnKeyDown", NP).Invoke(rows, new object[] { new KeyEventArgs(Keys.Return) });
+                Application.DoEvents();
+                Assert.True(window.IsDisposed);
+                Assert.Equal("20", f.currentelem.Mat);
+                Assert.Equal(132, f.currentelem.AlStress);
+                Assert.Equal("132", Find<TextBox>(f, "textBoxAlstress").Text);
+            });
         }
 
         [Fact]
