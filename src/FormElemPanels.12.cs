@@ -1039,35 +1039,31 @@ namespace Elements
             ReadOnlyChanged(box, EventArgs.Empty);
         }
         /// <summary>
-        /// A material picked by the user clears the results and sets the element's material; its
-        /// stress came with SelectedIndexChanged (TakeBaseMaterial). Index 0 leaves the stress to
-        /// be typed in.
+        /// A material picked by the user clears the results. A base material and its stress came
+        /// with SelectedIndexChanged (TakeBaseMaterial); index 0 empties the material and leaves
+        /// the stress to be typed in.
         /// </summary>
         internal void MatcomboBox_SelectionChangeCommitted_1(object sender, EventArgs e)
         {
             ClearResults();
-            currentelem.Mat = MatcomboBox.SelectedIndex > 0 ? MatcomboBox.SelectedItem.ToString() : string.Empty;
+            if (MatcomboBox.SelectedIndex > 0) return;
+            currentelem.Mat = string.Empty;
             ShowStress(textBoxAlstress);
         }
         // Tee: the branch material; end cap: the material of its plate.
         internal void MatBrcomboBox_SelectionChangeCommitted(object sender, EventArgs e)
         {
             ClearResults();
-            string mat = BranchMatcomboBox.SelectedIndex > 0 ? BranchMatcomboBox.SelectedItem.ToString() : string.Empty;
-            if (currentelem is End)
-            {
-                currentelem.Mat_End = mat;
-            }
-            else
-            {
-                currentelem.Mat_Branch = mat;
-            }
+            if (BranchMatcomboBox.SelectedIndex > 0) return;
+            if (currentelem is End) currentelem.Mat_End = string.Empty;
+            else currentelem.Mat_Branch = string.Empty;
             ShowStress(textBoxBrAlstr);
         }
         internal void MatPdcomboBox_SelectionChangeCommitted(object sender, EventArgs e)
         {
             ClearResults();
-            currentelem.Mat_Pad = PadMatcomboBox.SelectedIndex > 0 ? PadMatcomboBox.SelectedItem.ToString() : string.Empty;
+            if (PadMatcomboBox.SelectedIndex > 0) return;
+            currentelem.Mat_Pad = string.Empty;
             ShowStress(textBoxPadAlstr);
         }
         // Items 0 and 1 ("Не определен", "Границы в базе") leave the type empty, as changeMatandType.
