@@ -233,7 +233,9 @@ namespace Elements
 
         /// <summary>
         /// Копирует в деталь все данные и результаты src (той же детали). Поля копируются
-        /// напрямую, без пересчетов в свойствах; CalcInfo и teec - по ссылке.
+        /// напрямую, без пересчетов в свойствах; CalcInfo и teec - по ссылке. Копия, снятая как
+        /// "последняя" деталь (SavingLast), помечается как fromProjOrLast: вернувшись к ней,
+        /// changeMatandType показывает ее собственные материалы.
         /// </summary>
         internal void ConvertFrom(AbstrElement src)
         {
@@ -250,6 +252,7 @@ namespace Elements
                     fi.SetValue(this, val);
                 }
             }
+            if (SavingLast) fromProjOrLast = true;
         }
 
         /// <summary>

@@ -1,4 +1,4 @@
-using System;
+﻿using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
@@ -1005,11 +1005,12 @@ namespace Elements
 
         /// <summary>
         /// Allowable stress of a base material at the element's temperature and service life;
-        /// 0 without a material, a temperature or a service life (as SetAlloubleStress).
+        /// 0 without a material, a temperature or a service life not yet entered (as the element's
+        /// own lookup, which waits for a service life above 0).
         /// </summary>
         private double BaseStress(ComboBox box)
         {
-            if (box.SelectedIndex <= 0 || double.IsNaN(currentelem.Temperature) || double.IsNaN(currentelem.Year)) return 0;
+            if (box.SelectedIndex <= 0 || double.IsNaN(currentelem.Temperature) || !(currentelem.Year > 0)) return 0;
             double str = matbaseSql.getAlstress(currentelem.Norm.ToString(), box.SelectedItem.ToString(), currentelem.Temperature, currentelem.Year);
             // as after the other lookups, the next error shows its message again
             MatbaseDBuser.stopFirstErrorControl();

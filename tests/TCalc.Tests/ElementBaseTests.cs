@@ -63,6 +63,8 @@ namespace Elements.Tests
                 {
                     typeof(FormElemPanels).GetField("calcinfo", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(form, new FormInfo());
                     Get<ComboBox>(form, "NormcomboBox").SelectedItem = RD;
+                    // as FormElemPanels_Load, which the form not shown does not run
+                    Get<ComboBox>(form, "MTYPcomboBox").SelectedIndex = 0;
                     form.ChangePanels(new DetailEventArgs(detail));
                     form.currentelem.Temperature = 250;
                     AbstrElement before = form.currentelem;

@@ -261,6 +261,41 @@ namespace Elements.Tests
         }
 
         [Fact]
+        public void MaterialPickedBeforeTheConditions_IsLookedUpOnceTheyAreEntered()
+        {
+            Quick(ResDetType.pipe, f =>
+            {
+                // a lookup that finds its stress leaves no error behind
+                FormElemPanels.matbaseSql.getAlstress(f.currentelem.Norm.ToString(), "20", 250, 100);
+                Pick(Find<ComboBox>(f, "MatcomboBox"), "20");
+                // T = 0 and τ0 = 0 are not asked of the base (out of its range: the message)
+                Assert.Equal(string.Empty, MatbaseDBuser.getSterssError());
+                Type(Find<TextBox>(f, "textBoxYear"), "100");
+                Type(Find<TextBox>(f, "textBoxTemp"), "250");
+                Assert.Equal(132, f.currentelem.AlStress);
+            });
+        }
+
+        [Fact]
+        public void SwitchToBendAndBack_PipeShowsItsOwnMaterial()
+        {
+            Quick(ResDetType.pipe, f =>
+            {
+                Conditions(f);
+                Type(f, "DA", "219", "T", "8");
+                var menu = (FormDetailMenu)typeof(FormElemPanels).GetField("menu", NP).GetValue(f);
+                // as button4_Click before its menu, which then switches the element
+                f.SavePanelsForLastElem();
+                menu.Detailchoice = ResDetType.elbow;
+                f.SavePanelsForLastElem();
+                menu.Detailchoice = ResDetType.pipe;
+                Assert.Equal(219, f.currentelem.Main_Diameter);
+                Assert.Equal("20", Find<ComboBox>(f, "MatcomboBox").SelectedItem);
+                Assert.Equal("132", Find<TextBox>(f, "textBoxAlstress").Text);
+            });
+        }
+
+        [Fact]
         public void InputChecks_EmptyAndNegativeBox()
         {
             AbstrElement.QuickLoad = true;
