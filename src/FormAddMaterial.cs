@@ -59,6 +59,14 @@ namespace Elements
             addtooltips();
             this.dataGridView1.DataSource = stress;
             dataGridView1.Focus();
+            // Mono's grid raises no RowHeaderMouseClick for a click on a row header and leaves the
+            // current cell where it was (dataGridView1_MouseClick does both); and when the last row
+            // is removed it keeps that row's place as current, which the next move trips over.
+            if (Type.GetType("Mono.Runtime") != null)
+            {
+                this.dataGridView1.MouseClick += this.dataGridView1_MouseClick;
+                if (stress != null) stress.RowDeleting += this.stress_RowDeleting;
+            }
             
             // Only the pnae norms have long-term strength columns to toggle, so the button is
             // hidden otherwise.
@@ -460,6 +468,21 @@ namespace Elements
             dataGridView1.CurrentRow.DefaultCellStyle.BackColor = Color.LightBlue;
         }
         
+        private void dataGridView1_MouseClick(object sender, MouseEventArgs e)
+        {
+            DataGridView.HitTestInfo hit = dataGridView1.HitTest(e.X, e.Y);
+            if (hit.Type != DataGridViewHitTestType.RowHeader) return;
+            dataGridView1.CurrentCell = dataGridView1.Rows[hit.RowIndex].Cells[0];
+            dataGridView1_RowHeaderMouseClick(sender, new DataGridViewCellMouseEventArgs(-1, hit.RowIndex, e.X, e.Y, e));
+        }
+
+        private void stress_RowDeleting(object sender, DataRowChangeEventArgs e)
+        {
+            int index = stress.Rows.IndexOf(e.Row);
+            if (index > 0 && index == stress.Rows.Count - 1)
+                dataGridView1.CurrentCell = dataGridView1.Rows[index - 1].Cells[0];
+        }
+
         // смена выделения - сбрасываем все цвета
         private void dataGridView1_SelectionChanged(object sender, EventArgs e)
         {

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
+using System.Drawing;
 using System.Globalization;
 using System.IO;
 using System.Linq;
@@ -126,6 +127,26 @@ namespace Elements.Tests
                 ((Button)typeof(FormAddMaterial).GetField("delcolbutton", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form)).PerformClick();
                 grid.Refresh();
                 Assert.Equal(new[] { "Temp", "10", "100", "300" }, grid.Columns.Cast<DataGridViewColumn>().Select(c => c.HeaderText));
+            }
+        }
+
+        [Fact]
+        public void AddMaterialDialog_RowMarkedByItsHeaderIsDeleted()
+        {
+            using (var form = new FormAddMaterial(Norms.rd))
+            {
+                form.Show();
+                var grid = (DataGridView)typeof(FormAddMaterial).GetField("dataGridView1", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
+                grid.CurrentCell = grid.Rows[0].Cells[0];
+                // a click on the header of the last row (150 °C), as the mouse gives it
+                Rectangle row = grid.GetRowDisplayRectangle(2, true);
+                typeof(Control).GetMethod("OnMouseClick", BindingFlags.NonPublic | BindingFlags.Instance)
+                    .Invoke(grid, new object[] { new MouseEventArgs(MouseButtons.Left, 1, row.X + 5, row.Y + row.Height / 2, 0) });
+                ((Button)typeof(FormAddMaterial).GetField("delrobutton", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form)).PerformClick();
+                Assert.Equal(new[] { "50", "100" }, form.getStresstable().Rows.Cast<DataRow>().Select(r => r[0].ToString()));
+                // the row above it is marked in its place
+                Assert.Equal(Color.LightBlue, grid.CurrentRow.DefaultCellStyle.BackColor);
+                Assert.Equal(1, grid.CurrentRow.Index);
             }
         }
     }
