@@ -762,7 +762,6 @@ namespace Elements
                 // 1.24.
                 box.Text = Math.Round(currentelem.Year, 2).ToString();
                 box.BackColor = Color.PeachPuff;
-                ShowStresses();
             }
             catch (ArgumentException ex)
             {
@@ -789,7 +788,6 @@ namespace Elements
                 if (double.IsNaN(currentelem.Temperature)) return;
                 box.Text = Math.Round(currentelem.Temperature, 2).ToString();
                 box.BackColor = Color.PeachPuff;
-                ShowStresses();
             }
             catch (ArgumentException ex)
             {
@@ -799,14 +797,6 @@ namespace Elements
                 box.Focus();
                 box.BackColor = Color.IndianRed;
             }
-        }
-        // The element takes the stresses of its base materials anew for a new temperature or
-        // service life; the stress boxes show them.
-        private void ShowStresses()
-        {
-            foreach (TextBox b in new[] { textBoxAlstress, textBoxBrAlstr, textBoxPadAlstr })
-                foreach (Binding bd in b.DataBindings)
-                    bd.ReadValue();
         }
         // The same as year_tb, for the hydro-test temperature.
         private void temp_thb(object sender, EventArgs e, TextBox box)

@@ -273,6 +273,7 @@ namespace Elements.Tests
                 Type(Find<TextBox>(f, "textBoxYear"), "100");
                 Type(Find<TextBox>(f, "textBoxTemp"), "250");
                 Assert.Equal(132, f.currentelem.AlStress);
+                Assert.Equal("132", Find<TextBox>(f, "textBoxAlstress").Text);
             });
         }
 
