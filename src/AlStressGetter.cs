@@ -340,6 +340,11 @@ namespace Elements
                             {
                                 if (interpolKoef > 0)
                                 {
+                                    if (subdur[index + 1] == 0 || subdur[index + 1 + 1] == 0)
+                                    {
+                                        errormessage = ResAls.durofrng;
+                                        break;
+                                    }
                                     // Column index + 1, because each list starts with its resource
                                     // value.
                                     Durability = subdur[index + 1] + (subdur[index + 1 + 1] - subdur[index + 1]) * interpolKoef;
@@ -577,7 +582,7 @@ namespace Elements
                         throw new ArgumentException("wrong yieldstrs");
                     }
 					#region mycode
-					if (index >= 0 && index <= convertedyieldstrs.Count - 1)
+					if (index >= 0 && index <= convertedyieldstrs.Count - 1 && (index < convertedyieldstrs.Count - 1 || interpolKoef == 0))
                     {
                         if (index == convertedyieldstrs.Count - 1 && interpolKoef == 0)
                         {
@@ -664,7 +669,7 @@ namespace Elements
                     #region mycode
                     // A row that stops before the temperature column is skipped. If no row covers
                     // that column, the method throws after the loop.
-                    if (index >= 0 && index <= convertedultstrs.Count - 1)
+                    if (index >= 0 && index <= convertedultstrs.Count - 1 && (index < convertedultstrs.Count - 1 || interpolKoef == 0))
                     {
                         // The last column has no next value, so only an exact match with factor 0
                         // is taken there.
@@ -974,6 +979,8 @@ namespace Elements
                     }
                     if (res_to_stress.Count == 0)
                     {
+                        if (row != current_matbase[current_matbase.Count - 1])
+                            continue;
                         errormessage = ResAls.noals1;
                         resflag = false;
                         MesgShowOnlySlow(errormessage);
