@@ -196,11 +196,13 @@ namespace Elements
             {
                 Logger.writeException( ex0 );
                 File.Delete( tempfile );
+                parsedList = null;
             }
             catch( Exception ex )
             {
                 Logger.writeException( ex );
                 File.Delete( tempfile );
+                parsedList = null;
             }
         }
         internal string getFullFileName()
