@@ -726,18 +726,11 @@ namespace Elements
                     System.Math.Round(pipe.Main_Diameter, 2) + separator + separator); //Диаметр
                 returnValue.Add(PdfReport.sEN + PdfReport.lenun + separator + separator +
                     System.Math.Round(pipe.Main_Stoutness, 2) + separator + separator);//Расчётная толщина
-                // The extrados and intrados rows here reuse the c12 allowance values of each side,
-                // not their thicknesses.
+                // The extrados and intrados rows show the thickness of each side.
                 returnValue.Add(PdfReport.onext + "e<SUB>ord,ext </SUB>" + separator + separator +
-                    ((pipe.percentOuterC12 > 0) ? System.Math.Round(pipe.Outer_C_Tech, 2) +
-                    " (" +
-                    System.Math.Round(pipe.percentOuterC12, 2).ToString() + " %)" :
-                    System.Math.Round(pipe.Outer_C_Tech, 2).ToString()) + separator + separator);
+                    System.Math.Round(pipe.Outer_Stoutness, 2) + separator + separator);
                 returnValue.Add(PdfReport.onint + "e<SUB>eord,int </SUB>" + separator + separator +
-                    ((pipe.percentInnerC12 > 0) ? System.Math.Round(pipe.Inner_C_Tech, 2) +
-                    " (" +
-                    System.Math.Round(pipe.percentInnerC12, 2).ToString() + " %)" :
-                    System.Math.Round(pipe.Inner_C_Tech, 2).ToString()) + separator + separator);
+                    System.Math.Round(pipe.Inner_Stoutness, 2) + separator + separator);
                 
                 returnValue.Add(PdfReport.cc + PdfReport.lenun + separator + separator + separator + separator);
                 returnValue.Add(PdfReport.c11 + "с<SUB>1</SUB>" + PdfReport.lenun + separator + separator +
