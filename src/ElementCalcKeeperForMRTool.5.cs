@@ -334,8 +334,8 @@ namespace Elements
 
                 sdivd = Math.Round((pipe.Branch_stoutness - pipe.Branch_CT - pipe.Branch_C_Tech - pipe.CCORS) / pipe.Branch_diameter, 2);
                 retList.Add(PdfReport.sbdivdab + separator + (sdivd > 0 ? (sdivd > 0.25 ? sdivd + "> 0,25" : sdivd + " ≤ 0,25") : "-") + separator + normRep.get3311_4221Part() + separator);
-                // Unlike the rows around it, teec is used here without a null check.
-                retList.Add((!pipe.Norm.Equals(Norms.rd) ? PdfReport.teeFi_d : PdfReport.teeFi_0d) + separator + Math.Round(pipe.teec.jd, 4) + separator + normRep.get4322_4313Part() + separator);
+                // As in the rows around it, a missing teec shows "-".
+                retList.Add((!pipe.Norm.Equals(Norms.rd) ? PdfReport.teeFi_d : PdfReport.teeFi_0d) + separator + (pipe.teec != null ? Math.Round(pipe.teec.jd, 4).ToString() : "-") + separator + normRep.get4322_4313Part() + separator);
                 if (pipe.Norm == Norms.pnae || pipe.Norm == Norms.pnae2021)
                 {
                     // Both ratios divide by the bore, the outer diameter minus twice the wall.
@@ -369,8 +369,8 @@ namespace Elements
                 retList.Add(PdfReport.teeAsum + PdfReport.lenun + "<SUP>2</SUP>" + separator + (pipe.teec != null ? Math.Round(pipe.teec.As + pipe.teec.An1 + pipe.teec.Awn + pipe.teec.Aws, 3).ToString() : "-") + separator + normRep.get4363_4315Part() + separator);
                 // The minimum required area is the hole diameter minus d0max, multiplied by S0.
                 retList.Add(PdfReport.teeAmin + PdfReport.lenun + "<SUP>2</SUP>" + separator + (pipe.teec != null ? Math.Round((pipe.Hole - pipe.teec.d0max) * pipe.teec.S0, 3).ToString() : "-") + separator + normRep.get4363_4316Part() + separator);
-                // teec is again used here without a null check.
-                retList.Add((!pipe.Norm.Equals(Norms.rd) ? PdfReport.teeFi_c : PdfReport.teeFi_0c) + separator + Math.Round(pipe.teec.jc, 4) + separator + normRep.get4323_4317Part() + separator);
+                // A missing teec again shows "-".
+                retList.Add((!pipe.Norm.Equals(Norms.rd) ? PdfReport.teeFi_c : PdfReport.teeFi_0c) + separator + (pipe.teec != null ? Math.Round(pipe.teec.jc, 4).ToString() : "-") + separator + normRep.get4323_4317Part() + separator);
                 retList.Add((!pipe.Norm.Equals(Norms.rd) ? PdfReport.teePNAEp : PdfReport.teeRDp) + PdfReport.pressun + separator + Math.Round(pipe.Pressure_Calced, 3) + separator + normRep.get4363_4229Part() + separator);
                 retList.Add((!pipe.Norm.Equals(Norms.rd) ? PdfReport.teePNAEps : PdfReport.teeRDps) + PdfReport.pressun + separator + (pipe.Branch_Pressure_Calced > 0 ? Math.Round(pipe.Branch_Pressure_Calced, 3).ToString() : "-") + separator + normRep.get3311_4213Part() + separator);
                 if (pipe.Norm.Equals(Norms.pnae) || pipe.Norm.Equals(Norms.pnae2021))
@@ -421,8 +421,8 @@ namespace Elements
                 retList.Add("Учитываемая длина штуцера l<SUB>b</SUB>" + PdfReport.lenun + separator + Math.Round(tee.maxlb(), 2) + separator + "?" + separator);
                 retList.Add("Учитываемая длина накладки l<SUB>pl</SUB>" + PdfReport.lenun + separator + Math.Round(tee.maxbnEN(), 2) + separator + "?" + separator);
                 // The pad thickness is the smaller of the shell's analysed thickness and the pad
-                // width.
-                retList.Add("Учитываемая толщина накладки ea<SUB>p</SUB>" + PdfReport.lenun + separator + Math.Round(Math.Min(tee.eaThkS(), tee.Pad_width), 2) + separator + "?" + separator);
+                // analysed thickness.
+                retList.Add("Учитываемая толщина накладки ea<SUB>p</SUB>" + PdfReport.lenun + separator + Math.Round(Math.Min(tee.eaThkS(), tee.eaThkPad()), 2) + separator + "?" + separator);
                 retList.Add("Площадь сопротивления корпуса Af<SUB>s</SUB>" + PdfReport.lenun + separator + Math.Round(tee.Afs(), 2) + separator + "?" + separator);
                 retList.Add("Площадь сопротивления штуцера Af<SUB>b</SUB>" + PdfReport.lenun + separator + Math.Round(tee.Afb(), 2) + separator + "?" + separator);
                 retList.Add("Площадь сопротивления накладки Af<SUB>pl</SUB>" + PdfReport.lenun + separator + Math.Round(tee.Afpl(), 2) + separator + "?" + separator);
