@@ -130,7 +130,6 @@ namespace Elements
                 {
                     workdir = ElementCalcGetterFromTxt.DEfaultProjDir();
                 }
-                else
                 {
                     if (!Directory.Exists(workdir))
                     {
