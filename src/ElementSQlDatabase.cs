@@ -491,6 +491,8 @@ namespace Elements
             }
 
             connection.Open();
+            try
+            {
             SQLiteDataReader reader = selectTableNames.ExecuteReader();
             List<string> tablesnames = new List<string>();
             while (reader.Read())
@@ -501,26 +503,10 @@ namespace Elements
             reader.Close();
 
 
-            //соединяем все имена из списка в одну строку
-            string names = "";
             if (tablesnames.Count() == 0)
             {
                 connection.Close();
                 return null;
-            }
-            if (tablesnames.Count() == 1)
-            {
-                names = "'" + tablesnames[0] + "'";
-            }
-            if (tablesnames.Count() > 1)
-            {
-                foreach(string name in tablesnames)
-                {
-                    names += ", '" + name + "'";
-                }
-                // The loop puts ", " before every name, and this strips the first two characters.
-                // For t1 and t2 the result is "'t1', 't2'".
-                names = names.Substring(2, names.Length - 2);
             }
 
             //собираем условия запроса
@@ -566,7 +552,7 @@ namespace Elements
 
             
             //         получившийся запрос к таблицам
-            SQLiteCommand selectonedoctable = new SQLiteCommand("select * from " + names + " where " + req+";", connection);
+            SQLiteCommand selectonedoctable = new SQLiteCommand(string.Join(" union all ", tablesnames.Select(t => "select * from '" + t + "'" + (req.Length > 0 ? " where " + req : ""))) + ";", connection);
             if (Dn.Length > 0)
                 selectonedoctable.Parameters.AddWithValue("@Dn", Dn);
             if (S.Length > 0)
@@ -582,6 +568,11 @@ namespace Elements
 
             connection.Close();
             return foundlist;
+            }
+            finally
+            {
+                connection.Close();
+            }
 
         }
 
