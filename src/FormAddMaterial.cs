@@ -178,7 +178,7 @@ namespace Elements
                 // Temp,10,100,200,300 gives Temp,10,100,150,200,300. Since Ultimate and Yeld don't
                 // parse, a new column never lands before them.
                 cur = this.stress.Columns.Count - 2;
-                while (cur > 0)
+                while (cur >= 0)
                 {
                     double colval;
                     if (!double.TryParse(this.stress.Columns[cur].ColumnName, out colval) || colval <= val)
@@ -417,13 +417,14 @@ namespace Elements
             // выключаем
             if (addyearsbutton.Tag.ToString().Equals("1"))
             {
-                this.stress.Columns.Clear();
+                while (this.stress.Columns.Count > 3)
+                    this.stress.Columns.RemoveAt(3);
 
-                // These columns are typed int and double, unlike the string columns created in
+                // Missing columns are added typed int and double, unlike the string columns created in
                 // startfilldrid.
-                stress.Columns.Add(new DataColumn("Temp", typeof(int)));
-                stress.Columns.Add(new DataColumn("Ultimate", typeof(int)));
-                stress.Columns.Add(new DataColumn("Yeld", typeof(int)));
+                if (!stress.Columns.Contains("Temp")) stress.Columns.Add(new DataColumn("Temp", typeof(int)));
+                if (!stress.Columns.Contains("Ultimate")) stress.Columns.Add(new DataColumn("Ultimate", typeof(int)));
+                if (!stress.Columns.Contains("Yeld")) stress.Columns.Add(new DataColumn("Yeld", typeof(int)));
 
                 addyearsbutton.Text = "добавить длит. прочность";
                 this.addyearsbutton.Tag = "0";
@@ -433,11 +434,12 @@ namespace Elements
 
 
             // включаем  
-            this.stress.Columns.Clear();
+            while (this.stress.Columns.Count > 3)
+                this.stress.Columns.RemoveAt(3);
 
-            stress.Columns.Add(new DataColumn("Temp", typeof(int)));
-            stress.Columns.Add(new DataColumn("Ultimate", typeof(int)));
-            stress.Columns.Add(new DataColumn("Yeld", typeof(int)));
+            if (!stress.Columns.Contains("Temp")) stress.Columns.Add(new DataColumn("Temp", typeof(int)));
+            if (!stress.Columns.Contains("Ultimate")) stress.Columns.Add(new DataColumn("Ultimate", typeof(int)));
+            if (!stress.Columns.Contains("Yeld")) stress.Columns.Add(new DataColumn("Yeld", typeof(int)));
 
             stress.Columns.Add(new DataColumn("0,01", typeof(double)));
             stress.Columns.Add(new DataColumn("0,03", typeof(double)));
