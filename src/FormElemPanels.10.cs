@@ -537,7 +537,7 @@ namespace Elements
                 try
                 {
                     currentelem.Inner_Stoutness = currentelem.Validate(what.ToString());
-                    panelBendGeom.setS2minChecked(true);
+                    if (panelBendGeom != null) panelBendGeom.setS2minChecked(true);
                     projdic.Remove("SINN");
                     projdic.Remove("C12INN");
 
@@ -562,7 +562,7 @@ namespace Elements
                 try
                 {
                     currentelem.Outer_Stoutness = currentelem.Validate(what.ToString());
-                    panelBendGeom.setS1minChecked(true);
+                    if (panelBendGeom != null) panelBendGeom.setS1minChecked(true);
                     projdic.Remove("SOUT");
                     projdic.Remove("C12OUT");
                 }
@@ -586,7 +586,7 @@ namespace Elements
                 try
                 {
                     currentelem.Neutral_Stoutness = currentelem.Validate(what.ToString());
-                    panelBendGeom.setS3minChecked(true);
+                    if (panelBendGeom != null) panelBendGeom.setS3minChecked(true);
                     projdic.Remove("SNEU");
                     projdic.Remove("C12NEU");
                 }
