@@ -1117,7 +1117,8 @@ namespace Elements
         }
 
         /// <summary>
-        /// Writes st into every TextBox on the geometry panel whose Tag equals "T", and writes val
+        /// Writes st into every TextBox on the geometry panel whose Tag, or the first item of its
+        /// string-array Tag, equals "T", and writes val
         /// into both C11 and CCOR. Throws if the panel is not created.
         /// </summary>
         internal void AddC(string val, string st)
@@ -1128,9 +1129,9 @@ namespace Elements
                 {
                     if(c is TextBox)
                     {
-                        // c.Tag is assumed to be non-null. Tag.Equals("T") is false for array
-                        // tags, such as the string[] tags that SetDefaultPipe reads.
-                        if(c.Tag.Equals("T"))
+                        // Both a plain "T" tag and a string[] tag whose first item is "T", such as
+                        // the tags that SetDefaultPipe reads, are accepted.
+                        if((c.Tag as string[])?.FirstOrDefault() == "T" || "T".Equals(c.Tag))
                         {
                             
                             c.Text = st;
