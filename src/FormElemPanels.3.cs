@@ -203,17 +203,17 @@ namespace Elements
             
             butonjw.BackgroundImage = Properties.Resources.mask;
             butonjw.BackgroundImageLayout = ImageLayout.Stretch;
-            // Square button 2 px smaller than the text box height. Location is given as (Top + 1,
-            // Right + 3), which puts the box's vertical position on the X axis. The button is not
-            // added to any Controls collection here.
+            // Square button 2 px smaller than the text box height, placed 3 px right of the box
+            // and 1 px below its top.
             butonjw.Size = new Size(taperjw.Height - 2, taperjw.Height - 2);
-            butonjw.Location = new System.Drawing.Point(taperjw.Top + 1, taperjw.Right + 3);
+            butonjw.Location = new System.Drawing.Point(taperjw.Right + 3, taperjw.Top + 1);
+            panelGeom.Controls.Add(butonjw);
             butonjw.TabStop = true;
             butonjw.Tag = "skchecked";
             butonjw.Text = string.Empty;
             butonjw.UseVisualStyleBackColor = true;
             butonjw.Click += butonjw_Click;
-            butonjw.Anchor = AnchorStyles.Left;
+            butonjw.Anchor = AnchorStyles.Top | AnchorStyles.Left;
 
 
             Label Geometrylabel = new Label();
