@@ -714,6 +714,7 @@ namespace Elements
             currentelem.Pad_AlStress = 0.0;
             if (box.SelectedIndex <= 0) return;
             if (double.IsNaN(currentelem.Temperature)) return;
+            if (double.IsNaN(currentelem.Year)) return;
             
 
             // The pad material always comes from PadMatcomboBox, whatever box is passed.
