@@ -305,7 +305,7 @@ namespace Elements
                 if (Double.IsNaN(currentelem.Pad_AlStress_HTest)) return;
                 // This box is formatted with a fixed two-decimal pattern, so it always shows two
                 // decimals, unlike the other boxes that use the default ToString.
-                box.Text = $@"{Math.Round(pipe.Pad_AlStress_HTest, 2):f2}";
+                box.Text = $@"{Math.Round(currentelem.Pad_AlStress_HTest, 2):f2}";
                 box.BackColor = System.Drawing.Color.PeachPuff;
             }
             catch (ArgumentException ex)
