@@ -2719,7 +2719,7 @@ namespace Elements
             this.Text = "TCalc ";
             this.Load += new System.EventHandler(this.FormElemPanels_Load);
             this.DragDrop += new System.Windows.Forms.DragEventHandler(this.FormElemPanels_DragDrop);
-            this.DragEnter += new System.Windows.Forms.DragEventHandler(this.FormElemPanels_DragDrop);
+            this.DragEnter += new System.Windows.Forms.DragEventHandler(this.FormElemPanels_DragEnter);
             this.KeyDown += new System.Windows.Forms.KeyEventHandler(this.FormElemPanels_KeyDown);
             this.panelParams.ResumeLayout(false);
             this.panelParams.PerformLayout();
