@@ -342,6 +342,7 @@ namespace Elements
                     RebindSourceToTB(taperjw);
 
                     Button butonjw = new Button();
+                    panelGeom.Controls.Add(butonjw);
                     butonjw.FlatStyle = FlatStyle.Standard;
                     butonjw.AutoSize = false;
                     butonjw.Name = "butonjw";
@@ -350,13 +351,13 @@ namespace Elements
                     // The button is square and 2 px smaller than the box height, so it fits beside
                     // the φw box.
                     butonjw.Size = new Size(taperjw.Height - 2, taperjw.Height - 2);
-                    butonjw.Location = new Point(taperjw.Top + 1, taperjw.Right + 3);
+                    butonjw.Location = new Point(taperjw.Right + 3, taperjw.Top + 1);
                     butonjw.TabStop = true;
                     butonjw.Tag = "skchecked";
                     butonjw.Text = string.Empty;
                     butonjw.UseVisualStyleBackColor = true;
                     butonjw.Click += new EventHandler(butonjw_Click);
-                    butonjw.Anchor = AnchorStyles.Left;
+                    butonjw.Anchor = AnchorStyles.Top | AnchorStyles.Left;
 
                     Label Geometrylabel = new Label();
                     panelGeom.Controls.Add(Geometrylabel);
@@ -695,8 +696,8 @@ namespace Elements
                 // heading and a prompt to choose a part type.
                 panelofpanels.Controls.Remove(panelGeom);
                 panelGeom = new Panel();
-                panelofpanels.Controls.Add(panelGeom, 0, 5);
                 panelGeom.Parent = this;
+                panelofpanels.Controls.Add(panelGeom, 0, 5);
                 panelGeom.Location = new Point(14, panelParams.Bottom + 5);
                 panelGeom.Name = "panelGeom";
                 panelGeom.TabIndex = 40;
