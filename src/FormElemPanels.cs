@@ -664,7 +664,7 @@ namespace Elements
             else
             {
 
-                matbaseData.Clear();
+                matbaseData?.Clear();
             }
             // due to dcl problems the
             // matbase is shared statically.
