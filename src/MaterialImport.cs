@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 
 namespace Elements
@@ -178,7 +179,7 @@ namespace Elements
                 {
                     res[i] = -1;
                 }
-                else res[i] = double.Parse(temp[i].Replace('.', ','));
+                else res[i] = double.Parse(temp[i].Replace(',', '.'), CultureInfo.InvariantCulture);
             }
             return res;
         }
@@ -198,15 +199,16 @@ namespace Elements
         /// <summary>
         /// Returns the bracketing column pair {i-1, i} for the design temperature, or {k, 0} on an
         /// exact match with the first or last column, or null if the table is empty or the
-        /// temperature lies above every entry.
+        /// temperature lies outside it.
         /// </summary>
         internal int[] getTempIndex()
         {
             int[] index = new int[2];
             if ((temparr == null)||(temparr.Length == 0))
                 return null;
-            // The end columns are checked first, so a match there returns without touching
-            // interpolKoef.
+            interpolKoef = 0;
+            // The end columns are checked first, so a match there returns with interpolKoef
+            // cleared.
             if (temperature == temparr[temparr.Count() - 1])
             {
                 index[0] = temparr.Count() - 1;
@@ -223,9 +225,10 @@ namespace Elements
             {
                 // Columns are scanned in order, so the table must be sorted ascending.
                 if (temperature > temparr[i]) continue;
-                // The share of the gap above the design temperature. For columns 20 and 100 at 60
-                // degrees it is (100-60)/(100-20) = 0.5.
-                interpolKoef = (temparr[i] - temperature) / (temparr[i] - temparr[i - 1]);
+                if (i == 0) return null;
+                // The share of the gap below the design temperature. For columns 20 and 100 at 60
+                // degrees it is (60-20)/(100-20) = 0.5.
+                interpolKoef = (temperature - temparr[i - 1]) / (temparr[i] - temparr[i - 1]);
                 index = new int[] { i - 1, i };
                 tempflag = true;
                 return index;
@@ -241,7 +244,7 @@ namespace Elements
         private double getStress(double[] arr, ref bool flag, int[] index)
         {
             flag = false;
-            if (arr == null)
+            if ((arr == null) || (index == null))
             {
                 return 0;
             }
