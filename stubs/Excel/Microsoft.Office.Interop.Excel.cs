@@ -42,7 +42,7 @@ namespace Microsoft.Office.Interop.Excel
             set;
 
             // Returns a VARIANT, which can be null when the borders in the range differ.
-            [MethodImpl(MethodImplOptions.InternalCall | MethodImplOptions.PreserveSig)]
+            [MethodImpl(MethodImplOptions.InternalCall)]
             [DispId(119)]
             [return: MarshalAs(UnmanagedType.Struct)]
             get;
@@ -65,7 +65,7 @@ namespace Microsoft.Office.Interop.Excel
             set;
 
             // The getter returns the weight boxed in a VARIANT, so callers must cast it.
-            [MethodImpl(MethodImplOptions.InternalCall | MethodImplOptions.PreserveSig)]
+            [MethodImpl(MethodImplOptions.InternalCall)]
             [DispId(120)]
             [return: MarshalAs(UnmanagedType.Struct)]
             get;
@@ -88,7 +88,7 @@ namespace Microsoft.Office.Interop.Excel
         // Returns:
         //     Returns the full row or full column (or both) for the specified range and
         //     returns width and height in points.
-        [MethodImpl(MethodImplOptions.InternalCall | MethodImplOptions.PreserveSig)]
+        [MethodImpl(MethodImplOptions.InternalCall)]
         [DispId(237)]
         [return: MarshalAs(UnmanagedType.Struct)]
         object AutoFit();
@@ -115,7 +115,7 @@ namespace Microsoft.Office.Interop.Excel
         // Returns:
         //     Creates a border around the entire Range object, or selects corresponding
         //     constants to create borders around XlBorderWeight objects.
-        [MethodImpl(MethodImplOptions.InternalCall | MethodImplOptions.PreserveSig)]
+        [MethodImpl(MethodImplOptions.InternalCall)]
         [DispId(1067)]
         [return: MarshalAs(UnmanagedType.Struct)]
         object BorderAround([In][Optional][MarshalAs(UnmanagedType.Struct)] object LineStyle,
@@ -132,7 +132,7 @@ namespace Microsoft.Office.Interop.Excel
         //     constants to create borders around XlBorderWeight objects.
         [DispId(435)]
         [return: MarshalAs(UnmanagedType.Interface)]
-        Borders Borders { [MethodImpl(MethodImplOptions.InternalCall | MethodImplOptions.PreserveSig)][DispId(435)] [return: MarshalAs(UnmanagedType.Interface)] get; }
+        Borders Borders { [MethodImpl(MethodImplOptions.InternalCall)][DispId(435)] [return: MarshalAs(UnmanagedType.Interface)] get; }
         
         // Summary:
         //     Returns a Range object that represents the cells within the specified range.
@@ -141,7 +141,7 @@ namespace Microsoft.Office.Interop.Excel
         //     Returns a Range object that represents the cells within the specified range.
         [DispId(238)]
         [return: MarshalAs(UnmanagedType.Interface)]
-        Range Cells { [MethodImpl(MethodImplOptions.InternalCall | MethodImplOptions.PreserveSig)][DispId(238)] [return: MarshalAs(UnmanagedType.Interface)] get; }
+        Range Cells { [MethodImpl(MethodImplOptions.InternalCall)][DispId(238)] [return: MarshalAs(UnmanagedType.Interface)] get; }
         
         // Summary:
         //     Returns the number of objects in the collection.
@@ -149,7 +149,7 @@ namespace Microsoft.Office.Interop.Excel
         // Returns:
         //     Returns the number of objects in the collection.
         [DispId(118)]
-        int Count { [MethodImpl(MethodImplOptions.InternalCall | MethodImplOptions.PreserveSig)][DispId(118)] get; }
+        int Count { [MethodImpl(MethodImplOptions.InternalCall)][DispId(118)] get; }
         
         // Summary:
         //     Returns a Range object that represents the specified range.
@@ -159,7 +159,7 @@ namespace Microsoft.Office.Interop.Excel
         [IndexerName("_Default")]
         [DispId(0)]
         dynamic this[[In][Optional][MarshalAs(UnmanagedType.Struct)] object RowIndex,
-                    [In][Optional][MarshalAs(UnmanagedType.Struct)] object ColumnIndex] {[MethodImpl(MethodImplOptions.InternalCall | MethodImplOptions.PreserveSig)][DispId(0)][return: MarshalAs(UnmanagedType.Struct)] get; [param: In][param: Optional][param: MarshalAs(UnmanagedType.Struct)] [MethodImpl(MethodImplOptions.InternalCall | MethodImplOptions.PreserveSig)][DispId(0)]  set; }
+                    [In][Optional][MarshalAs(UnmanagedType.Struct)] object ColumnIndex] {[MethodImpl(MethodImplOptions.InternalCall)][DispId(0)][return: MarshalAs(UnmanagedType.Struct)] get; [param: In][param: Optional][param: MarshalAs(UnmanagedType.Struct)] [MethodImpl(MethodImplOptions.InternalCall | MethodImplOptions.PreserveSig)][DispId(0)]  set; }
         
         // Summary:
         //     Returns or sets the horizontal alignment for the specified object.
@@ -167,7 +167,7 @@ namespace Microsoft.Office.Interop.Excel
         // Returns:
         //     Returns or sets the horizontal alignment for the specified object.
         [DispId(136)]
-        object HorizontalAlignment { [MethodImpl(MethodImplOptions.InternalCall | MethodImplOptions.PreserveSig)][DispId(136)] [return: MarshalAs(UnmanagedType.Struct)] get; [param: In][param: MarshalAs(UnmanagedType.Struct)] [MethodImpl(MethodImplOptions.InternalCall | MethodImplOptions.PreserveSig)][DispId(136)]  set; }
+        object HorizontalAlignment { [MethodImpl(MethodImplOptions.InternalCall)][DispId(136)] [return: MarshalAs(UnmanagedType.Struct)] get; [param: In][param: MarshalAs(UnmanagedType.Struct)] [MethodImpl(MethodImplOptions.InternalCall | MethodImplOptions.PreserveSig)][DispId(136)]  set; }
         
         // Summary:
         //     Sets or returns True if Microsoft Excel merges the specified cells into one
@@ -195,7 +195,7 @@ namespace Microsoft.Office.Interop.Excel
         //
         // Returns:
         //     Gets a Range object that represents a cell or a range of cells.
-        [MethodImpl(MethodImplOptions.InternalCall | MethodImplOptions.PreserveSig)]
+        [MethodImpl(MethodImplOptions.InternalCall)]
         [DispId(197)]
         [return: MarshalAs(UnmanagedType.Interface)]
         [SpecialName]
@@ -215,7 +215,7 @@ namespace Microsoft.Office.Interop.Excel
         //
         // Returns:
         //     Returns a Range object that represents a resized range.
-        [MethodImpl(MethodImplOptions.InternalCall | MethodImplOptions.PreserveSig)]
+        [MethodImpl(MethodImplOptions.InternalCall)]
         [DispId(256)]
         [return: MarshalAs(UnmanagedType.Interface)]
         [SpecialName]
@@ -228,7 +228,7 @@ namespace Microsoft.Office.Interop.Excel
         //     Returns a Range object that represents the rows in the specified range.
         [DispId(258)]
         [return: MarshalAs(UnmanagedType.Interface)]
-        Range Rows { [MethodImpl(MethodImplOptions.InternalCall | MethodImplOptions.PreserveSig)][DispId(258)] [return: MarshalAs(UnmanagedType.Interface)] get; }
+        Range Rows { [MethodImpl(MethodImplOptions.InternalCall)][DispId(258)] [return: MarshalAs(UnmanagedType.Interface)] get; }
         
         // Summary:
         //     Sets or returns the value of a cell - that is, the cell value. The value is
@@ -239,7 +239,7 @@ namespace Microsoft.Office.Interop.Excel
         //     This optional parameter is only used when the selection in the Range object
         //     being assigned the value is an Range object containing a chart, and the
         //     selection is the ChartArea or the PlotArea object, Chart.
-        [MethodImpl(MethodImplOptions.InternalCall | MethodImplOptions.PreserveSig)]
+        [MethodImpl(MethodImplOptions.InternalCall)]
         [DispId(6)]
         [return: MarshalAs(UnmanagedType.Struct)]
         [SpecialName]
@@ -268,7 +268,7 @@ namespace Microsoft.Office.Interop.Excel
         //     Returns or sets a Boolean value that indicates if Microsoft Excel wraps the
         //     text in the object
         [DispId(276)]
-        object WrapText { [MethodImpl(MethodImplOptions.InternalCall | MethodImplOptions.PreserveSig)][DispId(276)] [return: MarshalAs(UnmanagedType.Struct)] get; [param: In][param: MarshalAs(UnmanagedType.Struct)] [MethodImpl(MethodImplOptions.InternalCall | MethodImplOptions.PreserveSig)][DispId(276)]  set; }
+        object WrapText { [MethodImpl(MethodImplOptions.InternalCall)][DispId(276)] [return: MarshalAs(UnmanagedType.Struct)] get; [param: In][param: MarshalAs(UnmanagedType.Struct)] [MethodImpl(MethodImplOptions.InternalCall | MethodImplOptions.PreserveSig)][DispId(276)]  set; }
 
         // The members below complete the copy with what the program uses (the stand-in in
         // ExcelStandIn.cs implements them). Value, Resize and Range are indexed properties in
@@ -297,7 +297,7 @@ namespace Microsoft.Office.Interop.Excel
         //
         // Returns:
         //     A collection of all the Shape objects on the specified sheet.
-        [MethodImpl(MethodImplOptions.InternalCall | MethodImplOptions.PreserveSig)]
+        [MethodImpl(MethodImplOptions.InternalCall)]
         [DispId(0)]
         [return: MarshalAs(UnmanagedType.Interface)]
         Shape _Default([In][MarshalAs(UnmanagedType.Struct)] object Index);
@@ -331,7 +331,7 @@ namespace Microsoft.Office.Interop.Excel
         //
         // Returns:
         //     Creates a linked or embedded picture.
-        [MethodImpl(MethodImplOptions.InternalCall | MethodImplOptions.PreserveSig)]
+        [MethodImpl(MethodImplOptions.InternalCall)]
         [DispId(1723)]
         [return: MarshalAs(UnmanagedType.Interface)]
         Shape AddPicture([In][MarshalAs(UnmanagedType.BStr)] string Filename, [In] MsoTriState LinkToFile, [In] MsoTriState SaveWithDocument, [In] float Left, [In] float Top, [In] float Width, [In] float Height);
@@ -370,7 +370,7 @@ namespace Microsoft.Office.Interop.Excel
         //
         // Returns:
         //     Activates the specified window. The window must be visible, or an error occurs.
-        [MethodImpl(MethodImplOptions.InternalCall | MethodImplOptions.PreserveSig)]
+        [MethodImpl(MethodImplOptions.InternalCall)]
         [DispId(304)]
         [return: MarshalAs(UnmanagedType.Struct)]
         object Activate();
