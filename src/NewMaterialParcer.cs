@@ -86,14 +86,14 @@ namespace Elements
                             parsedData.Clear();
                             throw new FormatException(errormsg);
                         }
+                    }
 
-                        // Rows recognised as headers are taken into fields here and are not stored
-                        // as data.
-                        if (!analizedRow(dataRow))
-                        {
-                            parsedData.Add(dataRow);
-                            lineData.Add(line);
-                        }
+                    // Rows recognised as headers are taken into fields here and are not stored
+                    // as data.
+                    if (!analizedRow(dataRow))
+                    {
+                        parsedData.Add(dataRow);
+                        lineData.Add(line);
                     }
                 }
             }
@@ -171,7 +171,7 @@ namespace Elements
                 }
                 else if (!norm.Contains("en"))
                 {
-                    new ArgumentNullException("Отсутствует нижняя граница интерполяци в выбранном файле.");
+                    throw new ArgumentNullException("Отсутствует нижняя граница интерполяци в выбранном файле.");
                 }
             }
             if (row.Contains("lifetime (1000h)"))
