@@ -205,7 +205,7 @@ namespace Elements
                     {
                         // The ratio of outer to inner diameter picks the formula: above 1.7 the
                         // thick-wall square-root form is used.
-                        double i = Main_Diameter / (Main_Diameter - 2 * Main_Stoutness);
+                        double i = Math.Sqrt((AlStress * Long_weld_durability + Pressure) / (AlStress * Long_weld_durability - Pressure));
                         if(i > 1.7)
                         {
                         Sr = Main_Diameter / 2 * (1 - Math.Sqrt((AlStress * Long_weld_durability - Pressure) / (AlStress * Long_weld_durability + Pressure))) + C;
