@@ -142,7 +142,7 @@ namespace Elements
         {
             // The ratio of the two diameters picks the formula: above 1.7 the thick-wall root
             // formula (b7) is used, otherwise the thin-wall one (b1).
-            double divc = Dinchecked ? Inner_Diameter / (Inner_Diameter + 2 * Main_Stoutness) : Main_Diameter / (Main_Diameter - 2 * Main_Stoutness);
+            double divc = Dinchecked ? (Inner_Diameter + 2 * Main_Stoutness) / Inner_Diameter : Main_Diameter / (Main_Diameter - 2 * Main_Stoutness);
             if (divc > 1.7)
             {//Для цилиндров и конусов
                 #region b7
