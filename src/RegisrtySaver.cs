@@ -35,7 +35,7 @@ namespace Elements
         public RegisrtySaver()
         {
             InitAndOpenRegistry();
-            if (rk != null && rk.SubKeyCount > 0)
+            if (rk != null && reginfo != null && rk.SubKeyCount > 0)
             {
                 string[] names = rk.GetSubKeyNames();
                 string[] infos = reginfo.GetSubKeyNames();
@@ -517,9 +517,10 @@ namespace Elements
             {
                 return MatbaseDBuser.getBasepath();
             }
-            // This relies on a "MATBASE" value existing whenever its subkey does, which
-            // SetRegPaths keeps by writing both together.
-            return regpaths.GetValue("MATBASE").ToString(); ;
+            // A subkey without its value, as CreateOrOpenRegPaths makes, also falls back to
+            // MatbaseDBuser.getBasepath().
+            object mval = regpaths.GetValue("MATBASE");
+            return mval != null ? mval.ToString() : MatbaseDBuser.getBasepath();
         }
     }
 }
