@@ -144,6 +144,9 @@ namespace Elements
             setBn();//ширина
             setS0();
             setSrs();
+            setS0neck();
+            calcFneck();
+            calcHoleIfNeck();
             setj0();
             setjd();
             setd0max();
