@@ -2,6 +2,7 @@ namespace Elements
 {
     using System;
     using System.Collections.Generic;
+    using System.Globalization;
     using System.IO;
     using System.Linq;
     using System.Windows.Forms;
@@ -70,9 +71,8 @@ namespace Elements
             var xml_mat_elem = dPdoc.Root.Elements().First(p => p.Name.ToString().Contains("materials"));
 
             XDocument xsi_tc;
-            // The attribute name contains a colon, which LINQ to XML rejects as an invalid name;
-            // createTcXmlxsi builds the declaration through XNamespace.Xmlns instead.
-            xsi_tc = new XDocument(new XElement("Project", new XAttribute("xmlns:xsi", "http://www.w3.org/2001/XMLSchema-instance"), new XElement("proj")));
+            // The namespace declaration is built through XNamespace.Xmlns, as in createTcXmlxsi.
+            xsi_tc = new XDocument(new XElement("Project", new XAttribute(XNamespace.Xmlns + "xsi", "http://www.w3.org/2001/XMLSchema-instance"), new XElement("proj")));
             XNode curr = xsi_tc.Root.FirstNode;
             XElement ext_xsi_tc = (XElement)curr;
 
@@ -448,6 +448,7 @@ namespace Elements
                             // The component's lg attribute names its load group; each mode element
                             // in that group produces one output element.
                             var refgroup = xml_loading_elem.Elements().FirstOrDefault(p => p.Attribute("name").Value == loadelem.Attribute("lg").Value);
+                            int modeStart = curelem.Nodes().Count();
                             foreach (var modeelem in refgroup.Elements())
                             {
                                 curelem.Add(new XElement(xsi_nmsp + "Pressure", modeelem.Elements().First(p => p.Name.ToString().Contains("pressure")).Value));
@@ -495,15 +496,10 @@ namespace Elements
                                 // deep-copies the current state, so later removals do not affect
                                 // the written copy.
                                 ext_xsi_tc.Add(new XElement(curelem));
-                                // Exactly four removals undo Pressure, Temperature, Year and
-                                // Addinfo only when no Mat_Type or loadAlStress was appended after
-                                // them. When the material block above adds elements, the removals
-                                // take those instead, and Pressure or Temperature from this mode
-                                // stays on curelem and is carried into the next mode's copy.
-                                curelem.LastNode.Remove();
-                                curelem.LastNode.Remove();
-                                curelem.LastNode.Remove();
-                                curelem.LastNode.Remove();
+                                // Removes every child appended for this mode, including any
+                                // Mat_Type or loadAlStress, so the next mode starts from the
+                                // shared component data.
+                                while (curelem.Nodes().Count() > modeStart) curelem.LastNode.Remove();
                                 // Resets the static temperature shared by all MaterialImport
                                 // objects so a value from this mode is not reused by a later
                                 // lookup.
@@ -559,6 +555,7 @@ namespace Elements
                             var refgroupmb = xml_loading_elem.Elements().FirstOrDefault(p => p.Attribute("name").Value == loadelem.Elements().First(t => t.Name.ToString().Contains("lgb")).Value);
                             if (refgroupbr != null && refgroupmb != null)
                             {
+                                int modeStart = curelem.Nodes().Count();
                                 foreach (var modeelem in refgroupbr.Elements())
                                 {
                                     double firstPashes = 0.0;
@@ -567,13 +564,13 @@ namespace Elements
                                     // same name; First throws if the branch group lacks a mode
                                     // with that name.
                                     var cmp = refgroupmb.Elements().First(p => p.Attribute("name").Value.ToString().Equals(modeelem.Attribute("name").Value.ToString()));
-                                    // Dots are replaced by commas before parsing, so the parse
-                                    // depends on the current culture using a comma separator. If
+                                    // Commas are replaced by dots and the values are parsed with
+                                    // the invariant culture. If
                                     // either value fails to parse, Pressure is simply omitted for
                                     // this mode.
-                                    if (double.TryParse(modeelem.Elements().First(p => p.Name.ToString().Contains("pressure")).Value.ToString().Replace(".", ","), out firstPashes))
+                                    if (double.TryParse(modeelem.Elements().First(p => p.Name.ToString().Contains("pressure")).Value.ToString().Replace(",", "."), NumberStyles.Float, CultureInfo.InvariantCulture, out firstPashes))
                                     {
-                                        if (double.TryParse(cmp.Elements().First(p => p.Name.ToString().Contains("pressure")).Value.ToString().Replace(".", ","), out secondPashes))
+                                        if (double.TryParse(cmp.Elements().First(p => p.Name.ToString().Contains("pressure")).Value.ToString().Replace(",", "."), NumberStyles.Float, CultureInfo.InvariantCulture, out secondPashes))
                                         {
                                             // можно проводить операции сравнения
                                             curelem.Add(new XElement(xsi_nmsp + "Pressure", Math.Max(firstPashes, secondPashes)));
@@ -582,9 +579,9 @@ namespace Elements
 
                                     double firstCelcius = 0.0;
                                     double secondCelcius = 0.0;
-                                    if (double.TryParse(modeelem.Elements().First(p => p.Name.ToString().Contains("temperature")).Value.ToString().Replace(".", ","), out firstCelcius))
+                                    if (double.TryParse(modeelem.Elements().First(p => p.Name.ToString().Contains("temperature")).Value.ToString().Replace(",", "."), NumberStyles.Float, CultureInfo.InvariantCulture, out firstCelcius))
                                     {
-                                        if (double.TryParse(cmp.Elements().First(p => p.Name.ToString().Contains("temperature")).Value.ToString().Replace(".", ","), out secondCelcius))
+                                        if (double.TryParse(cmp.Elements().First(p => p.Name.ToString().Contains("temperature")).Value.ToString().Replace(",", "."), NumberStyles.Float, CultureInfo.InvariantCulture, out secondCelcius))
                                         {
                                             // можно проводить операции сравнения
                                             curelem.Add(new XElement(xsi_nmsp + "Temperature", Math.Max(firstCelcius, secondCelcius)));
@@ -593,9 +590,9 @@ namespace Elements
 
                                     double firstSigma = 0.0;
                                     double secondSigma = 0.0;
-                                    if (double.TryParse(modeelem.Elements().First(p => p.Name.ToString().Contains("tau")).Value.ToString().Replace(".", ","), out firstSigma))
+                                    if (double.TryParse(modeelem.Elements().First(p => p.Name.ToString().Contains("tau")).Value.ToString().Replace(",", "."), NumberStyles.Float, CultureInfo.InvariantCulture, out firstSigma))
                                     {
-                                        if (double.TryParse(cmp.Elements().First(p => p.Name.ToString().Contains("tau")).Value.ToString().Replace(".", ","), out secondSigma))
+                                        if (double.TryParse(cmp.Elements().First(p => p.Name.ToString().Contains("tau")).Value.ToString().Replace(",", "."), NumberStyles.Float, CultureInfo.InvariantCulture, out secondSigma))
                                         {
                                             // можно проводить операции сравнения
                                             curelem.Add(new XElement(xsi_nmsp + "Year", Math.Max(firstSigma, secondSigma)));
@@ -630,13 +627,20 @@ namespace Elements
 
                                     if (xml_mat_elem != null)
                                     {
-                                        // First throws if no material matches the tee's mat
-                                        // element, and this call is not inside a try block. The
+                                        // Nothing is added here if no material matches the tee's
+                                        // mat element. The
                                         // same value is written for both run and branch allowable
                                         // stress.
-                                        var tempCurValue = matimport_list.Where(p => p.getmat().Equals(loadelem.Elements().First(n => n.Name.ToString().Contains("mat")).Value)).First().getAllowableStress();
-                                        curelem.Add(new XElement(xsi_nmsp + "loadAlStress", tempCurValue));
-                                        curelem.Add(new XElement(xsi_nmsp + "loadbrAlStress", tempCurValue));
+                                        var tempCurMat = matimport_list.Where(p => p.getmat().Equals(loadelem.Elements().First(n => n.Name.ToString().Contains("mat")).Value)).FirstOrDefault();
+                                        if (tempCurMat != null)
+                                        {
+                                            var tempCurValue = tempCurMat.getAllowableStress();
+                                            if (curelem.Element(xsi_nmsp + "loadAlStress") == null)
+                                            {
+                                                curelem.Add(new XElement(xsi_nmsp + "loadAlStress", tempCurValue));
+                                            }
+                                            curelem.Add(new XElement(xsi_nmsp + "loadbrAlStress", tempCurValue));
+                                        }
                                     }
 
                                     curelem.Add(new XElement(xsi_nmsp + "Addinfo", "mode " + modeelem.Attribute("name").Value));
@@ -644,11 +648,8 @@ namespace Elements
                                     // The per-mode children here are Pressure, Temperature, Year
                                     // (each only if both values parsed), optional Mat_Type and
                                     // loadAlStress entries, and Addinfo, so their count varies per
-                                    // mode; four removals match it only in some cases.
-                                    curelem.LastNode.Remove();
-                                    curelem.LastNode.Remove();
-                                    curelem.LastNode.Remove();
-                                    curelem.LastNode.Remove();
+                                    // mode; all children appended for this mode are removed.
+                                    while (curelem.Nodes().Count() > modeStart) curelem.LastNode.Remove();
                                     // Clears the static temperature set for the allowable-stress
                                     // lookup of this mode.
                                     MaterialImport.setTemp(0);
