@@ -89,6 +89,11 @@ namespace Elements.Tests
             Assert.Equal(2 * 7 * 132 / 212.0, pipe.Pressure_Calced, 6);
             Assert.Equal("ok", pipe.Result);
             Assert.Equal("e =", pipe.LabelSP);
+
+            // wall sought: Do/Di = √((fz+p)/(fz−p)) = 2 > 1.7, so e = Do/2·(1 − √((fz−p)/(fz+p))) = 25
+            var thick = new Pipe { NormName = EN, Main_Diameter = 100, Pressure = 60, Long_weld_durability = 1, AlStress = 100 };
+            thick.QuickCalculate(thick, true);
+            Assert.Equal(25, thick.Sr, 6);
         }
 
         [Fact]
@@ -110,6 +115,12 @@ namespace Elements.Tests
             Assert.True(en.Cone_Stoutness_Calced > 0);
             Assert.Equal("ok", en.Result);
             Assert.Equal("e1+c0+c1=", en.LabelSP);
+
+            // inner diameter given, (Di + 2s)/Di = 1.8 > 1.7: e = Di/2·(√((fz+p)/(fz−p)) − 1) = 50
+            var thick = new Reducer { NormName = EN, Dinchecked = true, Inner_Diameter = 100, MinTaperDiameter = 60, Main_Stoutness = 40,
+                Cone_Stoutness = 40, Pressure = 60, Long_weld_durability = 1, AlStress = 100, Alpha = 30 };
+            thick.QuickCalculate(thick, true);
+            Assert.Equal(50, thick.Main_Stoutness_Calced, 6);
         }
 
         [Fact]
