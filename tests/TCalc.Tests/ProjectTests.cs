@@ -4,6 +4,7 @@ using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
+using System.Xml.Linq;
 using Xunit;
 
 namespace Elements.Tests
@@ -177,6 +178,26 @@ namespace Elements.Tests
                     // the bend takes the section's weld factor for its sides and is calculated
                     Assert.Equal(new[] { "ok", "ok" }, form.projelems.Select(e => e.Result));
                 });
+
+                // a materials section and two load modes: each mode's element holds only its own values and the
+                // section material's stress at that mode's temperature: min(σy/1.5, σu/2.6) = 320/2.6 at 250 °C and 380/2.6 at 100 °C
+                File.WriteAllText(tca, @"<?xml version=""1.0"" encoding=""utf-8""?>
+<root>
+  <code>rd</code>
+  <materials><mat name=""20"" type=""CS""><t_su_sy><t>20 100 300</t><su>400 380 300</su><sy>250 230 190</sy></t_su_sy></mat></materials>
+  <sections><section name=""S1""><main_diameter>219</main_diameter><main_stoutness>8</main_stoutness><main_ct>0.8</main_ct><ccor>1</ccor>
+    <long_weld_durability>1</long_weld_durability><mat>20</mat></section></sections>
+  <load_groups>
+    <group name=""LG1""><mode name=""1""><pressure>4</pressure><temperature>250</temperature><tau>100</tau></mode>
+      <mode name=""2""><pressure>5</pressure><temperature>100</temperature><tau>100</tau></mode></group>
+  </load_groups>
+  <components><pipe cs=""S1"" lg=""LG1""/></components>
+</root>");
+                var modes = new dPipeAdapter();
+                modes.setDocName(tca);
+                var elems = XDocument.Load(modes.createTcXmlxsi()).Descendants("AbstrElement").ToList();
+                Assert.Equal(new[] { "4", "5" }, elems.Select(e => e.Elements("Pressure").Single().Value));
+                Assert.Equal(new[] { 123.0769, 146.1538 }, elems.Select(e => Math.Round((double)e.Element("loadAlStress"), 4)));
             }
             finally
             {
