@@ -131,6 +131,29 @@ namespace Elements.Tests
         }
 
         [Fact]
+        public void AddMaterialDialog_ColumnsAddedInOrder_ToggleKeepsTheStrengths()
+        {
+            const BindingFlags NP = BindingFlags.NonPublic | BindingFlags.Instance;
+            using (var form = new FormAddMaterial(Norms.rd))
+            {
+                form.Show();
+                ((TextBox)typeof(FormAddMaterial).GetField("textBoxYear", NP).GetValue(form)).Text = "5";
+                ((Button)typeof(FormAddMaterial).GetField("addcolbutton", NP).GetValue(form)).PerformClick();
+                Assert.Equal(new[] { "Temp", "5", "10", "100", "200", "300" }, form.getStresstable().Columns.Cast<DataColumn>().Select(c => c.ColumnName));
+            }
+            using (var form = new FormAddMaterial(Norms.pnae))
+            {
+                form.Show();
+                var toggle = (Button)typeof(FormAddMaterial).GetField("addyearsbutton", NP).GetValue(form);
+                toggle.PerformClick();
+                Assert.Equal(new[] { "Temp", "Ultimate", "Yeld" }, form.getStresstable().Columns.Cast<DataColumn>().Select(c => c.ColumnName));
+                toggle.PerformClick();
+                Assert.Equal(13, form.getStresstable().Columns.Count);
+                Assert.Equal(new[] { "20", "510", "226" }, form.getStresstable().Rows[0].ItemArray.Take(3).Select(v => v.ToString()));
+            }
+        }
+
+        [Fact]
         public void AddMaterialDialog_RowMarkedByItsHeaderIsDeleted()
         {
             using (var form = new FormAddMaterial(Norms.rd))
