@@ -14,7 +14,7 @@ namespace Elements
         /// <summary>
         /// Сохранит информацию по расчету в ексель
         /// </summary>
-        internal void SaveBendInExsel(AbstrElement pipe, string projdir)
+        internal void SaveBendInExcel(AbstrElement pipe, string projdir)
         {
             string dir = projdir;
             // Clears the previous result state before a new sheet is built.
@@ -29,7 +29,7 @@ namespace Elements
             worksheet.Cells[itt, "A"].Font.Color = pipe.GridColor;
             itt++;
             //обозначения
-            itt = SetGeneralInfoIntoExsel(pipe, worksheet, itt);
+            itt = SetGeneralInfoIntoExcel(pipe, worksheet, itt);
             itt = SetNormsAndMatIntoExcel(pipe, worksheet, itt);
             // A bare increment followed by ++itt on the next write leaves one empty row, which
             // separates the sections. Removing it merges the section header into the previous

@@ -12,7 +12,7 @@ namespace Elements
         /// returns the last row used, so the caller must continue below it. Seven rows are written:
         /// heading, part type, title, project, client, user, date and notes.
         /// </summary>
-        private static int SetGeneralInfoIntoExsel(AbstrElement pipe, Microsoft.Office.Interop.Excel._Worksheet workSheet, int lastrow)
+        private static int SetGeneralInfoIntoExcel(AbstrElement pipe, Microsoft.Office.Interop.Excel._Worksheet workSheet, int lastrow)
         {
             workSheet.Cells[lastrow, "A"] = ResReport.geninf;
             workSheet.Cells[lastrow, "A"].Font.Size = 14;

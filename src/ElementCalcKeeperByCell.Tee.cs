@@ -38,7 +38,7 @@ namespace Elements
 
             linecounter++;
 
-            linecounter = SetGeneralInfoIntoExsel(pipe, exlsSheet, linecounter);
+            linecounter = SetGeneralInfoIntoExcel(pipe, exlsSheet, linecounter);
             linecounter = SetNormsAndMatIntoExcel(pipe, exlsSheet, linecounter);
 
             linecounter++;

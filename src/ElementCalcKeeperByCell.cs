@@ -118,7 +118,7 @@ namespace Elements
         /// <summary>
         /// Does nothing here. A derived keeper must override it to write a report.
         /// </summary>
-        public virtual void SavePipeInExsel(AbstrElement pipe, string dir)
+        public virtual void SavePipeInExcel(AbstrElement pipe, string dir)
         {
 
         }

@@ -30,7 +30,7 @@ namespace Elements
 		/// It advances lastrow by the row count plus one for the blank separator row, so 1 becomes
 		/// 11.
 		/// </summary>
-		static List<Object[]> SetGeneralInfoIntoExsel (AbstrElement pipe, ref int lastrow)
+		static List<Object[]> SetGeneralInfoIntoExcel (AbstrElement pipe, ref int lastrow)
 		{
 			List<Object[]> generalInfo = new List<object[]> ();
 			generalInfo.Add (new Object[] { string.Empty, string.Empty, string.Empty, string.Empty });
@@ -130,7 +130,7 @@ namespace Elements
 		/// next numbered CalcResult file and exports it to PDF. The Excel application itself is
 		/// left running for reuse.
 		/// </summary>
-		public override void SavePipeInExsel (AbstrElement pipe, string dir)
+		public override void SavePipeInExcel (AbstrElement pipe, string dir)
 		{
 			// Previous result state is cleared before the early return, so an element with no
 			// calculated SP leaves no stale report path behind.
@@ -139,7 +139,7 @@ namespace Elements
 				return;
 			int startrow = 1;
 
-			List<Object[]> generalInfo = SetGeneralInfoIntoExsel (pipe, ref startrow);
+			List<Object[]> generalInfo = SetGeneralInfoIntoExcel (pipe, ref startrow);
 
 
 			List<object[]> NormAndMaterial = SetNormsAndMatIntoExcel (pipe, ref startrow);
@@ -355,9 +355,9 @@ namespace Elements
         /// <summary>
         /// Lays out each block as its own bordered range starting at row 3, with fixed column
         /// widths and a picture across the top, then saves the workbook and exports it to PDF like
-        /// SavePipeInExsel.
+        /// SavePipeInExcel.
         /// </summary>
-        public void SavePipeInExselpdf(AbstrElement pipe, string dir)
+        public void SavePipeInExcelpdf(AbstrElement pipe, string dir)
         {
             CalcresClear();
 
@@ -366,7 +366,7 @@ namespace Elements
             int startrow = 1;
 
             //1.Данные
-            List<Object[]> generalInfo = SetGeneralInfoIntoExsel(pipe, ref startrow);
+            List<Object[]> generalInfo = SetGeneralInfoIntoExcel(pipe, ref startrow);
 
 
             List<object[]> NormAndMaterial = SetNormsAndMatIntoExcel(pipe, ref startrow);
@@ -400,7 +400,7 @@ namespace Elements
             StrenghtList.Add(new object[] { ResReport.C, string.Empty, string.Empty, string.Empty });
             StrenghtList.Add(new object[] { ResReport.c11, ("c11, " + ResReport.lengthunit), (System.Math.Round(pipe.Main_CT, 2)).ToString(), string.Empty });
             
-            // Unlike SavePipeInExsel, the c12 row is written for every element type, so this block
+            // Unlike SavePipeInExcel, the c12 row is written for every element type, so this block
             // always has 4 rows.
             StrenghtList.Add(new object[] { ResReport.c12, ("c12, " + ResReport.lengthunit), (System.Math.Round(pipe.Main_C_Tech, 2)).ToString(), string.Empty });
             
@@ -681,7 +681,7 @@ namespace Elements
         finally
         {
 
-            // As in SavePipeInExsel, the PDF export and closing of the workbook happen even when
+            // As in SavePipeInExcel, the PDF export and closing of the workbook happen even when
             // both save attempts fail.
             excelApp.ActiveWorkbook.ExportAsFixedFormat(XlFixedFormatType.xlTypePDF, "activebook", Type.Missing, Type.Missing, false, Type.Missing, Type.Missing, true, Type.Missing);
                 excelApp.ActiveWorkbook.Close(Type.Missing, Type.Missing, Type.Missing);

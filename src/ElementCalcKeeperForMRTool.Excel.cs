@@ -15,7 +15,7 @@ namespace Elements
     {
         private static string workfilename = AbstrElement.getmyDocDir() + @"\variables.xml";
 
-        public override void SavePipeInExsel(AbstrElement pipe, string dir)
+        public override void SavePipeInExcel(AbstrElement pipe, string dir)
         {
             // Earlier results are cleared before a new report is built.
             CalcresClear();

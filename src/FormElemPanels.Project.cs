@@ -542,7 +542,7 @@ namespace Elements
                             rangekeeper.SetModif(true);
                         else rangekeeper.SetModif(false);
 
-                        rangekeeper.SavePipeInExsel(temp[i], projdir);
+                        rangekeeper.SavePipeInExcel(temp[i], projdir);
                     }
                     else if (temp[i] is Elbow)
                     {
@@ -552,7 +552,7 @@ namespace Elements
                             keeper.SetModif(true);
                         else keeper.SetModif(false);
 
-                        keeper.SaveBendInExsel(temp[i], projdir);
+                        keeper.SaveBendInExcel(temp[i], projdir);
                     }
                     else if (temp[i] is Tee)
                     {
