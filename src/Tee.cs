@@ -840,8 +840,8 @@ namespace Elements {
                 }
                 // The branch plain-pipe test limit applies only when a branch material is given.
                 if (!Mat_Branch.Equals(string.Empty)) {
-                    var ttt = (2 * (Branch_stoutness - (Branch_CT + Branch_C_Tech + CCORS)) * Long_weld_branch * 1.35 * FormElemPanels.matbaseSql.getAlstress(Norm.ToString(), Mat_Branch, HTest_Temperature, Year) / (Branch_diameter - (Branch_stoutness - (Branch_CT + Branch_C_Tech + CCORS))));
-                    Pressure_HTest = Math.Min(Pressure_HTest, ttt);
+                    var branchPressureHTest = (2 * (Branch_stoutness - (Branch_CT + Branch_C_Tech + CCORS)) * Long_weld_branch * 1.35 * FormElemPanels.matbaseSql.getAlstress(Norm.ToString(), Mat_Branch, HTest_Temperature, Year) / (Branch_diameter - (Branch_stoutness - (Branch_CT + Branch_C_Tech + CCORS))));
+                    Pressure_HTest = Math.Min(Pressure_HTest, branchPressureHTest);
                 }
             } else {
                 // Small holes: plain-pipe formula using teec.jd with 1.35 times the stress at the
@@ -850,8 +850,8 @@ namespace Elements {
                 // Branch_Pressure_Calced is set by CalcPdop, so this branch limit depends on
                 // CalcPdop having run first with complete branch data.
                 if (Branch_Pressure_Calced > 0) {
-                    double ttt = Math.Round(2 * (Branch_stoutness - (Branch_CT + Branch_C_Tech + CCORS)) * Long_weld_branch * 1.35 * FormElemPanels.matbaseSql.getAlstress(Norm.ToString(), Mat_Branch, HTest_Temperature, Year) / (Branch_diameter - (Branch_stoutness - (Branch_CT + Branch_C_Tech + CCORS))), 4);
-                    Pressure_HTest = Math.Min(Pressure_HTest, ttt);
+                    double branchPressureHTest = Math.Round(2 * (Branch_stoutness - (Branch_CT + Branch_C_Tech + CCORS)) * Long_weld_branch * 1.35 * FormElemPanels.matbaseSql.getAlstress(Norm.ToString(), Mat_Branch, HTest_Temperature, Year) / (Branch_diameter - (Branch_stoutness - (Branch_CT + Branch_C_Tech + CCORS))), 4);
+                    Pressure_HTest = Math.Min(Pressure_HTest, branchPressureHTest);
                 }
             }
             setHIresults();

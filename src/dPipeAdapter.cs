@@ -322,8 +322,8 @@ namespace Elements
                     if (current_node != null)
                     {
                         mm.yearstrs = new Dictionary<double, double[]>();
-                        var tmps123 = ((XElement)current_node).Elements().First(p => p.Name.ToString().Contains("t")).Value.ToString();
-                        var tmparr = tmps123.ToString().Replace("\n", "").Split(' ').SkipWhile(string.IsNullOrWhiteSpace).ToArray();
+                        var tempgrid = ((XElement)current_node).Elements().First(p => p.Name.ToString().Contains("t")).Value.ToString();
+                        var tmparr = tempgrid.ToString().Replace("\n", "").Split(' ').SkipWhile(string.IsNullOrWhiteSpace).ToArray();
 
                         try
                         {
