@@ -505,7 +505,6 @@ namespace Elements
 
             if (tablesnames.Count() == 0)
             {
-                connection.Close();
                 return null;
             }
 
@@ -566,7 +565,6 @@ namespace Elements
 
             foundlist = PutSelectIntoList(selectonedoctable);
 
-            connection.Close();
             return foundlist;
             }
             finally
