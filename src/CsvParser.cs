@@ -761,7 +761,7 @@ namespace Elements
             {
                 this.dataGridView1_DoubleClick(sender, e);
             }
-            else if (e.KeyCode.Equals(Keys.Delete))
+            else if (e.KeyCode.Equals(Keys.Delete) && this.dataGridView1.CurrentRow != null)
             {
                 FormElemPanels.matbaseSql.deleteMat(this.dataGridView1.CurrentRow.Cells[0].Value.ToString(),
                     this.dataGridView1.CurrentRow.Cells[1].Value.ToString());
@@ -789,8 +789,10 @@ namespace Elements
 
             string s = this.ProkatDataGridView.CurrentRow.Cells[0].Value.ToString();
 
-            this.putDataIntoGridView(FormElemPanels.matbaseSql.getMaterialsForVeiwerForProkat(
-                Ownerpanel.currentelem.Norm, s));
+            Stack<string[]> mats = FormElemPanels.matbaseSql.getMaterialsForVeiwerForProkat(Ownerpanel.currentelem.Norm, s);
+            // The double-click handler reads parsedData by grid row, so it holds the rows shown.
+            this.parsedData = mats?.ToList();
+            this.putDataIntoGridView(mats);
 
             stressView.Rows.Clear();
         }

@@ -250,6 +250,9 @@ namespace Elements.Tests
                 f.BaseButton_Click(null, EventArgs.Empty);
                 var window = Application.OpenForms.OfType<CsvParser>().Single();
                 var rows = Find<DataGridView>(window, "dataGridView1");
+                // Delete with no current row does nothing
+                rows.CurrentCell = null;
+                typeof(Control).GetMethod("OnKeyDown", NP).Invoke(rows, new object[] { new KeyEventArgs(Keys.Delete) });
                 rows.CurrentCell = rows.Rows.Cast<DataGridViewRow>().Single(r => "20".Equals(r.Cells[1].Value)).Cells[1];
                 typeof(Control).GetMethod("OnKeyDown", NP).Invoke(rows, new object[] { new KeyEventArgs(Keys.Return) });
                 Application.DoEvents();
