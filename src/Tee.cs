@@ -265,12 +265,13 @@ namespace Elements {
                         nfail++;
                     }
                     // For en, condok records whether the thickness ratio lies under the allowed
-                    // curve for the diameter ratio. The curve depends on whether AlStress is at
-                    // most 250.
+                    // curve for the diameter ratio, which has no curve above 1. The curve depends
+                    // on whether AlStress is at most 250.
                     if (ratioDI() > 1) {
                         AddBadCond(ResCond.en831difail);
                         nfail++;
                         condok = false;
+                    } else {
                         if (AlStress <= 250) {
                             if (ratioDI() <= 0.5) {
                                 condok = ratioThk() <= 2;
@@ -289,12 +290,10 @@ namespace Elements {
                             } else if (ratioDI() >= 0.8 && ratioDI() <= 1) {
                                 condok = ratioThk() <= 2;
                             }
-                            // Only the branch where AlStress is above 250 reports a condok
-                            // failure.
-                            if (!condok) {
-                                AddBadCond(ResCond.en831fail);
-                                nfail++;
-                            }
+                        }
+                        if (!condok) {
+                            AddBadCond(ResCond.en831fail);
+                            nfail++;
                         }
                     }
                 } else if (Norm.Equals(Norms.en10)) {
@@ -421,7 +420,7 @@ namespace Elements {
         /// input.
         /// </summary>
         internal void maxbnRD() {
-            Pad_width = Math.Min(Pad_width, (Main_Diameter - Main_Stoutness_Calced) * (Main_Stoutness_Calced + Pad_stoutness - Main_CT - Main_C_Tech - CCOR));
+            Pad_width = Math.Min(Pad_width, Math.Sqrt((Main_Diameter - Main_Stoutness_Calced) * (Main_Stoutness_Calced + Pad_stoutness - Main_CT - Main_C_Tech - CCOR)));
         }
 
         internal double maxbnEN() {
@@ -469,7 +468,7 @@ namespace Elements {
         }
 
         internal double Ap() {
-            return 0.5 * DIS() * (0.5 * Main_Diameter + maxls()) + 0.5 * DIB() * (maxlb() + eaThkS());
+            return 0.5 * DIS() * (0.5 * Branch_diameter + maxls()) + 0.5 * DIB() * (maxlb() + eaThkS());
         }
 
         /// <summary>

@@ -146,6 +146,15 @@ namespace Elements.Tests
             en.QuickCalculate(en, true);
             Assert.Equal(Math.Round(en.Afb(), 1).ToString(), en.SP);
             Assert.EndsWith("pc*Ap", en.sklabel);
+            // Ap = Dis/2·(l's + deb/2) + dib/2·(l'b + eas), deb the branch's outside diameter
+            Assert.Equal(199 / 2.0 * (Math.Sqrt(209 * 10.0) + 108 / 2.0) + 96 / 2.0 * (Math.Sqrt(102 * 6.0) + 10), en.Ap(), 6);
+            // 8.3.1: with dib/dis = 96/199 up to 0.5, eb/es may reach 2 (6/10 passes, 24/10 fails)
+            Assert.True(en.condok);
+            var thick = new Tee { NormName = EN, Main_Diameter = 219, Main_Stoutness = 10, Pressure = 4, Long_weld_durability = 1, AlStress = 132,
+                Branch_diameter = 108, Branch_stoutness = 24, Branch_AlStress = 132, Long_weld_branch = 1 };
+            thick.QuickCalculate(thick, true);
+            Assert.False(thick.condok);
+            Assert.Contains(ResCond.en831fail, thick.Labelcondparam);
         }
 
         [Fact]
