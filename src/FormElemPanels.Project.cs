@@ -148,6 +148,7 @@ namespace Elements
         //метод, загружающий проект и вычисляющий его элементы
         internal void Loadbutton_Click_LoadAdnCalcOneByOne(object sender, EventArgs e)
         {
+            var shown = projelems;
             //загрузка проекта из файла
             try
             {
@@ -167,11 +168,12 @@ namespace Elements
                 MessageBox.Show("Не удалось открыть файл проекта");
             }
 
-            // The second block runs even when loading above failed and its exception was
-            // swallowed. In that case grid may still hold the previous project, or be null, which
-            // the NullReferenceException handler absorbs.
+            // When nothing was loaded (the dialog cancelled, the file missing or unreadable) the
+            // shown project is left as it is, neither recalculated nor marked as saved.
             try
             {
+                if (projelems == shown)
+                    return;
 
                 // QuickLoad picks the calculation mode. It is set by GridLoadFromTFile and
                 // GridReloadFromTclc, and the finally block below always resets it to false.

@@ -116,20 +116,18 @@ namespace Elements
                 {
                     addtag("ELBTYP", ref props, el.Bend_type.ToString(), sep);
                     adddoublefield("R", ref props, el.Radius, sep);
-                    // The elbow layout depends on which geometry panel is shown now, not on el.
-                    // When several parts are saved, every elbow is written with the layout of the
-                    // active panel.
-                    if(panelGeom is PanelBendGeom)
+                    // Each elbow is written by its own norm and wall choices, whichever panel is
+                    // shown; an unknown element gets every key.
+                    if(el is Elbow)
                     {
-                        var pnl = panelGeom as PanelBendGeom;
                         // Under these norms, each wall (outer, neutral, inner) is written either
                         // as a measured minimum thickness or as its C12 allowance. The choice
-                        // follows the checkbox on the panel, so the loader has to accept either
-                        // key.
+                        // follows the element's own check (bound to the panel's box), so the
+                        // loader has to accept either key.
                         if (el.Norm.Equals(Norms.rd) ||el.Norm.Equals(Norms.pnae)  || el.Norm.Equals(Norms.pnae2021))
                         {
                             adddoublefield("A", ref props, el.Oval, sep);
-                            if (pnl.getS1minChecked())  adddoublefield("SOUT", ref props, el.Outer_Stoutness, sep);
+                            if (el.s1minchecked)  adddoublefield("SOUT", ref props, el.Outer_Stoutness, sep);
                             else
                             {
                                 if (el.percentOuterC12 > 0)
@@ -141,7 +139,7 @@ namespace Elements
                                     adddoublefield("C12OUT", ref props, el.Outer_C_Tech, sep);
                                 }
                             }
-                            if (pnl.getS3minChecked()) adddoublefield("SNEU", ref props, el.Neutral_Stoutness, sep);
+                            if (el.s3minchecked) adddoublefield("SNEU", ref props, el.Neutral_Stoutness, sep);
                             else
                             {
                                 if (el.percentNeutralC12 > 0)
@@ -153,7 +151,7 @@ namespace Elements
                                     adddoublefield("C12NEU", ref props, el.Neutral_C_Tech, sep);
                                 }
                             }
-                            if (pnl.getS2minChecked())  adddoublefield("SINN", ref props, el.Inner_Stoutness, sep);
+                            if (el.s2minchecked)  adddoublefield("SINN", ref props, el.Inner_Stoutness, sep);
                             else
                             {
                                 if (el.percentInnerC12 > 0)

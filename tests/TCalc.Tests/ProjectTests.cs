@@ -81,8 +81,8 @@ namespace Elements.Tests
         static string Describe(AbstrElement e)
         {
             return string.Join(" ", e.GetType().Name, e.NormName, e.Mat, e.Mat_Branch, e.Mat_End, e.End_type, e.AlStress, e.Pressure,
-                e.Temperature, e.Year, e.Main_Diameter, e.Main_Stoutness, e.Radius, e.Branch_diameter, e.CCORS, e.End_Stoutness,
-                e.Result, Math.Round(e.Main_Stoutness_Calced, 6), Math.Round(e.Pressure_Calced, 6));
+                e.Temperature, e.Year, e.Main_Diameter, e.Main_Stoutness, e.Radius, e.Outer_Stoutness, e.Inner_Stoutness,
+                e.Branch_diameter, e.CCORS, e.End_Stoutness, e.Result, Math.Round(e.Main_Stoutness_Calced, 6), Math.Round(e.Pressure_Calced, 6));
         }
 
         [Fact]
@@ -104,6 +104,11 @@ namespace Elements.Tests
 
                 Assert.Equal(saved, form.projelems.Select(Describe).ToList());
                 Assert.Equal(Enumerable.Range(1, 5), form.projelems.Select(e => e.Linenum));
+
+                // an edit, then the open dialog closed with no file: the project stays unsaved
+                form.projelems.RemoveAt(4);
+                form.Loadbutton_Click_LoadAdnCalcOneByOne(null, EventArgs.Empty);
+                Assert.EndsWith(" *", Grid(form).Text);
                 File.Delete(path);
             });
         }
@@ -116,6 +121,13 @@ namespace Elements.Tests
                 AddProject(form);
                 // the text format has no small diameter of a reducer (Da0), so it is left out
                 form.projelems.RemoveAt(2);
+                // an EN bend, saved while the pipe is the chosen detail, keeps its extrados and intrados walls
+                form.GetCurrentelemFromProjectGrid(new Elbow { Norm = Norms.en, Bend_type = BendType.GNR, Mat = "ST1", AlStress = 140,
+                    Temperature = 250, Year = 100, Pressure = 4, Main_Diameter = 219.1, Main_Stoutness = 8, Radius = 500, Oval = 3,
+                    Outer_Stoutness = 7, Inner_Stoutness = 9, Main_CT = 0.5, CCOR = 0.5, Long_weld_durability_Out = 1 });
+                form.Addbutton_Click(null, EventArgs.Empty);
+                Grid(form).CalcWithStop();
+                ((FormDetailMenu)typeof(FormElemPanels).GetField("menu", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form)).Detailchoice = ResDetType.pipe;
                 var saved = form.projelems.Select(Describe).ToList();
 
                 string path = TempFile(".txt");
@@ -126,9 +138,9 @@ namespace Elements.Tests
                 Grid(form).CalcWithoutStop();
                 Assert.Equal(saved, form.projelems.Select(Describe).ToList());
 
-                // reload of the text project through SetloaddataToCurrentelem
+                // reload of the text project through SetloaddataToCurrentelem, which reads no EN bend walls
                 form.GridReloadFromTclc();
-                Assert.Equal(saved, form.projelems.Select(Describe).ToList());
+                Assert.Equal(saved.Take(4), form.projelems.Take(4).Select(Describe));
                 File.Delete(path);
             });
         }
