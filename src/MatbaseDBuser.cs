@@ -927,7 +927,7 @@ namespace Elements
                 {
                     try
                     {
-                        if (!File.Exists(fname) || !fname.Equals(basepath))
+                        if (!File.Exists(fname) && !fname.Equals(basepath))
                         {
                             File.Copy(basepath, fname);
                             this.copypath = fname;
@@ -1512,7 +1512,7 @@ namespace Elements
                     {
                         try
                         {
-                            SQLiteCommand c1 = new SQLiteCommand("SELECT name FROM sqlite_master WHERE type='table' AND name=@name");
+                            SQLiteCommand c1 = new SQLiteCommand("SELECT name FROM sqlite_master WHERE type='table' AND name=@name", connection);
                             c1.Parameters.AddWithValue("@name", mattablename);
                             SQLiteDataReader r = c1.ExecuteReader();
                             while (r.Read())
@@ -1521,9 +1521,9 @@ namespace Elements
                             }
                             r.Close();
 
-                            SQLiteCommand c2 = new SQLiteCommand("SELECT name FROM sqlite_master WHERE type='table' AND name=@name");
+                            SQLiteCommand c2 = new SQLiteCommand("SELECT name FROM sqlite_master WHERE type='table' AND name=@name", connection);
                             c2.Parameters.AddWithValue("@name", yeartablename);
-                            r = c1.ExecuteReader();
+                            r = c2.ExecuteReader();
                             while (r.Read())
                             {
                                 r.GetString(0);
@@ -1549,8 +1549,8 @@ namespace Elements
                         }
                         catch (Exception)
                         {
-                            SQLiteCommand d1 = new SQLiteCommand("drop table " + mattablename);
-                            SQLiteCommand d2 = new SQLiteCommand("drop table " + yeartablename);
+                            SQLiteCommand d1 = new SQLiteCommand("drop table " + mattablename, connection);
+                            SQLiteCommand d2 = new SQLiteCommand("drop table " + yeartablename, connection);
                             d1.ExecuteNonQuery();
                             d2.ExecuteNonQuery();
                             throw new ArgumentNullException("Не удалось добавить таблицу.");
@@ -1577,7 +1577,7 @@ namespace Elements
                     {
                         string years = mattablename + "years";
 
-                        SQLiteCommand com = new SQLiteCommand("create tablename " + years + " (year real not null)", connection);
+                        SQLiteCommand com = new SQLiteCommand("create table " + years + " (year real not null)", connection);
                         com.ExecuteNonQuery();
 
                         foreach (double d in lists)
@@ -1609,8 +1609,8 @@ namespace Elements
 
             List<double> years = newmat.getYearsFromData();
 
-            StringBuilder sbyears = null;
-            StringBuilder sbyears2 = null;
+            StringBuilder sbyears = new StringBuilder();
+            StringBuilder sbyears2 = new StringBuilder();
             foreach (double d in years)
             {
                 sbyears.Append(", year" + d.ToString().Replace(Culture.GetNumFormatInfo().NumberDecimalSeparator, string.Empty) + " real");
@@ -1625,7 +1625,7 @@ namespace Elements
                     using (SQLiteTransaction trans = tr = connection.BeginTransaction())
                     {
                         string matname = newmat.getNormFromData() + newmat.getMatnameFromData();
-                        SQLiteCommand com = new SQLiteCommand("create tablename " + matname + " (temp integer not null " + sbyears.ToString() + ")", connection);
+                        SQLiteCommand com = new SQLiteCommand("create table " + matname + " (temp integer not null " + sbyears.ToString() + ")", connection);
                         com.ExecuteNonQuery();
 
                         foreach (string s in newmat.getLineData())
@@ -1636,6 +1636,7 @@ namespace Elements
                             }
                             SQLiteCommand add = new SQLiteCommand("insert into " + matname + " (temp " + sbyears2.ToString() +
                                 ") values (" + s.TrimStart(',').TrimEnd(',') + ")", connection);
+                            add.ExecuteNonQuery();
                         }
                         tr.Commit();
                         return matname;
@@ -1658,7 +1659,8 @@ namespace Elements
         {
             using (connection = new SQLiteConnection(string.Format("Data Source={0};", basepath)))
             {
-                string line = string.Empty;
+                // any norm: the material is named alone
+                string line = "%";
                 connection.Open();
                 try
                 {
@@ -1666,7 +1668,7 @@ namespace Elements
                     {
                         SQLiteCommand com1 = null;
                         SQLiteCommand com2 = null;
-                        SQLiteCommand command = new SQLiteCommand("select tablename from materials where mat like @mat and norm like @norm", connection);
+                        SQLiteCommand command = new SQLiteCommand("select tablename, yearstable from materials where mat like @mat and norm like @norm", connection);
                         command.Parameters.AddWithValue("@mat", mat);
                         command.Parameters.AddWithValue("@norm", line);
                         SQLiteDataReader reader = command.ExecuteReader();

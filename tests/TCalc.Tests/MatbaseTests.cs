@@ -114,6 +114,15 @@ namespace Elements.Tests
             Assert.Equal(new[] { "08Х18Н10Т", "09Г2С", "20" }, db.getMaterialsForCurrentNorm(Norms.pnae).OrderBy(m => m).ToArray());
             Assert.Equal(new[] { "09Г2С", "12Х18Н10Т" }, db.getMaterialsForCurrentNorm(Norms.rd).OrderBy(m => m).ToArray());
             Assert.Equal(170, db.getAlstress("rd", "09Г2С", 20, 100), 6);
+
+            // deleting by the material's name alone drops its stress and years tables
+            db.addNewstress(new Queue<string>(new[] { "st5", "RD", "st5", "-1", "-1", "CS", "$st5" }), rd, Norms.rd);
+            Assert.True(db.DeleteMatFromBase("st5"));
+            using (var connection = new System.Data.SQLite.SQLiteConnection("Data Source=" + copy))
+            {
+                connection.Open();
+                Assert.Equal(0L, new System.Data.SQLite.SQLiteCommand("select count(*) from sqlite_master where name like 'st5%'", connection).ExecuteScalar());
+            }
         }
 
         [Fact]
