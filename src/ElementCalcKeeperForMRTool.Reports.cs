@@ -554,9 +554,6 @@ namespace Elements
                     File.Delete(tmp);
                 }
 
-                // The name is based on projname only, so calling it per element yields the same
-                // name each time; only the last value is used by "-cp".
-                createProjRepName(projname, dir);
                 // Удаляем временные файлы
                 File.Delete(ge);
                 File.Delete(gel);
@@ -571,6 +568,8 @@ namespace Elements
             string secXLM = SetDefaultXLM();
             cmd.StartInfo.Arguments = " -v" + " \"" + Path.GetFullPath(secXLM) + "\"";
             cmd.Start();
+            // The name is based on projname only, so it is chosen once, before "-cp".
+            createProjRepName(projname, dir);
             cmd.StartInfo.Arguments = " -cp" + " \"" + dir + "\\" + repname + "\"";
             cmd.Start();
             WaitForSingleObject(cmd.Handle, //The Handle of the MRTool process

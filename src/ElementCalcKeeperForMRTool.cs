@@ -167,6 +167,9 @@ namespace Elements
         internal static string SetDefaultXLM(DataTable h, DataTable f, SortSearchibleBindlist<variable> vari)
         {
             header = h; footer = f; varlist = vari;
+            // The list's values go over the constants already set, since VariablesXel reads vardic.
+            vardic = vardic == null ? new Dictionary<string, string>() : new Dictionary<string, string>(vardic);
+            foreach (variable v in vari) vardic[v.Nam] = v.Value;
             return SetDefaultXLM();
         }
 

@@ -34,16 +34,10 @@ namespace Elements
             // finishes.
             pdfProcess.Start();
 
-
-            // Clipboard calls need an STA thread and replace whatever the user had copied.
-            Clipboard.Clear();
-            Clipboard.SetText("1;2;3;4\n5;6;7;8");
-
             foreach (var exec in arg)
             {
                 pdfProcess.StandardInput.WriteLine(exec);
             }
-            MessageBox.Show(Clipboard.GetText());
         }
     }
 }

@@ -111,6 +111,19 @@ namespace Elements.Tests
             text = PdfText(Path.Combine(dir, "proj_Rep_1.pdf"));
             Assert.Contains(Math.Round(pipe.Sr + pipe.C, 2).ToString(), text);
             Assert.Contains(Math.Round(bend.Outer_Stoutness_Calced, 2).ToString(), text);
+
+            // a project with no element to report still gets the project's next name
+            WithForm(dir, form =>
+            {
+                form.SetCurrentProjName(Path.Combine(dir, "proj.tclc"));
+                form.ShowGrid();
+                form.makeProjReport(new SortSearchibleBindlist<AbstrElement>());
+            });
+            Assert.True(File.Exists(Path.Combine(dir, "proj_Rep_2.pdf")));
+
+            // the report settings take the variables of the list handed in
+            string xml = ElementCalcKeeperForMRTool.SetDefaultXLM(null, new System.Data.DataTable(), new SortSearchibleBindlist<variable> { new variable("$UserText1", "участок 7", "1") });
+            Assert.Equal("участок 7", System.Xml.Linq.XDocument.Load(xml).Descendants("variable").Single(v => v.Element("name").Value == "$UserText1").Element("value").Value);
             Directory.Delete(dir, true);
         }
 
@@ -120,7 +133,10 @@ namespace Elements.Tests
             string dir = NewDir();
             var pipe = CalcedPipe();
             var bend = CalcedBend();
+            Clipboard.SetText("скопировано");
             WithForm(dir, form => form.MakeReportsForProject(dir, new SortSearchibleBindlist<AbstrElement> { pipe, bend }));
+            // the PDF step leaves what the user copied alone
+            Assert.Equal("скопировано", Clipboard.GetText());
 
             Assert.Equal(new[] { "CalcResult1.xlsx", "CalcResult2.xlsx" }, Directory.GetFiles(dir).Select(Path.GetFileName).OrderBy(n => n));
             using (var book = new XLWorkbook(Path.Combine(dir, "CalcResult1.xlsx")))
