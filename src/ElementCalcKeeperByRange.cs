@@ -493,7 +493,7 @@ namespace Elements
         // the border range runs from A5 to D11.
         Range rToSPutPicture = worksheet.Range["A" + startR.ToString(), "D" + (startR + generalInfo.Count + 2).ToString()];
         Range rCondBorder = worksheet.Range["A" + (startR + 2).ToString(), "D" + (startR - 1 + generalInfo.Count).ToString()];
-        rCondBorder.BorderAround(XlLineStyle.xlContinuous, XlBorderWeight.xlHairline, XlColorIndex.xlColorIndexAutomatic, System.Drawing.Color.Coral);
+        rCondBorder.BorderAround(XlLineStyle.xlContinuous, XlBorderWeight.xlHairline, XlColorIndex.xlColorIndexAutomatic, System.Drawing.ColorTranslator.ToOle(System.Drawing.Color.Coral));
         // Columns 2 to 4 of each row are merged with wrapping so that long text values fit into
         // the fixed column widths set later.
         for (int rowIndex = 0; rowIndex < rToSPutPicture.Rows.Count; rowIndex++)
@@ -536,7 +536,7 @@ namespace Elements
             for (int j = 0; j < ColumnSize; j++)
                 cells1[i, j] = NormAndMaterial[i][j];
         rNorms.Value = cells1;
-        rNorms.BorderAround(XlLineStyle.xlContinuous, XlBorderWeight.xlHairline, XlColorIndex.xlColorIndexAutomatic, System.Drawing.Color.Coral);
+        rNorms.BorderAround(XlLineStyle.xlContinuous, XlBorderWeight.xlHairline, XlColorIndex.xlColorIndexAutomatic, System.Drawing.ColorTranslator.ToOle(System.Drawing.Color.Coral));
         startR = startR + 1;
 
         Range rParams = worksheet.Range["A" + startR.ToString(), "D" + (startR + ParametrsList.Count + 2).ToString()];
@@ -597,7 +597,7 @@ namespace Elements
 
         Range rCond = worksheet.Range["A" + startR.ToString(), "D" + (startR + Condition.Count + 2).ToString()];
         Range rCondBorder2 = worksheet.Range["A" + startR.ToString(), "D" + (startR - 1 + Condition.Count).ToString()];
-        rCondBorder2.BorderAround(XlLineStyle.xlContinuous, XlBorderWeight.xlHairline, XlColorIndex.xlColorIndexAutomatic, System.Drawing.Color.Coral);
+        rCondBorder2.BorderAround(XlLineStyle.xlContinuous, XlBorderWeight.xlHairline, XlColorIndex.xlColorIndexAutomatic, System.Drawing.ColorTranslator.ToOle(System.Drawing.Color.Coral));
         startR = startR + Condition.Count;
         RowSize = Condition.Count;
         ColumnSize = Condition[RowSize - 1].Count();
