@@ -168,7 +168,7 @@ namespace Elements
         {
             header = h; footer = f; varlist = vari;
             // The list's values go over the constants already set, since VariablesXel reads vardic.
-            vardic = vardic == null ? new Dictionary<string, string>() : new Dictionary<string, string>(vardic);
+            if (vardic == null) vardic = new Dictionary<string, string>();
             foreach (variable v in vari) vardic[v.Nam] = v.Value;
             return SetDefaultXLM();
         }
